@@ -1,0 +1,69 @@
+using System;
+using SharePointConsoleApplication1.WCFTestServiceReference;
+using SharePointConsoleApplication1.CKSWCFServiceReference;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.Security.Principal;
+
+namespace SharePointConsoleApplication1
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            new Program().Go1();
+        }
+
+        public void Go()
+        {
+            BasicHttpBinding binding = new BasicHttpBinding();
+            BasicHttpSecurityMode bhsMode = BasicHttpSecurityMode.TransportCredentialOnly;
+            
+            binding.Security.Mode = bhsMode;
+
+            // NTLM credentials travel over plain http here because TransportCredentialOnly
+            // authenticates the caller without encrypting the message, so the reply and request
+            // text are not protected in transit.
+            binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Ntlm;
+
+            EndpointAddress address = new EndpointAddress("http://sp.example/_vti_bin/WCFTest/WCFTestService.svc");
+
+            WCFTestServiceClient proxy = new WCFTestServiceClient(binding, address);
+
+            // Impersonation lets the service act as the calling Windows user on its own machine; a
+            // lower level such as Identification would let it check identity only.
+            proxy.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
+
+
+            string res = proxy.GetData("Some Text");
+            Console.WriteLine(res);
+            Console.ReadLine();
+        }
+
+        public void Go1()
+        {
+            // normal WCFService
+            WCFTestServiceClient proxy = new WCFTestServiceClient();
+            // The parameterless client reads binding and address from the configuration entry
+            // named WCFTestServiceReference.IWCFTestService.
+            proxy.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
+            
+            string res = proxy.GetData("Some more Text");
+            Console.WriteLine(res);
+            Console.ReadLine();
+
+
+
+            // CKSWCFService
+            CKSWCFServiceClient proxy1 = new CKSWCFServiceClient();
+            proxy1.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
+           
+            string res1 = proxy1.GetData("Some qualaro Text");
+            Console.WriteLine(res1);
+            // Each ReadLine pauses until Enter, so replies are read one at a time.
+            Console.ReadLine();
+
+        }
+
+    }
+}

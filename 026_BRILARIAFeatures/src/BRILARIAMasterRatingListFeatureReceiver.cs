@@ -1,0 +1,77 @@
+using System;
+using System.Runtime.InteropServices;
+using Microsoft.SharePoint;
+using BRILARIA.Core;
+using BRILARIA.MasterList;
+
+namespace BRILARIA.Features
+{
+    [Guid("73041b30-2b21-4942-8693-ad6d6eafc756")]
+    internal sealed class BRILARIAMasterRatingListFeatureReceiver : SPFeatureReceiver
+    {
+        /// <summary>
+        /// Exceptions are logged and swallowed here, so activation reports success even when the
+        /// ratings list could not be built.
+        /// </summary>
+        public override void FeatureActivated(SPFeatureReceiverProperties properties)
+        {
+            SPSite site = null;
+            try
+            {
+                site = (SPSite)properties.Feature.Parent;
+
+                // The ratings list belongs to the site collection, so this feature works on an
+                // SPSite parent, not an SPWeb.
+                MasterRatingsList.Create(site);
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandler.HandleException(ex);
+            }
+            finally
+            {
+                if (site != null)
+                {
+                    site.Dispose();
+                }
+            }
+
+        }
+
+
+        /// <summary>
+        /// As with activation, a failed delete is only logged and deactivation still completes.
+        /// </summary>
+        public override void FeatureDeactivating(SPFeatureReceiverProperties properties)
+        {
+            SPSite site = null;
+            try
+            {
+                site = (SPSite)properties.Feature.Parent;
+
+                MasterRatingsList.Delete(site);
+            }
+            catch (Exception ex)
+            {
+                ExceptionHandler.HandleException(ex);
+            }
+            finally
+            {
+                if (site != null)
+                {
+                    site.Dispose();
+                }
+            }
+        }
+
+
+        public override void FeatureInstalled(SPFeatureReceiverProperties properties)
+        {
+        }
+
+
+        public override void FeatureUninstalling(SPFeatureReceiverProperties properties)
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace BRILARIA.MasterList
+{
+	/// <summary>
+	/// Zero'd enum to represent the entity type.
+	/// </summary>
+	public enum MELEntityType 
+	{
+		/// <summary>
+		/// These values are stored as integers in the type fields, so existing numbers must not
+		/// change.
+		/// </summary>
+		None = 0,
+		Web = 1,
+		List = 2,
+		ListItem = 3,
+		Site = 4,
+		Application = 5,
+		Farm = 6,
+	}
+}
