@@ -4,9 +4,8 @@ namespace QUALARO.TagCloud
     {
         public static int GetTagWeight(int Count, int MaxCount)
         {
-            // Integer division truncates before the double conversion, so Count 9 of MaxCount 10
-            // gives 90, weight 2. MaxCount zero throws DivideByZeroException.
-            double No = (Count * 100) / MaxCount;
+            // The percentage is taken in double, so Count 91 of MaxCount 100 gives 91, weight 1.
+            double No = (Count * 100.0) / MaxCount;
 
             if (No > 90)
                 return 1;
