@@ -14,6 +14,10 @@ namespace BRILARIA.MasterList
 		List = 2,
 		ListItem = 3,
 		Site = 4,
+		/// <summary>
+		/// The site collection, which Site already numbers; the rating web parts use this name.
+		/// </summary>
+		SiteCollection = Site,
 		Application = 5,
 		Farm = 6,
 	}

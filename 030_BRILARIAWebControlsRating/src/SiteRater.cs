@@ -24,7 +24,8 @@ namespace BRILARIA.WebControls.Rating
     {
         /// <summary>
         /// Every default comes from the resource file. If a numeric or boolean resource is missing,
-        /// Convert gives 0 or false instead of throwing.
+        /// Convert gives 0 or false instead of throwing; the unit sizes are CSS pixel values such
+        /// as "17px", and a yes/no text that is not a boolean, such as "None", reads as false.
         /// </summary>
         public SiteRater()
         {
@@ -37,8 +38,8 @@ namespace BRILARIA.WebControls.Rating
                 ReportListName = "BRILARIA Master Ratings List";
             }
             Units = Convert.ToInt32(_resourceManager.GetString("Units_DefaultValue"), CultureInfo.InvariantCulture);
-            UnitWidth = Convert.ToInt32(_resourceManager.GetString("UnitWidth_DefaultValue"), CultureInfo.InvariantCulture);
-            UnitHeight = Convert.ToInt32(_resourceManager.GetString("UnitHeight_DefaultValue"), CultureInfo.InvariantCulture);
+            UnitWidth = (int)Unit.Parse(_resourceManager.GetString("UnitWidth_DefaultValue"), CultureInfo.InvariantCulture).Value;
+            UnitHeight = (int)Unit.Parse(_resourceManager.GetString("UnitHeight_DefaultValue"), CultureInfo.InvariantCulture).Value;
             DefaultRating = Convert.ToInt32(_resourceManager.GetString("DefaultRating_DefaultValue"), CultureInfo.InvariantCulture);
             Hints = _resourceManager.GetString("Hints_DefaultValue");
             TitleMessage = _resourceManager.GetString("TitleMessage_DefaultValue");
@@ -49,7 +50,7 @@ namespace BRILARIA.WebControls.Rating
             ErrorMessage = _resourceManager.GetString("ErrorMessage_DefaultValue");
             IsRaterEnabled = Convert.ToBoolean(_resourceManager.GetString("IsRaterEnabled_DefaultValue"), CultureInfo.InvariantCulture);
             AllowMultipleRatings = Convert.ToBoolean(_resourceManager.GetString("AllowMultipleRatings_DefaultValue"), CultureInfo.InvariantCulture);
-            ShowOverallRating = Convert.ToBoolean(_resourceManager.GetString("ShowOverallRating_DefaultValue"), CultureInfo.InvariantCulture);
+            Boolean.TryParse(_resourceManager.GetString("ShowOverallRating_DefaultValue"), out _ShowOverallRating);
         }
  
         private string _ListName = "BRILARIA Master Ratings List";

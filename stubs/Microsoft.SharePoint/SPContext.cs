@@ -1,0 +1,79 @@
+// Stand-in for SharePoint's request context: the site and web come from the request's URL.
+using System;
+using System.Web;
+
+namespace Microsoft.SharePoint
+{
+    public sealed class SPContext
+    {
+        private readonly SPSite site;
+        private readonly SPWeb web;
+
+        private SPContext(string url)
+        {
+            site = new SPSite(url);
+            web = site.OpenWeb();
+        }
+
+        public static SPContext Current
+        {
+            get { return HttpContext.Current == null ? null : For(HttpContext.Current); }
+        }
+
+        /// <summary>
+        /// One context per request, opened at the URL that the client asked for (the host keeps it
+        /// in SPRequestUrl when it rewrites the path).
+        /// </summary>
+        internal static SPContext For(HttpContext context)
+        {
+            SPContext current = context.Items["SPContext"] as SPContext;
+            if (current == null)
+            {
+                current = new SPContext((context.Items["SPRequestUrl"] as string) ?? context.Request.Url.AbsolutePath);
+                context.Items["SPContext"] = current;
+            }
+            return current;
+        }
+
+        public SPSite Site
+        {
+            get { return site; }
+        }
+
+        public SPWeb Web
+        {
+            get { return web; }
+        }
+    }
+}
+
+namespace Microsoft.SharePoint.WebControls
+{
+    public class SPControl : System.Web.UI.Control
+    {
+        public static SPWeb GetContextWeb(HttpContext context)
+        {
+            return SPContext.For(context).Web;
+        }
+    }
+}
+
+namespace Microsoft.SharePoint.Utilities
+{
+    /// <summary>
+    /// SharePoint's utility methods; none is called yet.
+    /// </summary>
+    public static class SPUtility
+    {
+    }
+}
+
+namespace Microsoft.SharePoint.Administration
+{
+    /// <summary>
+    /// SharePoint's web application; none of its members is called yet.
+    /// </summary>
+    public class SPWebApplication
+    {
+    }
+}

@@ -1,0 +1,472 @@
+// Stand-in for SharePoint's lists, list items and their fields, on the content file.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Microsoft.SharePoint
+{
+    public class SPListCollection
+    {
+        private readonly SPWeb web;
+
+        internal SPListCollection(SPWeb web)
+        {
+            this.web = web;
+        }
+
+        public SPList this[string title]
+        {
+            get
+            {
+                XElement list = web.Element.Elements("List").FirstOrDefault(l => string.Equals(SPContent.Attr(l, "Title"), title, StringComparison.OrdinalIgnoreCase));
+                if (list == null)
+                    throw new ArgumentException(string.Format("List '{0}' does not exist at site with URL '{1}'.", title, web.Url));
+                return new SPList(web, list);
+            }
+        }
+
+        public SPList this[Guid id]
+        {
+            get
+            {
+                SPList list = web.Element.Elements("List").Select(l => new SPList(web, l)).FirstOrDefault(l => l.ID == id);
+                if (list == null)
+                    throw new ArgumentException(string.Format("List '{0}' does not exist at site with URL '{1}'.", id, web.Url));
+                return list;
+            }
+        }
+
+        /// <summary>
+        /// Creates a list from the template of an installed feature: the fields come from the
+        /// schema.xml in the feature's folder, if it has one.
+        /// </summary>
+        public Guid Add(string title, string description, string url, string featureId, int templateType, string docTemplateType)
+        {
+            XElement feature = SPContent.FeatureDefinition(new Guid(featureId));
+            if (feature == null)
+                throw new ArgumentException(string.Format("The list template {0} of feature {1} is not installed.", templateType, featureId));
+            if (web.Element.Elements("List").Any(l => string.Equals(SPContent.Attr(l, "Title"), title, StringComparison.OrdinalIgnoreCase)))
+                throw new ArgumentException("A list, survey, discussion board, or document library with the specified title already exists in this Web site.  Please choose another title.");
+
+            Guid id = Guid.NewGuid();
+            XElement list = new XElement("List", new XAttribute("Id", id), new XAttribute("Title", title), new XAttribute("Url", "Lists/" + url),
+                new XAttribute("Description", description), new XAttribute("TemplateType", templateType), new XAttribute("FeatureId", featureId));
+            string schema = Path.Combine(SPContent.Attr(feature, "Folder"), "schema.xml");
+            if (File.Exists(schema))
+                foreach (XElement field in XElement.Load(schema).Descendants().Where(e => e.Name.LocalName == "Field"))
+                    list.Add(new XElement("Field", field.Attributes().Where(a => !a.IsNamespaceDeclaration)));
+            web.Element.Add(list);
+            SPContent.Save();
+            return id;
+        }
+    }
+
+    public class SPList
+    {
+        internal readonly XElement Element;
+        internal readonly SPWeb Web;
+
+        internal SPList(SPWeb web, XElement element)
+        {
+            Web = web;
+            Element = element;
+        }
+
+        public Guid ID
+        {
+            get { return SPContent.IdOf(Element, Web.ServerRelativeUrl + "/" + SPContent.Attr(Element, "Title")); }
+        }
+
+        public string Title
+        {
+            get { return SPContent.Attr(Element, "Title"); }
+        }
+
+        public SPListItemCollection Items
+        {
+            get { return new SPListItemCollection(this, Element.Elements("Item").Select(i => new SPListItem(this, i))); }
+        }
+
+        public SPListItemCollection GetItems(SPQuery query)
+        {
+            return new SPListItemCollection(this, Caml.Select(this, query.Query));
+        }
+
+        public SPEventReceiverDefinitionCollection EventReceivers
+        {
+            get { return new SPEventReceiverDefinitionCollection(Element); }
+        }
+
+        public bool ContentTypesEnabled
+        {
+            get { return Flag("ContentTypesEnabled"); }
+            set { Element.SetAttributeValue("ContentTypesEnabled", value); }
+        }
+
+        public bool EnableAttachments
+        {
+            get { return Flag("EnableAttachments"); }
+            set { Element.SetAttributeValue("EnableAttachments", value); }
+        }
+
+        public bool EnableFolderCreation
+        {
+            get { return Flag("EnableFolderCreation"); }
+            set { Element.SetAttributeValue("EnableFolderCreation", value); }
+        }
+
+        public bool EnableVersioning
+        {
+            get { return Flag("EnableVersioning"); }
+            set { Element.SetAttributeValue("EnableVersioning", value); }
+        }
+
+        public bool NoCrawl
+        {
+            get { return Flag("NoCrawl"); }
+            set { Element.SetAttributeValue("NoCrawl", value); }
+        }
+
+        private bool Flag(string name)
+        {
+            return (bool?)Element.Attribute(name) ?? false;
+        }
+
+        public void Update()
+        {
+            SPContent.Save();
+        }
+
+        public void Delete()
+        {
+            Element.Remove();
+            SPContent.Save();
+        }
+
+        /// <summary>
+        /// Every field of the list: the built-in ones, then those that it declares.
+        /// </summary>
+        internal IEnumerable<SPField> Fields
+        {
+            get { return SPField.BuiltIn.Concat(Element.Elements("Field").Select(f => new SPField(f))); }
+        }
+
+        /// <summary>
+        /// A field by internal or display name; an unknown name throws as SharePoint does.
+        /// </summary>
+        internal SPField Field(string name)
+        {
+            SPField field = Fields.FirstOrDefault(f => f.InternalName == name) ?? Fields.FirstOrDefault(f => f.Title == name);
+            if (field == null)
+                throw new ArgumentException("Value does not fall within the expected range.", name);
+            return field;
+        }
+    }
+
+    public class SPListItemCollection : IEnumerable<SPListItem>
+    {
+        private readonly SPList list;
+        private readonly List<SPListItem> items;
+
+        internal SPListItemCollection(SPList list, IEnumerable<SPListItem> items)
+        {
+            this.list = list;
+            this.items = items.ToList();
+        }
+
+        public int Count
+        {
+            get { return items.Count; }
+        }
+
+        public SPListItem this[int index]
+        {
+            get { return items[index]; }
+        }
+
+        /// <summary>
+        /// A new item of the list; it is stored by its first Update().
+        /// </summary>
+        public SPListItem Add()
+        {
+            return new SPListItem(list, new XElement("Item"));
+        }
+
+        /// <summary>
+        /// One column per field, typed by the field; user and lookup fields show their text. An
+        /// empty collection gives null, as in SharePoint.
+        /// </summary>
+        public DataTable GetDataTable()
+        {
+            if (items.Count == 0)
+                return null;
+            DataTable table = new DataTable();
+            table.Locale = CultureInfo.InvariantCulture;
+            List<SPField> fields = list.Fields.ToList();
+            foreach (SPField field in fields)
+                table.Columns.Add(field.InternalName, field.ColumnType);
+            foreach (SPListItem item in items)
+            {
+                DataRow row = table.NewRow();
+                foreach (SPField field in fields)
+                {
+                    object value = field.ColumnValue(item.Stored(field.InternalName));
+                    row[field.InternalName] = value ?? DBNull.Value;
+                }
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        public IEnumerator<SPListItem> GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+    }
+
+    public class SPListItem
+    {
+        internal readonly XElement Element;
+        private readonly SPList list;
+
+        internal SPListItem(SPList list, XElement element)
+        {
+            this.list = list;
+            Element = element;
+        }
+
+        public int ID
+        {
+            get { return (int?)Element.Attribute("ID") ?? 0; }
+        }
+
+        public object this[string fieldName]
+        {
+            get
+            {
+                SPField field = list.Field(fieldName);
+                return field.Value(Stored(field.InternalName), list.Web);
+            }
+            set
+            {
+                SPField field = list.Field(fieldName);
+                Store(field.InternalName, SPField.ToStored(value));
+            }
+        }
+
+        public object this[Guid fieldId]
+        {
+            get { return this[SPBuiltInFieldId.Name(fieldId)]; }
+            set { this[SPBuiltInFieldId.Name(fieldId)] = value; }
+        }
+
+        internal string Stored(string internalName)
+        {
+            if (internalName == "ID")
+                return (string)Element.Attribute("ID");
+            XElement value = Element.Elements("F").FirstOrDefault(f => SPContent.Attr(f, "N") == internalName);
+            return value == null ? null : value.Value;
+        }
+
+        private void Store(string internalName, string value)
+        {
+            if (internalName == "ID")
+                throw new ArgumentException("The ID field is read-only.");
+            Element.Elements("F").Where(f => SPContent.Attr(f, "N") == internalName).Remove();
+            if (value != null)
+                Element.Add(new XElement("F", new XAttribute("N", internalName), value));
+        }
+
+        /// <summary>
+        /// Stores the item: a new one gets the next ID, Created and Author. The change is written
+        /// to the site's audit log.
+        /// </summary>
+        public void Update()
+        {
+            SPUser user = list.Web.CurrentUser;
+            string now = SPField.ToStored(DateTime.Now);
+            string userValue = user == null ? null : SPField.ToStored(user);
+            if (Element.Parent == null)
+            {
+                int next = list.Element.Elements("Item").Select(i => (int)i.Attribute("ID")).DefaultIfEmpty(0).Max() + 1;
+                Element.SetAttributeValue("ID", next);
+                Store("Created", now);
+                Store("Author", userValue);
+                list.Element.Add(Element);
+            }
+            Store("Modified", now);
+            Store("Editor", userValue);
+            list.Web.Site.Audit("Update", "ListItem", SPContent.IdOf(Element, list.ID + "/" + ID),
+                list.Web.ServerRelativeUrl.TrimEnd('/') + "/" + SPContent.Attr(list.Element, "Url") + "/DispForm.aspx?ID=" + ID, user);
+            SPContent.Save();
+        }
+    }
+
+    /// <summary>
+    /// A field of a list, declared as &lt;Field Name Type [DisplayName] [List]&gt;.
+    /// </summary>
+    internal class SPField
+    {
+        internal static readonly SPField[] BuiltIn = new SPField[]
+        {
+            new SPField(new XElement("Field", new XAttribute("Name", "ID"), new XAttribute("Type", "Counter"))),
+            new SPField(new XElement("Field", new XAttribute("Name", "Title"), new XAttribute("Type", "Text"))),
+            new SPField(new XElement("Field", new XAttribute("Name", "Created"), new XAttribute("Type", "DateTime"))),
+            new SPField(new XElement("Field", new XAttribute("Name", "Modified"), new XAttribute("Type", "DateTime"))),
+            new SPField(new XElement("Field", new XAttribute("Name", "Author"), new XAttribute("DisplayName", "Created By"), new XAttribute("Type", "User"))),
+            new SPField(new XElement("Field", new XAttribute("Name", "Editor"), new XAttribute("DisplayName", "Modified By"), new XAttribute("Type", "User")))
+        };
+
+        private readonly XElement element;
+
+        internal SPField(XElement element)
+        {
+            this.element = element;
+        }
+
+        internal string InternalName
+        {
+            get { return SPContent.Attr(element, "Name"); }
+        }
+
+        internal string Title
+        {
+            get { return (string)element.Attribute("DisplayName") ?? InternalName; }
+        }
+
+        internal string Type
+        {
+            get { return SPContent.Attr(element, "Type"); }
+        }
+
+        internal Type ColumnType
+        {
+            get
+            {
+                switch (Type)
+                {
+                    case "Counter":
+                    case "Integer": return typeof(int);
+                    case "Number":
+                    case "Currency": return typeof(double);
+                    case "Boolean": return typeof(bool);
+                    case "DateTime": return typeof(DateTime);
+                    default: return typeof(string);
+                }
+            }
+        }
+
+        internal static string ToStored(object value)
+        {
+            if (value == null)
+                return null;
+            if (value is SPUser)
+                return ((SPUser)value).ID + ";#" + ((SPUser)value).Name;
+            if (value is DateTime)
+                return ((DateTime)value).ToString("s", CultureInfo.InvariantCulture);
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The stored text as the field's type; a lookup value gets its text from the looked-up
+        /// list when it has none.
+        /// </summary>
+        internal object Value(string stored, SPWeb web)
+        {
+            if (stored == null || (stored.Length == 0 && Type != "Text" && Type != "Note"))
+                return null;
+            switch (Type)
+            {
+                case "Guid": return new Guid(stored);
+                case "User":
+                case "Lookup": return stored;
+                case "LookupMulti":
+                    SPFieldLookupValueCollection values = new SPFieldLookupValueCollection(stored);
+                    for (int i = 0; i < values.Count; i++)
+                        if (values[i].LookupValue.Length == 0 && element.Attribute("List") != null)
+                            values[i] = new SPFieldLookupValue(values[i].LookupId, LookupText(web, values[i].LookupId));
+                    return values;
+                default: return ColumnValue(stored);
+            }
+        }
+
+        private string LookupText(SPWeb web, int id)
+        {
+            SPListItem target = web.Lists[SPContent.Attr(element, "List")].Items.FirstOrDefault(i => i.ID == id);
+            return target == null ? string.Empty : target.Stored("Title") ?? string.Empty;
+        }
+
+        /// <summary>
+        /// The stored text as the DataTable column's type.
+        /// </summary>
+        internal object ColumnValue(string stored)
+        {
+            if (stored == null || (stored.Length == 0 && ColumnType != typeof(string)))
+                return null;
+            switch (Type)
+            {
+                case "Counter":
+                case "Integer": return int.Parse(stored, CultureInfo.InvariantCulture);
+                case "Number":
+                case "Currency": return double.Parse(stored, CultureInfo.InvariantCulture);
+                case "Boolean": return stored == "1" || string.Equals(stored, "true", StringComparison.OrdinalIgnoreCase);
+                case "DateTime": return DateTime.Parse(stored, CultureInfo.InvariantCulture);
+                case "User":
+                case "Lookup": return SPFieldLookupValue.Text(stored);
+                default: return stored;
+            }
+        }
+    }
+
+    public class SPQuery
+    {
+        private string query = string.Empty;
+
+        public string Query
+        {
+            get { return query; }
+            set { query = value; }
+        }
+    }
+
+    public static class SPBuiltInFieldId
+    {
+        public static readonly Guid Title = new Guid("fa564e0f-0c70-4ab9-b863-0177e6ddd247");
+
+        internal static string Name(Guid id)
+        {
+            if (id == Title)
+                return "Title";
+            throw new ArgumentException("Value does not fall within the expected range.");
+        }
+    }
+
+    public class SPContentType
+    {
+        private SPContentTypeId id;
+
+        public SPContentTypeId Id
+        {
+            get { return id; }
+        }
+    }
+
+    public struct SPContentTypeId
+    {
+        private string value;
+
+        public override string ToString()
+        {
+            return value ?? "0x01";
+        }
+    }
+}

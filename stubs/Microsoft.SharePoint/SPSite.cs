@@ -1,0 +1,276 @@
+// Stand-in for SharePoint's site collection, web and user objects, on the content file.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Xml.Linq;
+
+namespace Microsoft.SharePoint
+{
+    public class SPSite : IDisposable
+    {
+        internal readonly XElement Element;
+        private readonly string requestPath;
+
+        /// <summary>
+        /// Opens the site collection whose URL is the longest prefix of the given URL's path; the
+        /// host and port are not compared.
+        /// </summary>
+        public SPSite(string requestUrl)
+        {
+            Uri uri;
+            requestPath = Uri.TryCreate(requestUrl, UriKind.Absolute, out uri) ? uri.AbsolutePath : requestUrl;
+            Element = SPContent.Farm.Elements("Site")
+                .Where(s => IsUnder(requestPath, SPContent.Attr(s, "Url")))
+                .OrderByDescending(s => SPContent.Attr(s, "Url").Length)
+                .FirstOrDefault();
+            if (Element == null)
+                throw new FileNotFoundException(string.Format("The Web application at {0} could not be found. Verify that you have typed the URL correctly.", requestUrl));
+        }
+
+        public SPSite(Guid id)
+        {
+            Element = SPContent.Farm.Elements("Site").FirstOrDefault(s => SPContent.IdOf(s, SPContent.Attr(s, "Url")) == id);
+            if (Element == null)
+                throw new FileNotFoundException(string.Format("The site with the id {0} could not be found.", id));
+            requestPath = ServerRelativeUrl;
+        }
+
+        internal static bool IsUnder(string path, string url)
+        {
+            url = url.TrimEnd('/');
+            return url.Length == 0 || string.Equals(path.TrimEnd('/'), url, StringComparison.OrdinalIgnoreCase)
+                || path.StartsWith(url + "/", StringComparison.OrdinalIgnoreCase);
+        }
+
+        public Guid ID
+        {
+            get { return SPContent.IdOf(Element, ServerRelativeUrl); }
+        }
+
+        public string ServerRelativeUrl
+        {
+            get { return SPContent.Attr(Element, "Url"); }
+        }
+
+        public string Url
+        {
+            get { return SPContent.BaseUrl + ServerRelativeUrl.TrimEnd('/'); }
+        }
+
+        public SPWeb RootWeb
+        {
+            get { return new SPWeb(this, Element.Element("Web")); }
+        }
+
+        internal SPFeatureCollection Features
+        {
+            get { return new SPFeatureCollection(this, Element); }
+        }
+
+        /// <summary>
+        /// The deepest web of the site whose URL is a prefix of the URL that opened the site.
+        /// </summary>
+        public SPWeb OpenWeb()
+        {
+            XElement web = Element.Element("Web");
+            XElement deeper;
+            while ((deeper = web.Elements("Web").FirstOrDefault(w => IsUnder(requestPath, SPContent.Attr(w, "Url")))) != null)
+                web = deeper;
+            return new SPWeb(this, web);
+        }
+
+        public void Dispose()
+        {
+        }
+
+        /// <summary>
+        /// Writes an entry to the site's audit log; the caller saves.
+        /// </summary>
+        internal void Audit(string eventType, string itemType, Guid itemId, string location, SPUser user)
+        {
+            Element.Add(new XElement("Audit", new XAttribute("Event", eventType), new XAttribute("ItemType", itemType),
+                new XAttribute("ItemId", itemId), new XAttribute("Location", location), new XAttribute("User", user == null ? -1 : user.ID),
+                new XAttribute("Occurred", DateTime.Now.ToString("s", System.Globalization.CultureInfo.InvariantCulture))));
+        }
+
+        internal IEnumerable<SPUser> Users
+        {
+            get { return Element.Elements("User").Select(u => new SPUser(u)); }
+        }
+
+        /// <summary>
+        /// The user that runs the code: the request's signed-in user (anonymous: null), else the
+        /// process's user name.
+        /// </summary>
+        internal SPUser CurrentUser
+        {
+            get
+            {
+                string login;
+                HttpContext context = HttpContext.Current;
+                if (context != null)
+                    login = context.User != null && context.User.Identity.IsAuthenticated ? context.User.Identity.Name : null;
+                else
+                    login = Environment.UserName;
+                return login == null ? null : Users.FirstOrDefault(u => string.Equals(u.LoginName, login, StringComparison.OrdinalIgnoreCase));
+            }
+        }
+    }
+
+    public class SPWeb : IDisposable
+    {
+        internal readonly XElement Element;
+        private readonly SPSite site;
+
+        internal SPWeb(SPSite site, XElement element)
+        {
+            this.site = site;
+            Element = element;
+        }
+
+        public Guid ID
+        {
+            get { return SPContent.IdOf(Element, ServerRelativeUrl); }
+        }
+
+        public string Title
+        {
+            get { return SPContent.Attr(Element, "Title"); }
+            set { Element.SetAttributeValue("Title", value); }
+        }
+
+        public string ServerRelativeUrl
+        {
+            get { return SPContent.Attr(Element, "Url"); }
+        }
+
+        public string Url
+        {
+            get { return SPContent.BaseUrl + ServerRelativeUrl.TrimEnd('/'); }
+        }
+
+        public SPSite Site
+        {
+            get { return site; }
+        }
+
+        public bool IsRootWeb
+        {
+            get { return Element.Parent.Name == "Site"; }
+        }
+
+        public SPWeb ParentWeb
+        {
+            get { return IsRootWeb ? null : new SPWeb(site, Element.Parent); }
+        }
+
+        public SPListCollection Lists
+        {
+            get { return new SPListCollection(this); }
+        }
+
+        public SPUser CurrentUser
+        {
+            get { return site.CurrentUser; }
+        }
+
+        public SPFeatureCollection Features
+        {
+            get { return new SPFeatureCollection(this, Element); }
+        }
+
+        /// <summary>
+        /// The direct subwebs that the current user may open.
+        /// </summary>
+        public SPWebCollection GetSubwebsForCurrentUser()
+        {
+            SPUser user = CurrentUser;
+            return new SPWebCollection(Element.Elements("Web").Select(w => new SPWeb(site, w)).Where(w => w.CanAccess(user)));
+        }
+
+        /// <summary>
+        /// Site admins open every web; others need anonymous access or a
+        /// role for one of their groups, on the web or, when it has none, on its nearest parent.
+        /// </summary>
+        internal bool CanAccess(SPUser user)
+        {
+            if ((bool?)Element.Attribute("AnonymousAccess") == true || (user != null && user.IsSiteAdmin))
+                return true;
+            if (user == null)
+                return false;
+            XElement web = Element;
+            while (web.Name == "Web" && !web.Elements("Role").Any())
+                web = web.Parent;
+            HashSet<string> groups = new HashSet<string>(site.Element.Elements("Group")
+                .Where(g => g.Elements("Member").Any(m => (int)m.Attribute("Id") == user.ID))
+                .Select(g => SPContent.Attr(g, "Name")), StringComparer.OrdinalIgnoreCase);
+            return web.Elements("Role").Any(r => groups.Contains(SPContent.Attr(r, "Group")));
+        }
+
+        public void Update()
+        {
+            SPContent.Save();
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class SPWebCollection : IEnumerable<SPWeb>
+    {
+        private readonly List<SPWeb> webs;
+
+        internal SPWebCollection(IEnumerable<SPWeb> webs)
+        {
+            this.webs = webs.ToList();
+        }
+
+        public int Count
+        {
+            get { return webs.Count; }
+        }
+
+        public IEnumerator<SPWeb> GetEnumerator()
+        {
+            return webs.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return webs.GetEnumerator();
+        }
+    }
+
+    public class SPUser
+    {
+        private readonly XElement element;
+
+        internal SPUser(XElement element)
+        {
+            this.element = element;
+        }
+
+        public int ID
+        {
+            get { return (int)element.Attribute("Id"); }
+        }
+
+        public string Name
+        {
+            get { return SPContent.Attr(element, "Name"); }
+        }
+
+        public string LoginName
+        {
+            get { return SPContent.Attr(element, "Login"); }
+        }
+
+        public bool IsSiteAdmin
+        {
+            get { return (bool?)element.Attribute("SiteAdmin") == true; }
+        }
+    }
+}

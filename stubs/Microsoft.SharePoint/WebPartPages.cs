@@ -1,0 +1,209 @@
+// Stand-in for SharePoint's web part classes: the web part base, its resource attribute and the
+// tool parts that the host's tool pane shows.
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace Microsoft.SharePoint.WebPartPages
+{
+    /// <summary>
+    /// Renders through RenderWebPart (by default its child controls), not through the ASP.NET
+    /// panel, whose rendering Mono does not implement.
+    /// </summary>
+    public class WebPart : System.Web.UI.WebControls.WebParts.WebPart
+    {
+        protected override void Render(HtmlTextWriter writer)
+        {
+            RenderWebPart(writer);
+        }
+
+        protected virtual void RenderWebPart(HtmlTextWriter output)
+        {
+            RenderChildren(output);
+        }
+
+        /// <summary>
+        /// The tool parts of the tool pane: by default the common one and one for the part's own
+        /// browsable properties.
+        /// </summary>
+        public virtual ToolPart[] GetToolParts()
+        {
+            return new ToolPart[] { new WebPartToolPart(), new CustomPropertyToolPart() };
+        }
+
+        /// <summary>
+        /// Resolves the keys of ResourcesAttribute; by default the key itself.
+        /// </summary>
+        public virtual string LoadResource(string id)
+        {
+            return id;
+        }
+    }
+
+    /// <summary>
+    /// Names the resource keys of a property's friendly name, category and description.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public sealed class ResourcesAttribute : Attribute
+    {
+        private readonly string friendlyName, category, description;
+
+        public ResourcesAttribute(string friendlyNameKey, string categoryKey, string descriptionKey)
+        {
+            friendlyName = friendlyNameKey;
+            category = categoryKey;
+            description = descriptionKey;
+        }
+
+        public string FriendlyName
+        {
+            get { return friendlyName; }
+        }
+    }
+
+    /// <summary>
+    /// One section of the tool pane, editing WebPartToEdit.
+    /// </summary>
+    public abstract class ToolPart : Control, INamingContainer
+    {
+        private System.Web.UI.WebControls.WebParts.WebPart webPartToEdit;
+        private string title = string.Empty;
+
+        public System.Web.UI.WebControls.WebParts.WebPart WebPartToEdit
+        {
+            get { return webPartToEdit; }
+            set { webPartToEdit = value; }
+        }
+
+        public string Title
+        {
+            get { return title; }
+            set { title = value; }
+        }
+
+        public virtual void ApplyChanges()
+        {
+        }
+
+        public virtual void SyncChanges()
+        {
+        }
+
+        public virtual void CancelChanges()
+        {
+        }
+
+        protected override void Render(HtmlTextWriter writer)
+        {
+            writer.Write("<fieldset><legend>" + System.Web.HttpUtility.HtmlEncode(title) + "</legend>");
+            RenderToolPart(writer);
+            writer.Write("</fieldset>");
+        }
+
+        protected virtual void RenderToolPart(HtmlTextWriter output)
+        {
+            RenderChildren(output);
+        }
+    }
+
+    /// <summary>
+    /// Edits the part's title.
+    /// </summary>
+    public class WebPartToolPart : ToolPart
+    {
+        private TextBox titleBox;
+
+        public WebPartToolPart()
+        {
+            Title = "Appearance";
+        }
+
+        protected override void CreateChildControls()
+        {
+            titleBox = new TextBox();
+            titleBox.ID = "Title";
+            Controls.Add(new LiteralControl("Title "));
+            Controls.Add(titleBox);
+        }
+
+        public override void SyncChanges()
+        {
+            EnsureChildControls();
+            titleBox.Text = WebPartToEdit.Title;
+        }
+
+        public override void ApplyChanges()
+        {
+            EnsureChildControls();
+            WebPartToEdit.Title = titleBox.Text;
+        }
+    }
+
+    /// <summary>
+    /// One field per [WebBrowsable] property of the part: a check box for yes/no, else a text box
+    /// whose text is converted by the property's type converter. Names come from the part's
+    /// ResourcesAttribute keys through LoadResource.
+    /// </summary>
+    public class CustomPropertyToolPart : ToolPart
+    {
+        public CustomPropertyToolPart()
+        {
+            Title = "Miscellaneous";
+        }
+
+        private PropertyInfo[] Properties
+        {
+            get
+            {
+                return WebPartToEdit.GetType().GetProperties().Where(p => p.CanWrite && p.GetCustomAttributes(typeof(WebBrowsableAttribute), true)
+                    .Cast<WebBrowsableAttribute>().Any(a => a.Browsable)).ToArray();
+            }
+        }
+
+        protected override void CreateChildControls()
+        {
+            WebPart part = WebPartToEdit as WebPart;
+            foreach (PropertyInfo property in Properties)
+            {
+                ResourcesAttribute names = (ResourcesAttribute)property.GetCustomAttributes(typeof(ResourcesAttribute), true).FirstOrDefault();
+                string label = names != null && part != null ? part.LoadResource(names.FriendlyName) ?? property.Name : property.Name;
+                Controls.Add(new LiteralControl("<div>" + System.Web.HttpUtility.HtmlEncode(label) + " "));
+                Control field = property.PropertyType == typeof(bool) ? (Control)new CheckBox() : new TextBox();
+                field.ID = property.Name;
+                Controls.Add(field);
+                Controls.Add(new LiteralControl("</div>"));
+            }
+        }
+
+        public override void SyncChanges()
+        {
+            EnsureChildControls();
+            foreach (PropertyInfo property in Properties)
+            {
+                object value = property.GetValue(WebPartToEdit, null);
+                Control field = FindControl(property.Name);
+                if (field is CheckBox)
+                    ((CheckBox)field).Checked = (bool)value;
+                else
+                    ((TextBox)field).Text = TypeDescriptor.GetConverter(property.PropertyType).ConvertToInvariantString(value);
+            }
+        }
+
+        public override void ApplyChanges()
+        {
+            EnsureChildControls();
+            foreach (PropertyInfo property in Properties)
+            {
+                Control field = FindControl(property.Name);
+                if (field is CheckBox)
+                    property.SetValue(WebPartToEdit, ((CheckBox)field).Checked, null);
+                else
+                    property.SetValue(WebPartToEdit, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(((TextBox)field).Text), null);
+            }
+        }
+    }
+}

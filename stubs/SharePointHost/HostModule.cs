@@ -1,0 +1,82 @@
+// Stand-in for SharePoint's request pipeline: stand-in sign-in, the /_layouts, /_controltemplates
+// and /_vti_bin folders under every web, and web part pages from the content file.
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Xml.Linq;
+using Microsoft.SharePoint;
+
+namespace SharePointHost
+{
+    public sealed class HostModule : IHttpModule
+    {
+        private static readonly string[] SharedFolders = { "/_layouts/", "/_controltemplates/", "/_vti_bin/" };
+
+        public void Init(HttpApplication application)
+        {
+            application.BeginRequest += BeginRequest;
+        }
+
+        /// <summary>
+        /// /_login.aspx?user=LOGIN signs the user in with a forms cookie (no user: signs out). A
+        /// shared folder under a web's URL is served from the root one, while SPContext still
+        /// sees the web's URL.
+        /// </summary>
+        private static void BeginRequest(object sender, EventArgs e)
+        {
+            HttpContext context = ((HttpApplication)sender).Context;
+            string path = context.Request.Path;
+            if (path.EndsWith("/_login.aspx", StringComparison.OrdinalIgnoreCase))
+            {
+                string user = context.Request.QueryString["user"];
+                if (string.IsNullOrEmpty(user))
+                    FormsAuthentication.SignOut();
+                else
+                    FormsAuthentication.SetAuthCookie(user, false);
+                context.Response.Redirect(context.Request.QueryString["ReturnUrl"] ?? "/", false);
+                context.ApplicationInstance.CompleteRequest();
+                return;
+            }
+            foreach (string folder in SharedFolders)
+            {
+                int index = path.IndexOf(folder, StringComparison.OrdinalIgnoreCase);
+                if (index > 0)
+                {
+                    context.Items["SPRequestUrl"] = path;
+                    context.RewritePath(path.Substring(index) + (context.Request.Url.Query.Length > 0 ? context.Request.Url.Query : string.Empty), false);
+                    return;
+                }
+            }
+            if (path.EndsWith("/"))
+            {
+                XElement web = StandInWebPartPage.FindWeb(path);
+                if (web != null && web.Elements("Page").Any(p => SPContent.Attr(p, "Url") == "default.aspx"))
+                    context.Response.Redirect(path + "default.aspx", true);
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    /// <summary>
+    /// .aspx requests: a web part page of the content file, else a page file of the web root.
+    /// </summary>
+    public sealed class PageFactory : IHttpHandlerFactory
+    {
+        public IHttpHandler GetHandler(HttpContext context, string requestType, string url, string pathTranslated)
+        {
+            XElement page = StandInWebPartPage.FindPage(context.Request.Path);
+            if (page != null)
+                return new StandInWebPartPage(page);
+            return PageParser.GetCompiledPageInstance(url, pathTranslated, context);
+        }
+
+        public void ReleaseHandler(IHttpHandler handler)
+        {
+        }
+    }
+}

@@ -1,0 +1,172 @@
+// Stand-in for SharePoint's web part pages: one page class with one zone, filled from a
+// <Page> of the content file, and the tool pane (?ToolPaneView=2&SelectedWebPart=ID).
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Xml.Linq;
+using Microsoft.SharePoint;
+using ToolPart = Microsoft.SharePoint.WebPartPages.ToolPart;
+
+namespace SharePointHost
+{
+    public sealed class StandInWebPartPage : Page
+    {
+        private readonly XElement page;
+        private readonly Zone zone = new Zone();
+        private System.Web.UI.WebControls.WebParts.WebPart selected;
+        private ToolPart[] toolParts = new ToolPart[0];
+
+        public StandInWebPartPage(XElement page)
+        {
+            this.page = page;
+        }
+
+        /// <summary>
+        /// The web whose URL is the longest prefix of the path.
+        /// </summary>
+        internal static XElement FindWeb(string path)
+        {
+            return SPContent.Farm.Elements("Site").SelectMany(s => s.Descendants("Web"))
+                .Where(w => SPSite.IsUnder(path, SPContent.Attr(w, "Url")))
+                .OrderByDescending(w => SPContent.Attr(w, "Url").Length).FirstOrDefault();
+        }
+
+        internal static XElement FindPage(string path)
+        {
+            XElement web = FindWeb(path);
+            if (web == null)
+                return null;
+            string name = path.Substring(SPContent.Attr(web, "Url").TrimEnd('/').Length).TrimStart('/');
+            return web.Elements("Page").FirstOrDefault(p => string.Equals(SPContent.Attr(p, "Url"), name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// Anonymous visitors of a web they may not open are sent to the sign-in, signed-in users
+        /// are refused.
+        /// </summary>
+        protected override void OnPreInit(EventArgs e)
+        {
+            base.OnPreInit(e);
+            SPWeb web = SPContext.Current.Web;
+            if (!web.CanAccess(web.CurrentUser))
+            {
+                if (User.Identity.IsAuthenticated)
+                    throw new HttpException(403, "Access denied.");
+                Response.Redirect("/_login.aspx?ReturnUrl=" + HttpUtility.UrlEncode(Request.RawUrl), true);
+            }
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            Title = SPContent.Attr(page, "Title");
+            HtmlForm form = new HtmlForm();
+            form.ID = "aspnetForm";
+            Controls.Add(new LiteralControl("<!DOCTYPE html><html><head><title>" + HttpUtility.HtmlEncode(Title) + "</title></head><body>"));
+            Controls.Add(form);
+            Controls.Add(new LiteralControl("</body></html>"));
+            form.Controls.Add(zone);
+
+            foreach (XElement definition in page.Elements("WebPart"))
+            {
+                System.Web.UI.WebControls.WebParts.WebPart part = (System.Web.UI.WebControls.WebParts.WebPart)Activator.CreateInstance(Type.GetType(SPContent.Attr(definition, "Type"), true));
+                part.ID = SPContent.Attr(definition, "Id");
+                part.Title = SPContent.Attr(definition, "Title");
+                foreach (XElement property in definition.Elements("Property"))
+                {
+                    PropertyInfo info = part.GetType().GetProperty(SPContent.Attr(property, "Name"));
+                    info.SetValue(part, TypeDescriptor.GetConverter(info.PropertyType).ConvertFromInvariantString(property.Value), null);
+                }
+                zone.Controls.Add(part);
+            }
+
+            if (Request.QueryString["ToolPaneView"] == "2")
+            {
+                selected = zone.Controls.OfType<System.Web.UI.WebControls.WebParts.WebPart>().FirstOrDefault(p => p.ID == Request.QueryString["SelectedWebPart"]);
+                if (selected != null)
+                    OpenToolPane(form);
+            }
+        }
+
+        private void OpenToolPane(HtmlForm form)
+        {
+            Microsoft.SharePoint.WebPartPages.WebPart part = selected as Microsoft.SharePoint.WebPartPages.WebPart;
+            toolParts = part != null ? part.GetToolParts()
+                : new ToolPart[] { new Microsoft.SharePoint.WebPartPages.WebPartToolPart(), new Microsoft.SharePoint.WebPartPages.CustomPropertyToolPart() };
+            Panel pane = new Panel();
+            pane.ID = "ToolPane";
+            form.Controls.Add(pane);
+            for (int i = 0; i < toolParts.Length; i++)
+            {
+                toolParts[i].ID = "ToolPart" + i;
+                toolParts[i].WebPartToEdit = selected;
+                pane.Controls.Add(toolParts[i]);
+            }
+            Button ok = new Button();
+            ok.ID = "OK";
+            ok.Text = "OK";
+            ok.Click += ApplyToolPane;
+            pane.Controls.Add(ok);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (!IsPostBack && !IsCallback)
+            {
+                foreach (ToolPart toolPart in toolParts)
+                    toolPart.SyncChanges();
+                SPWeb web = SPContext.Current.Web;
+                web.Site.Audit("View", "Document", SPContent.IdOf(page, web.ServerRelativeUrl + "/" + SPContent.Attr(page, "Url")), Request.Path, web.CurrentUser);
+                SPContent.Save();
+            }
+        }
+
+        /// <summary>
+        /// OK applies every tool part, then stores the part's title and personalizable
+        /// properties in the content file.
+        /// </summary>
+        private void ApplyToolPane(object sender, EventArgs e)
+        {
+            foreach (ToolPart toolPart in toolParts)
+                toolPart.ApplyChanges();
+            XElement definition = page.Elements("WebPart").First(d => SPContent.Attr(d, "Id") == selected.ID);
+            definition.SetAttributeValue("Title", selected.Title);
+            definition.Elements("Property").Remove();
+            foreach (PropertyInfo property in selected.GetType().GetProperties().Where(p => p.CanWrite && p.IsDefined(typeof(PersonalizableAttribute), true)))
+                definition.Add(new XElement("Property", new XAttribute("Name", property.Name),
+                    TypeDescriptor.GetConverter(property.PropertyType).ConvertToInvariantString(property.GetValue(selected, null))));
+            SPContent.Save();
+            Response.Redirect(Request.Path, false);
+        }
+
+        /// <summary>
+        /// Renders each part under its title through the part's own Render or RenderContents: Mono
+        /// does not implement the rendering of the ASP.NET WebPart panel.
+        /// </summary>
+        private sealed class Zone : Control
+        {
+            protected override void Render(HtmlTextWriter writer)
+            {
+                foreach (Control control in Controls)
+                {
+                    System.Web.UI.WebControls.WebParts.WebPart part = control as System.Web.UI.WebControls.WebParts.WebPart;
+                    if (part == null || !part.Visible)
+                        continue;
+                    writer.Write("<div class=\"ms-WPHeader\" id=\"WebPartTitle" + part.ClientID + "\">" + HttpUtility.HtmlEncode(part.Title) + "</div><div class=\"ms-WPBody\" id=\"WebPart" + part.ClientID + "\">");
+                    MethodInfo render = part.GetType().GetMethod("Render", BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { typeof(HtmlTextWriter) }, null);
+                    if (render.DeclaringType.Assembly == typeof(Control).Assembly)
+                        render = part.GetType().GetMethod("RenderContents", BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { typeof(HtmlTextWriter) }, null);
+                    render.Invoke(part, new object[] { writer });
+                    writer.Write("</div>");
+                }
+            }
+        }
+    }
+}
