@@ -102,7 +102,7 @@ namespace SharePointHost
         public void Dispose()
         {
             listener.Close();
-            HttpRuntime.Close();
+            host.Stop();
         }
     }
 
@@ -130,6 +130,15 @@ namespace SharePointHost
         {
             AppDomain.CurrentDomain.SetData("SP_CONTENT", contentPath);
             Port = port;
+        }
+
+        /// <summary>
+        /// Closes ASP.NET in its own domain: in the caller's domain HttpRuntime would take over
+        /// the configuration system.
+        /// </summary>
+        public void Stop()
+        {
+            HttpRuntime.Close();
         }
 
         public Response Process(string verb, string path, string query, Dictionary<string, string> headers, byte[] body, string remoteAddress)
