@@ -28,10 +28,9 @@ namespace SerializeTest
                 doc.XmlResolver = null;
                 doc.Load(XmlFileTxt.Text);
 
-                foreach (XmlNode node in doc.FirstChild.ChildNodes)
+                foreach (XmlNode node in doc.DocumentElement.ChildNodes)
                 {
                     wpAction = s.Deserialize(new StringReader(node.OuterXml)) as WebPartAction;
-                }
                 WebPart wp = null;
                 Assembly asm = Assembly.Load(wpAction.assemblyName);
                 if (asm != null)
@@ -45,6 +44,7 @@ namespace SerializeTest
                     }
                     
                     wpAction.wp = wp;
+                }
                 }
 
                 doc = null;
