@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using BlogML.Xml;
 using BlogML;
 using Microsoft.SharePoint;
-using QUALARO.EBE.BlogMover.Common;
+using Briravex.BlogMover.Common;
 
 namespace QUALARO.EBE.BlogMover.Engine
 {
@@ -19,6 +19,8 @@ namespace QUALARO.EBE.BlogMover.Engine
         private bool isConfigured = false;
         private BlogEngineConfigForm configForm = null;
         private SPWeb blogWeb = null;
+        // The destination's copy of each added category, by the source category's ID.
+        private Dictionary<string, SPFieldLookupValue> addedCategories = new Dictionary<string, SPFieldLookupValue>();
 
         /// <summary>
         /// Constructor. Defines local references to the Configuration form.
@@ -150,7 +152,7 @@ namespace QUALARO.EBE.BlogMover.Engine
             SPFieldLookupValueCollection categories = new SPFieldLookupValueCollection();
             foreach (BlogMLCategoryReference category in newPost.Categories)
             {
-                SPFieldLookupValue field = new SPFieldLookupValue(category.Ref);
+                SPFieldLookupValue field = addedCategories[category.Ref];
                 categories.Add(field);
             }
 
@@ -169,10 +171,10 @@ namespace QUALARO.EBE.BlogMover.Engine
         public override void AddCategory(BlogMLCategory newCategory)
         {
             SPListItem currentCategory = blogWeb.Lists["Categories"].Items.Add();
-            // Only the title is written. The list assigns a new ID, so imported category IDs are
-            // not kept.
+            // Only the title is written. The list assigns a new ID, which posts added later point at.
             currentCategory["Title"] = newCategory.Title;
             currentCategory.Update(); 
+            addedCategories[newCategory.ID] = new SPFieldLookupValue(currentCategory.ID, newCategory.Title);
         }
 
         /// <summary>

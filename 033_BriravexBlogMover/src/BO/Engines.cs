@@ -24,7 +24,7 @@ namespace Briravex.BlogMover.BO
             {
                 // LoadFile needs an absolute path, so the relative file name is joined to the
                 // current directory.
-                Assembly pAssembly = Assembly.LoadFile(Environment.CurrentDirectory + "\\" + dll);
+                Assembly pAssembly = Assembly.LoadFile(Path.Combine(Environment.CurrentDirectory, dll));
                 Type[] types = pAssembly.GetExportedTypes();
 
                 foreach (Type t in types)

@@ -74,8 +74,8 @@ namespace Briravex.BlogMover.ConfigScreens.MoveContentHelpers
         {
             LogMessage("Started moving content");
 
-            // Stays false unless extraction completes, which stops the add steps from running on a
-            // null blog.
+            // Stays false unless extraction and the destination reset complete, which stops the add
+            // steps from running on a null blog or an unreachable destination.
             bool noErrorInMove = false;
 
             BlogML.Xml.BlogMLBlog sourceBlog = null;
@@ -88,17 +88,16 @@ namespace Briravex.BlogMover.ConfigScreens.MoveContentHelpers
                 // again.
                 mainFormInstance.sourceEngine.InitializeBlog();
                 sourceBlog = mainFormInstance.sourceEngine.ExtractBlogContent();
+                //reset the destination blog
+                mainFormInstance.destinationEngine.InitializeBlog();
                 noErrorInMove = true;
             }
             catch (Exception ex)
             {
-                LogMessage("Unrecoverable errors occurred during blog content extract");
+                LogMessage("Unrecoverable errors occurred during blog content extract or destination blog reset");
                 LogMessage("The following error was returned by the blog plugin, please contact the plugin provider for a fix.\n\n");
                 LogMessage(ex.ToString());
             }
-
-            //reset the destination blog
-            mainFormInstance.destinationEngine.InitializeBlog();
 
             if (noErrorInMove == true)
             {
