@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.ServiceModel;
 using System.Threading;
 using System.Web;
 using System.Web.Hosting;
@@ -14,6 +15,7 @@ namespace SharePointHost
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly AspNetHost host;
+        private readonly List<ServiceHost> services;
 
         private Server(int port, string contentPath, string webRoot)
         {
@@ -21,6 +23,7 @@ namespace SharePointHost
             host.Configure(Path.GetFullPath(contentPath), port);
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             listener.Start();
+            services = Services.Open(port, webRoot);
             Thread thread = new Thread(Listen);
             thread.IsBackground = true;
             thread.Start();
@@ -102,6 +105,7 @@ namespace SharePointHost
         public void Dispose()
         {
             listener.Close();
+            services.ForEach(service => service.Close());
             host.Stop();
         }
     }
