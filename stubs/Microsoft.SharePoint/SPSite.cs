@@ -21,10 +21,7 @@ namespace Microsoft.SharePoint
         {
             Uri uri;
             requestPath = Uri.TryCreate(requestUrl, UriKind.Absolute, out uri) ? uri.AbsolutePath : requestUrl;
-            Element = SPContent.Farm.Elements("Site")
-                .Where(s => IsUnder(requestPath, SPContent.Attr(s, "Url")))
-                .OrderByDescending(s => SPContent.Attr(s, "Url").Length)
-                .FirstOrDefault();
+            Element = SiteAt(requestPath);
             if (Element == null)
                 throw new FileNotFoundException(string.Format("The Web application at {0} could not be found. Verify that you have typed the URL correctly.", requestUrl));
         }
@@ -35,6 +32,29 @@ namespace Microsoft.SharePoint
             if (Element == null)
                 throw new FileNotFoundException(string.Format("The site with the id {0} could not be found.", id));
             requestPath = ServerRelativeUrl;
+        }
+
+        /// <summary>
+        /// The site collection whose URL is the longest prefix of the path, or null.
+        /// </summary>
+        internal static XElement SiteAt(string path)
+        {
+            return SPContent.Farm.Elements("Site")
+                .Where(s => IsUnder(path, SPContent.Attr(s, "Url")))
+                .OrderByDescending(s => SPContent.Attr(s, "Url").Length)
+                .FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The deepest web of the site whose URL is a prefix of the path.
+        /// </summary>
+        internal static XElement WebAt(XElement site, string path)
+        {
+            XElement web = site.Element("Web");
+            XElement deeper;
+            while ((deeper = web.Elements("Web").FirstOrDefault(w => IsUnder(path, SPContent.Attr(w, "Url")))) != null)
+                web = deeper;
+            return web;
         }
 
         internal static bool IsUnder(string path, string url)
@@ -74,11 +94,7 @@ namespace Microsoft.SharePoint
         /// </summary>
         public SPWeb OpenWeb()
         {
-            XElement web = Element.Element("Web");
-            XElement deeper;
-            while ((deeper = web.Elements("Web").FirstOrDefault(w => IsUnder(requestPath, SPContent.Attr(w, "Url")))) != null)
-                web = deeper;
-            return new SPWeb(this, web);
+            return new SPWeb(this, WebAt(Element, requestPath));
         }
 
         public void Dispose()

@@ -45,7 +45,7 @@ namespace SharePointHost
                 if (index > 0)
                 {
                     context.Items["SPRequestUrl"] = path;
-                    context.RewritePath(path.Substring(index) + (context.Request.Url.Query.Length > 0 ? context.Request.Url.Query : string.Empty), false);
+                    context.RewritePath(path.Substring(index) + context.Request.Url.Query, false);
                     return;
                 }
             }

@@ -35,7 +35,7 @@ namespace SharePointHost
             {
                 case "serve":
                     int port = options.ContainsKey("port") ? int.Parse(options["port"]) : 8080;
-                    using (Server.Start(port, (string)AppDomain.CurrentDomain.GetData("SP_CONTENT") ?? Environment.GetEnvironmentVariable("SP_CONTENT")))
+                    using (Server.Start(port, Microsoft.SharePoint.SPContent.Path))
                     {
                         Console.WriteLine("Serving http://127.0.0.1:{0}/ - press Ctrl+C to stop.", port);
                         Thread.Sleep(Timeout.Infinite);

@@ -28,13 +28,12 @@ namespace SharePointHost
         }
 
         /// <summary>
-        /// The web whose URL is the longest prefix of the path.
+        /// The web that SPSite opens at the path, or null when no site collection holds it.
         /// </summary>
         internal static XElement FindWeb(string path)
         {
-            return SPContent.Farm.Elements("Site").SelectMany(s => s.Descendants("Web"))
-                .Where(w => SPSite.IsUnder(path, SPContent.Attr(w, "Url")))
-                .OrderByDescending(w => SPContent.Attr(w, "Url").Length).FirstOrDefault();
+            XElement site = SPSite.SiteAt(path);
+            return site == null ? null : SPSite.WebAt(site, path);
         }
 
         internal static XElement FindPage(string path)
