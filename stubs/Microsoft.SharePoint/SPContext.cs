@@ -9,9 +9,13 @@ namespace Microsoft.SharePoint
         private readonly SPSite site;
         private readonly SPWeb web;
 
+        /// <summary>
+        /// The context acts as the request's user, even when first asked for in elevated code.
+        /// </summary>
         private SPContext(string url)
         {
             site = new SPSite(url);
+            site.ActingLogin = null;
             web = site.OpenWeb();
         }
 
@@ -54,6 +58,35 @@ namespace Microsoft.SharePoint.WebControls
         public static SPWeb GetContextWeb(HttpContext context)
         {
             return SPContext.For(context).Web;
+        }
+
+        public static SPSite GetContextSite(HttpContext context)
+        {
+            return SPContext.For(context).Site;
+        }
+    }
+
+    /// <summary>
+    /// The base of the application pages under /_layouts: the context's web, and a sign-in for
+    /// anonymous visitors unless the page allows them.
+    /// </summary>
+    public class LayoutsPageBase : System.Web.UI.Page
+    {
+        protected virtual bool AllowAnonymousAccess
+        {
+            get { return false; }
+        }
+
+        public SPWeb Web
+        {
+            get { return SPContext.Current.Web; }
+        }
+
+        protected override void OnPreInit(EventArgs e)
+        {
+            base.OnPreInit(e);
+            if (!AllowAnonymousAccess && !User.Identity.IsAuthenticated)
+                Response.Redirect("/_login.aspx?ReturnUrl=" + HttpUtility.UrlEncode((Context.Items["SPRequestUrl"] as string ?? Request.Path) + Request.Url.Query), true);
         }
     }
 }

@@ -28,15 +28,24 @@ namespace Microsoft.SharePoint
         {
             get { return feature; }
         }
+
+        public SPFeatureDefinition Definition
+        {
+            get { return feature.Definition; }
+        }
     }
 
     public class SPFeature
     {
         private readonly object parent;
+        private readonly XElement activation;
+        private readonly SPFeatureDefinition definition;
 
-        internal SPFeature(object parent)
+        internal SPFeature(object parent, XElement activation, XElement definition)
         {
             this.parent = parent;
+            this.activation = activation;
+            this.definition = new SPFeatureDefinition(definition);
         }
 
         /// <summary>
@@ -45,6 +54,95 @@ namespace Microsoft.SharePoint
         public object Parent
         {
             get { return parent; }
+        }
+
+        public SPFeatureDefinition Definition
+        {
+            get { return definition; }
+        }
+
+        /// <summary>
+        /// The properties of feature.xml, overridden by those given at activation.
+        /// </summary>
+        public SPFeaturePropertyCollection Properties
+        {
+            get
+            {
+                SPFeaturePropertyCollection properties = definition.Properties;
+                foreach (XElement property in activation.Elements("Property"))
+                    properties.Set(SPContent.Attr(property, "Key"), SPContent.Attr(property, "Value"));
+                return properties;
+            }
+        }
+    }
+
+    /// <summary>
+    /// An installed feature.xml.
+    /// </summary>
+    public class SPFeatureDefinition
+    {
+        private readonly XElement element;
+
+        internal SPFeatureDefinition(XElement element)
+        {
+            this.element = element;
+        }
+
+        /// <summary>
+        /// The &lt;Properties&gt;&lt;Property Key Value /&gt; of feature.xml.
+        /// </summary>
+        public SPFeaturePropertyCollection Properties
+        {
+            get
+            {
+                SPFeaturePropertyCollection properties = new SPFeaturePropertyCollection();
+                foreach (XElement property in element.Elements().Where(e => e.Name.LocalName == "Properties").Elements().Where(e => e.Name.LocalName == "Property"))
+                    properties.Set(SPContent.Attr(property, "Key"), SPContent.Attr(property, "Value"));
+                return properties;
+            }
+        }
+    }
+
+    public class SPFeaturePropertyCollection
+    {
+        private readonly Dictionary<string, SPFeatureProperty> properties = new Dictionary<string, SPFeatureProperty>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// The property with that key, or null.
+        /// </summary>
+        public SPFeatureProperty this[string key]
+        {
+            get
+            {
+                SPFeatureProperty property;
+                return properties.TryGetValue(key, out property) ? property : null;
+            }
+        }
+
+        internal void Set(string key, string value)
+        {
+            properties[key] = new SPFeatureProperty(key, value);
+        }
+    }
+
+    public class SPFeatureProperty
+    {
+        private readonly string name, value;
+
+        internal SPFeatureProperty(string name, string value)
+        {
+            this.name = name;
+            this.value = value;
+        }
+
+        public string Name
+        {
+            get { return name; }
+        }
+
+        public string Value
+        {
+            get { return value; }
         }
     }
 
@@ -69,7 +167,11 @@ namespace Microsoft.SharePoint
 
         public SPFeature this[Guid featureId]
         {
-            get { return Activation(featureId) == null ? null : new SPFeature(parent); }
+            get
+            {
+                XElement activation = Activation(featureId);
+                return activation == null ? null : new SPFeature(parent, activation, Definition(featureId));
+            }
         }
 
         public SPFeature Add(Guid featureId, bool force)
@@ -90,7 +192,7 @@ namespace Microsoft.SharePoint
             XElement activation = new XElement("Feature", new XAttribute("Id", featureId),
                 properties.Select(p => new XElement("Property", new XAttribute("Key", p.Key), new XAttribute("Value", p.Value))));
             element.Add(activation);
-            SPFeature feature = new SPFeature(parent);
+            SPFeature feature = new SPFeature(parent, activation, definition);
             try
             {
                 SPFeatureReceiver receiver = Receiver(definition);
@@ -113,11 +215,12 @@ namespace Microsoft.SharePoint
         public void Remove(Guid featureId, bool force)
         {
             XElement definition = Definition(featureId);
-            if (Activation(featureId) == null && !force)
+            XElement activation = Activation(featureId);
+            if (activation == null && !force)
                 throw new InvalidOperationException(string.Format("Feature '{0}' is not activated at this scope.", featureId));
             SPFeatureReceiver receiver = Receiver(definition);
             if (receiver != null)
-                receiver.FeatureDeactivating(new SPFeatureReceiverProperties(new SPFeature(parent)));
+                receiver.FeatureDeactivating(new SPFeatureReceiverProperties(new SPFeature(parent, activation ?? new XElement("Feature"), definition)));
             Activation(featureId)?.Remove();
             SPContent.Save();
         }

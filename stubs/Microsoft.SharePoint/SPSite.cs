@@ -12,6 +12,13 @@ namespace Microsoft.SharePoint
     {
         internal readonly XElement Element;
         private readonly string requestPath;
+        private bool allowUnsafeUpdates;
+
+        /// <summary>
+        /// The login that the site acts as: a user token's, or the system account's when opened
+        /// in elevated code; null for the request's user.
+        /// </summary>
+        internal string ActingLogin = SPSecurity.Elevated ? SPUser.SystemLogin : null;
 
         /// <summary>
         /// Opens the site collection whose URL is the longest prefix of the given URL's path; the
@@ -24,6 +31,21 @@ namespace Microsoft.SharePoint
             Element = SiteAt(requestPath);
             if (Element == null)
                 throw new FileNotFoundException(string.Format("The Web application at {0} could not be found. Verify that you have typed the URL correctly.", requestUrl));
+        }
+
+        /// <summary>
+        /// Opens the site as the token's user.
+        /// </summary>
+        public SPSite(string requestUrl, SPUserToken userToken)
+            : this(requestUrl)
+        {
+            ActingLogin = userToken.Login;
+        }
+
+        public SPSite(Guid id, SPUserToken userToken)
+            : this(id)
+        {
+            ActingLogin = userToken.Login;
         }
 
         public SPSite(Guid id)
@@ -84,6 +106,20 @@ namespace Microsoft.SharePoint
             get { return new SPWeb(this, Element.Element("Web")); }
         }
 
+        public bool AllowUnsafeUpdates
+        {
+            get { return allowUnsafeUpdates; }
+            set { allowUnsafeUpdates = value; }
+        }
+
+        /// <summary>
+        /// The system account, which SharePoint itself acts as: a site admin of every site.
+        /// </summary>
+        public SPUser SystemAccount
+        {
+            get { return new SPUser(SPUser.SystemAccountElement); }
+        }
+
         internal SPFeatureCollection Features
         {
             get { return new SPFeatureCollection(this, Element); }
@@ -117,21 +153,25 @@ namespace Microsoft.SharePoint
         }
 
         /// <summary>
-        /// The user that runs the code: the request's signed-in user (anonymous: null), else the
-        /// process's user name.
+        /// The user that runs the code: the login the site acts as, else the request's signed-in
+        /// user (anonymous: null), else the process's user name.
         /// </summary>
         internal SPUser CurrentUser
         {
-            get
-            {
-                string login;
-                HttpContext context = HttpContext.Current;
-                if (context != null)
-                    login = context.User != null && context.User.Identity.IsAuthenticated ? context.User.Identity.Name : null;
-                else
-                    login = Environment.UserName;
-                return login == null ? null : Users.FirstOrDefault(u => string.Equals(u.LoginName, login, StringComparison.OrdinalIgnoreCase));
-            }
+            get { return CurrentUserIn(Element, ActingLogin); }
+        }
+
+        internal static SPUser CurrentUserIn(XElement site, string login)
+        {
+            HttpContext context = HttpContext.Current;
+            if (login == null && context != null)
+                login = context.User != null && context.User.Identity.IsAuthenticated ? context.User.Identity.Name : null;
+            else if (login == null)
+                login = Environment.UserName;
+            if (login == SPUser.SystemLogin)
+                return new SPUser(SPUser.SystemAccountElement);
+            XElement user = login == null ? null : site.Elements("User").FirstOrDefault(u => string.Equals(SPContent.Attr(u, "Login"), login, StringComparison.OrdinalIgnoreCase));
+            return user == null ? null : new SPUser(user);
         }
     }
 
@@ -197,6 +237,74 @@ namespace Microsoft.SharePoint
             get { return new SPFeatureCollection(this, Element); }
         }
 
+        public bool AllowUnsafeUpdates
+        {
+            get { return site.AllowUnsafeUpdates; }
+            set { site.AllowUnsafeUpdates = value; }
+        }
+
+        /// <summary>
+        /// The master page's URL, kept in the content file; by default the web's default.master.
+        /// </summary>
+        public string MasterUrl
+        {
+            get { return (string)Element.Attribute("MasterUrl") ?? ServerRelativeUrl.TrimEnd('/') + "/_catalogs/masterpage/default.master"; }
+            set { Element.SetAttributeValue("MasterUrl", value); }
+        }
+
+        public string CustomMasterUrl
+        {
+            get { return (string)Element.Attribute("CustomMasterUrl") ?? ServerRelativeUrl.TrimEnd('/') + "/_catalogs/masterpage/default.master"; }
+            set { Element.SetAttributeValue("CustomMasterUrl", value); }
+        }
+
+        /// <summary>
+        /// The groups of the site collection.
+        /// </summary>
+        public SPGroupCollection SiteGroups
+        {
+            get { return new SPGroupCollection(site, site.Element, site.Element.Elements("Group")); }
+        }
+
+        /// <summary>
+        /// The groups that have a role on the web (or, when it has none, on its nearest parent).
+        /// </summary>
+        public SPGroupCollection Groups
+        {
+            get
+            {
+                HashSet<string> names = new HashSet<string>(RoleElement.Elements("Role").Select(r => SPContent.Attr(r, "Group")), StringComparer.OrdinalIgnoreCase);
+                return new SPGroupCollection(site, site.Element, site.Element.Elements("Group").Where(g => names.Contains(SPContent.Attr(g, "Name"))));
+            }
+        }
+
+        /// <summary>
+        /// The users of the site collection.
+        /// </summary>
+        public SPUserCollection AllUsers
+        {
+            get { return new SPUserCollection(site.Users); }
+        }
+
+        public SPUserCollection SiteUsers
+        {
+            get { return new SPUserCollection(site.Users); }
+        }
+
+        /// <summary>
+        /// The web whose roles apply: this one, or its nearest parent that has roles.
+        /// </summary>
+        internal XElement RoleElement
+        {
+            get
+            {
+                XElement web = Element;
+                while (web.Parent.Name == "Web" && !web.Elements("Role").Any())
+                    web = web.Parent;
+                return web;
+            }
+        }
+
         /// <summary>
         /// The direct subwebs that the current user may open.
         /// </summary>
@@ -216,13 +324,8 @@ namespace Microsoft.SharePoint
                 return true;
             if (user == null)
                 return false;
-            XElement web = Element;
-            while (web.Name == "Web" && !web.Elements("Role").Any())
-                web = web.Parent;
-            HashSet<string> groups = new HashSet<string>(site.Element.Elements("Group")
-                .Where(g => g.Elements("Member").Any(m => (int)m.Attribute("Id") == user.ID))
-                .Select(g => SPContent.Attr(g, "Name")), StringComparer.OrdinalIgnoreCase);
-            return web.Elements("Role").Any(r => groups.Contains(SPContent.Attr(r, "Group")));
+            HashSet<int> groups = new HashSet<int>(user.Groups.Cast<SPGroup>().Select(g => g.ID));
+            return Groups.Cast<SPGroup>().Any(g => groups.Contains(g.ID));
         }
 
         public void Update()
@@ -262,11 +365,37 @@ namespace Microsoft.SharePoint
 
     public class SPUser
     {
+        internal const string SystemLogin = "SHAREPOINT\\system";
+        internal static readonly XElement SystemAccountElement = new XElement("User", new XAttribute("Id", 1073741823),
+            new XAttribute("Login", SystemLogin), new XAttribute("Name", "System Account"), new XAttribute("SiteAdmin", true));
         private readonly XElement element;
 
         internal SPUser(XElement element)
         {
             this.element = element;
+        }
+
+        public string Email
+        {
+            get { return SPContent.Attr(element, "Email"); }
+        }
+
+        /// <summary>
+        /// The site groups that the user is a member of.
+        /// </summary>
+        public SPGroupCollection Groups
+        {
+            get
+            {
+                XElement site = element.Parent;
+                IEnumerable<XElement> groups = site == null ? Enumerable.Empty<XElement>() : site.Elements("Group").Where(g => g.Elements("Member").Any(m => (int)m.Attribute("Id") == ID));
+                return new SPGroupCollection(null, site, groups);
+            }
+        }
+
+        public SPUserToken UserToken
+        {
+            get { return new SPUserToken(LoginName); }
         }
 
         public int ID

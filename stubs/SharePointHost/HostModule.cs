@@ -17,6 +17,24 @@ namespace SharePointHost
         public void Init(HttpApplication application)
         {
             application.BeginRequest += BeginRequest;
+            application.PreRequestHandlerExecute += PreRequestHandlerExecute;
+        }
+
+        /// <summary>
+        /// A page served from a shared folder under a web posts its form back to the web's URL,
+        /// not to the rewritten root one.
+        /// </summary>
+        private static void PreRequestHandlerExecute(object sender, EventArgs e)
+        {
+            HttpContext context = ((HttpApplication)sender).Context;
+            string url = context.Items["SPRequestUrl"] as string;
+            Page page = context.Handler as Page;
+            if (url != null && page != null)
+                page.PreRender += delegate
+                {
+                    if (page.Form != null)
+                        page.Form.Action = url + context.Request.Url.Query;
+                };
         }
 
         /// <summary>

@@ -64,10 +64,12 @@ namespace SharePointHost
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
-            Title = SPContent.Attr(page, "Title");
             HtmlForm form = new HtmlForm();
             form.ID = "aspnetForm";
-            Controls.Add(new LiteralControl("<!DOCTYPE html><html><head><title>" + HttpUtility.HtmlEncode(Title) + "</title></head><body>"));
+            Controls.Add(new LiteralControl("<!DOCTYPE html><html>"));
+            Controls.Add(new HtmlHead());
+            Title = SPContent.Attr(page, "Title");
+            Controls.Add(new LiteralControl("<body>"));
             Controls.Add(form);
             Controls.Add(new LiteralControl("</body></html>"));
             form.Controls.Add(zone);
@@ -112,6 +114,22 @@ namespace SharePointHost
             ok.Text = "OK";
             ok.Click += ApplyToolPane;
             pane.Controls.Add(ok);
+        }
+
+        /// <summary>
+        /// Connects the page's parts as its &lt;Connection Provider ProviderMethod Consumer
+        /// ConsumerMethod /&gt; elements say: the consumer's method gets what the provider's returns.
+        /// </summary>
+        protected override void OnLoadComplete(EventArgs e)
+        {
+            base.OnLoadComplete(e);
+            foreach (XElement connection in page.Elements("Connection"))
+            {
+                Control provider = zone.FindControl(SPContent.Attr(connection, "Provider"));
+                Control consumer = zone.FindControl(SPContent.Attr(connection, "Consumer"));
+                object data = provider.GetType().GetMethod(SPContent.Attr(connection, "ProviderMethod")).Invoke(provider, null);
+                consumer.GetType().GetMethod(SPContent.Attr(connection, "ConsumerMethod")).Invoke(consumer, new object[] { data });
+            }
         }
 
         protected override void OnLoad(EventArgs e)
