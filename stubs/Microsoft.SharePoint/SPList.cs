@@ -9,7 +9,7 @@ using System.Xml.Linq;
 
 namespace Microsoft.SharePoint
 {
-    public class SPListCollection
+    public class SPListCollection : IEnumerable<SPList>
     {
         private readonly SPWeb web;
 
@@ -63,6 +63,16 @@ namespace Microsoft.SharePoint
             SPContent.Save();
             return id;
         }
+
+        public IEnumerator<SPList> GetEnumerator()
+        {
+            return web.Element.Elements("List").Select(l => new SPList(web, l)).GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 
     public class SPList
@@ -94,6 +104,14 @@ namespace Microsoft.SharePoint
         public SPListItemCollection GetItems(SPQuery query)
         {
             return new SPListItemCollection(this, Caml.Select(this, query.Query));
+        }
+
+        /// <summary>
+        /// The library's top folder, whose URL is the list's URL within the web.
+        /// </summary>
+        public SPFolder RootFolder
+        {
+            get { return new SPFolder(this); }
         }
 
         public SPEventReceiverDefinitionCollection EventReceivers
@@ -287,27 +305,36 @@ namespace Microsoft.SharePoint
         }
 
         /// <summary>
-        /// Stores the item: a new one gets the next ID, Created and Author. The change is written
-        /// to the site's audit log.
+        /// Stores the item: a new one gets the next ID, Created and Author. In a list with
+        /// versioning, each update keeps a version: a copy of the item's fields. The change is
+        /// written to the site's audit log.
         /// </summary>
         public void Update()
         {
             SPUser user = list.Web.CurrentUser;
-            string now = SPField.ToStored(DateTime.Now);
             string userValue = user == null ? null : SPField.ToStored(user);
             if (Element.Parent == null)
-            {
-                int next = list.Element.Elements("Item").Select(i => (int)i.Attribute("ID")).DefaultIfEmpty(0).Max() + 1;
-                Element.SetAttributeValue("ID", next);
-                Store("Created", now);
-                Store("Author", userValue);
-                list.Element.Add(Element);
-            }
-            Store("Modified", now);
+                Create(user);
+            Store("Modified", SPField.ToStored(DateTime.Now));
             Store("Editor", userValue);
+            if (list.EnableVersioning)
+                Element.Add(new XElement("Version", new XAttribute("Label", Element.Elements("Version").Count() + 1 + ".0"),
+                    Element.Elements("F").Select(f => new XElement(f))));
             list.Web.Site.Audit("Update", "ListItem", SPContent.IdOf(Element, list.ID + "/" + ID),
                 list.Web.ServerRelativeUrl.TrimEnd('/') + "/" + SPContent.Attr(list.Element, "Url") + "/DispForm.aspx?ID=" + ID, user);
             SPContent.Save();
+        }
+
+        /// <summary>
+        /// Adds the new item to its list with the next ID, Created and Author; the caller saves.
+        /// </summary>
+        internal void Create(SPUser user)
+        {
+            int next = list.Element.Elements("Item").Select(i => (int)i.Attribute("ID")).DefaultIfEmpty(0).Max() + 1;
+            Element.SetAttributeValue("ID", next);
+            Store("Created", SPField.ToStored(DateTime.Now));
+            Store("Author", user == null ? null : SPField.ToStored(user));
+            list.Element.Add(Element);
         }
     }
 

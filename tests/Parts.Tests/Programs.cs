@@ -14,13 +14,19 @@ namespace Parts.Tests
             get { return AppDomain.CurrentDomain.BaseDirectory; }
         }
 
-        public static string Run(string exe, string arguments, string workingDirectory)
+        /// <summary>
+        /// Runs the program to its end and returns what it printed; a content file, when given,
+        /// is named by SP_CONTENT.
+        /// </summary>
+        public static string Run(string exe, string arguments, string workingDirectory, string content = null)
         {
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(Folder, exe) + "\" " + arguments);
             start.WorkingDirectory = workingDirectory;
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             start.RedirectStandardError = true;
+            if (content != null)
+                start.EnvironmentVariables["SP_CONTENT"] = content;
             using (Process process = Process.Start(start))
             {
                 string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
