@@ -1,4 +1,5 @@
-// Stand-in for SharePoint's request context: the site and web come from the request's URL.
+// Stand-in for SharePoint's request context (the site and web come from the request's URL), the
+// control and page bases that read it, and the utility classes.
 using System;
 using System.Web;
 
@@ -98,6 +99,18 @@ namespace Microsoft.SharePoint.Utilities
     /// </summary>
     public static class SPUtility
     {
+    }
+
+    public static class SPHttpUtility
+    {
+        /// <summary>
+        /// The text as the inside of a script string literal: quotes, backslashes, line breaks and
+        /// markup characters escaped.
+        /// </summary>
+        public static string EcmaScriptStringLiteralEncode(string scriptLiteralToEncode)
+        {
+            return HttpUtility.JavaScriptStringEncode(scriptLiteralToEncode);
+        }
     }
 }
 

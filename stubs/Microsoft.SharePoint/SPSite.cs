@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Web;
 using System.Xml.Linq;
 
@@ -331,6 +333,31 @@ namespace Microsoft.SharePoint
         public void Update()
         {
             SPContent.Save();
+        }
+
+        private static readonly byte[] DigestKey = Guid.NewGuid().ToByteArray();
+
+        /// <summary>
+        /// The digest that the web's pages carry in their form (__REQUESTDIGEST) for the current user.
+        /// </summary>
+        internal string FormDigest
+        {
+            get
+            {
+                SPUser user = CurrentUser;
+                using (HMACSHA256 hmac = new HMACSHA256(DigestKey))
+                    return Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(ID + "|" + (user == null ? string.Empty : user.LoginName))));
+            }
+        }
+
+        /// <summary>
+        /// Refuses a request that did not post the web's form digest for the current user.
+        /// </summary>
+        public void ValidateFormDigest()
+        {
+            HttpContext context = HttpContext.Current;
+            if (context != null && context.Request.Form["__REQUESTDIGEST"] != FormDigest)
+                throw new SPException("The form digest of this request is not valid for this web and user. Reload the page and try again.");
         }
 
         public void Dispose()

@@ -65,6 +65,72 @@ namespace Microsoft.SharePoint.WebPartPages
         }
     }
 
+    public enum Storage
+    {
+        None,
+        Personal,
+        Shared
+    }
+
+    /// <summary>
+    /// Marks a property that the page stores for the part (unless None): the tool pane shows it,
+    /// unless it is not [Browsable], and its OK saves it.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public sealed class WebPartStorageAttribute : Attribute
+    {
+        private readonly Storage storage;
+
+        public WebPartStorageAttribute(Storage storage)
+        {
+            this.storage = storage;
+        }
+
+        public Storage Storage
+        {
+            get { return storage; }
+        }
+
+        internal static bool IsStored(PropertyInfo property)
+        {
+            WebPartStorageAttribute attribute = (WebPartStorageAttribute)GetCustomAttribute(property, typeof(WebPartStorageAttribute), true);
+            return property.CanWrite && attribute != null && attribute.Storage != Storage.None;
+        }
+    }
+
+    /// <summary>
+    /// The name that the tool pane shows for a property.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public sealed class FriendlyNameAttribute : Attribute
+    {
+        private readonly string friendlyName;
+
+        public FriendlyNameAttribute(string friendlyName)
+        {
+            this.friendlyName = friendlyName;
+        }
+
+        public string FriendlyName
+        {
+            get { return friendlyName; }
+        }
+    }
+
+    /// <summary>
+    /// The tool pane: the tool parts of the web part selected for editing.
+    /// </summary>
+    public class ToolPane : Panel
+    {
+        private System.Web.UI.WebControls.WebParts.WebPart selectedWebPart;
+
+        public System.Web.UI.WebControls.WebParts.WebPart SelectedWebPart
+        {
+            get { return selectedWebPart; }
+            set { selectedWebPart = value; }
+        }
+    }
+
     /// <summary>
     /// One section of the tool pane, editing WebPartToEdit.
     /// </summary>
@@ -83,6 +149,11 @@ namespace Microsoft.SharePoint.WebPartPages
         {
             get { return title; }
             set { title = value; }
+        }
+
+        public ToolPane ParentToolPane
+        {
+            get { return Parent as ToolPane; }
         }
 
         public virtual void ApplyChanges()
@@ -144,9 +215,9 @@ namespace Microsoft.SharePoint.WebPartPages
     }
 
     /// <summary>
-    /// One field per [WebBrowsable] property of the part: a check box for yes/no, else a text box
-    /// whose text is converted by the property's type converter. Names come from the part's
-    /// ResourcesAttribute keys through LoadResource.
+    /// One field per [WebBrowsable] or [Browsable] stored property of the part: a check box for
+    /// yes/no, else a text box whose text is converted by the property's type converter. Names
+    /// come from the part's ResourcesAttribute keys through LoadResource, else from FriendlyNameAttribute.
     /// </summary>
     public class CustomPropertyToolPart : ToolPart
     {
@@ -159,8 +230,8 @@ namespace Microsoft.SharePoint.WebPartPages
         {
             get
             {
-                return WebPartToEdit.GetType().GetProperties().Where(p => p.CanWrite && p.GetCustomAttributes(typeof(WebBrowsableAttribute), true)
-                    .Cast<WebBrowsableAttribute>().Any(a => a.Browsable)).ToArray();
+                return WebPartToEdit.GetType().GetProperties().Where(p => p.CanWrite && (p.GetCustomAttributes(typeof(WebBrowsableAttribute), true).Cast<WebBrowsableAttribute>().Any(a => a.Browsable)
+                    || (WebPartStorageAttribute.IsStored(p) && p.GetCustomAttributes(typeof(BrowsableAttribute), true).Cast<BrowsableAttribute>().All(a => a.Browsable)))).ToArray();
             }
         }
 
@@ -170,7 +241,9 @@ namespace Microsoft.SharePoint.WebPartPages
             foreach (PropertyInfo property in Properties)
             {
                 ResourcesAttribute names = (ResourcesAttribute)property.GetCustomAttributes(typeof(ResourcesAttribute), true).FirstOrDefault();
-                string label = names != null && part != null ? part.LoadResource(names.FriendlyName) ?? property.Name : property.Name;
+                FriendlyNameAttribute friendlyName = (FriendlyNameAttribute)property.GetCustomAttributes(typeof(FriendlyNameAttribute), true).FirstOrDefault();
+                string label = names != null && part != null ? part.LoadResource(names.FriendlyName) ?? property.Name
+                    : friendlyName != null ? friendlyName.FriendlyName : property.Name;
                 Controls.Add(new LiteralControl("<div>" + System.Web.HttpUtility.HtmlEncode(label) + " "));
                 Control field = property.PropertyType == typeof(bool) ? (Control)new CheckBox() : new TextBox();
                 field.ID = property.Name;

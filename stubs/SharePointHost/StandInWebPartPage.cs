@@ -73,6 +73,7 @@ namespace SharePointHost
             Controls.Add(form);
             Controls.Add(new LiteralControl("</body></html>"));
             form.Controls.Add(zone);
+            ClientScript.RegisterHiddenField("__REQUESTDIGEST", SPContext.Current.Web.FormDigest);
 
             foreach (XElement definition in page.Elements("WebPart"))
             {
@@ -100,9 +101,13 @@ namespace SharePointHost
             Microsoft.SharePoint.WebPartPages.WebPart part = selected as Microsoft.SharePoint.WebPartPages.WebPart;
             toolParts = part != null ? part.GetToolParts()
                 : new ToolPart[] { new Microsoft.SharePoint.WebPartPages.WebPartToolPart(), new Microsoft.SharePoint.WebPartPages.CustomPropertyToolPart() };
-            Panel pane = new Panel();
+            Microsoft.SharePoint.WebPartPages.ToolPane pane = new Microsoft.SharePoint.WebPartPages.ToolPane();
             pane.ID = "ToolPane";
+            pane.SelectedWebPart = selected;
             form.Controls.Add(pane);
+            // The builder that a tool part's Editor button calls: a prompt for the field's value, in place of the zoom builder dialog.
+            ClientScript.RegisterClientScriptBlock(GetType(), "MSOPGrid_doBuilder",
+                "function MSOPGrid_doBuilder(url, field, features) { var value = window.prompt('', field.value); if (value != null) field.value = value; }", true);
             for (int i = 0; i < toolParts.Length; i++)
             {
                 toolParts[i].ID = "ToolPart" + i;
@@ -112,6 +117,7 @@ namespace SharePointHost
             Button ok = new Button();
             ok.ID = "OK";
             ok.Text = "OK";
+            ok.CausesValidation = false;
             ok.Click += ApplyToolPane;
             pane.Controls.Add(ok);
         }
@@ -146,8 +152,8 @@ namespace SharePointHost
         }
 
         /// <summary>
-        /// OK applies every tool part, then stores the part's title and personalizable
-        /// properties in the content file.
+        /// OK applies every tool part, then stores the part's title and its personalizable and
+        /// [WebPartStorage] properties in the content file.
         /// </summary>
         private void ApplyToolPane(object sender, EventArgs e)
         {
@@ -156,7 +162,7 @@ namespace SharePointHost
             XElement definition = page.Elements("WebPart").First(d => SPContent.Attr(d, "Id") == selected.ID);
             definition.SetAttributeValue("Title", selected.Title);
             definition.Elements("Property").Remove();
-            foreach (PropertyInfo property in selected.GetType().GetProperties().Where(p => p.CanWrite && p.IsDefined(typeof(PersonalizableAttribute), true)))
+            foreach (PropertyInfo property in selected.GetType().GetProperties().Where(p => (p.CanWrite && p.IsDefined(typeof(PersonalizableAttribute), true)) || Microsoft.SharePoint.WebPartPages.WebPartStorageAttribute.IsStored(p)))
                 definition.Add(new XElement("Property", new XAttribute("Name", property.Name),
                     TypeDescriptor.GetConverter(property.PropertyType).ConvertToInvariantString(property.GetValue(selected, null))));
             SPContent.Save();
