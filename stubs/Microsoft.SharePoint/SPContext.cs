@@ -83,6 +83,11 @@ namespace Microsoft.SharePoint.WebControls
             get { return SPContext.Current.Web; }
         }
 
+        public new SPSite Site
+        {
+            get { return SPContext.Current.Site; }
+        }
+
         protected override void OnPreInit(EventArgs e)
         {
             base.OnPreInit(e);
@@ -111,15 +116,5 @@ namespace Microsoft.SharePoint.Utilities
         {
             return HttpUtility.JavaScriptStringEncode(scriptLiteralToEncode);
         }
-    }
-}
-
-namespace Microsoft.SharePoint.Administration
-{
-    /// <summary>
-    /// SharePoint's web application; none of its members is called yet.
-    /// </summary>
-    public class SPWebApplication
-    {
     }
 }

@@ -49,7 +49,7 @@ namespace Microsoft.SharePoint
         }
 
         /// <summary>
-        /// The SPWeb or SPSite that the feature is activated on.
+        /// The SPWeb, SPSite or SPWebApplication that the feature is activated on.
         /// </summary>
         public object Parent
         {

@@ -8,7 +8,7 @@ using System.Xml.Linq;
 
 namespace Microsoft.SharePoint
 {
-    public class SPGroup
+    public class SPGroup : SPPrincipal
     {
         internal readonly XElement Element;
         private readonly SPSite site;
@@ -39,6 +39,21 @@ namespace Microsoft.SharePoint
                 HashSet<int> members = new HashSet<int>(Element.Elements("Member").Select(m => (int)m.Attribute("Id")));
                 return new SPUserCollection(Element.Parent.Elements("User").Select(u => new SPUser(u)).Where(u => members.Contains(u.ID)));
             }
+        }
+
+        /// <summary>
+        /// Makes the user, a user of the group's site collection, a member, and saves.
+        /// </summary>
+        public void AddUser(SPUser user)
+        {
+            if (!Element.Elements("Member").Any(m => (int)m.Attribute("Id") == user.ID))
+                Element.Add(new XElement("Member", new XAttribute("Id", user.ID)));
+            SPContent.Save();
+        }
+
+        internal override XAttribute RoleKey
+        {
+            get { return new XAttribute("Group", Name); }
         }
 
         /// <summary>

@@ -127,6 +127,11 @@ namespace Microsoft.SharePoint
             get { return new SPFeatureCollection(this, Element); }
         }
 
+        public Administration.SPWebApplication WebApplication
+        {
+            get { return Administration.SPWebApplication.Current; }
+        }
+
         /// <summary>
         /// The deepest web of the site whose URL is a prefix of the URL that opened the site.
         /// </summary>
@@ -307,6 +312,76 @@ namespace Microsoft.SharePoint
             }
         }
 
+        public SPRoleDefinitionCollection RoleDefinitions
+        {
+            get { return new SPRoleDefinitionCollection(); }
+        }
+
+        /// <summary>
+        /// The roles of this web's own &lt;Role&gt; elements.
+        /// </summary>
+        public SPRoleAssignmentCollection RoleAssignments
+        {
+            get { return new SPRoleAssignmentCollection(Element); }
+        }
+
+        /// <summary>
+        /// The site collection's user with that login; a login that is not there yet is added when
+        /// the membership provider knows it, with its e-mail address, else it throws.
+        /// </summary>
+        public SPUser EnsureUser(string logonName)
+        {
+            XElement user = site.Element.Elements("User").FirstOrDefault(u => string.Equals(SPContent.Attr(u, "Login"), logonName, StringComparison.OrdinalIgnoreCase));
+            if (user == null)
+            {
+                System.Web.Security.MembershipUser member = System.Web.Security.Membership.GetUser(logonName);
+                if (member == null)
+                    throw new SPException("The user does not exist or is not unique.");
+                user = new XElement("User", new XAttribute("Id", site.Element.Elements("User").Select(u => (int)u.Attribute("Id")).DefaultIfEmpty(0).Max() + 1),
+                    new XAttribute("Login", member.UserName), new XAttribute("Name", member.UserName), new XAttribute("Email", member.Email ?? string.Empty));
+                site.Element.Add(user);
+                SPContent.Save();
+            }
+            return new SPUser(user);
+        }
+
+        public bool UserIsSiteAdmin
+        {
+            get { return CurrentUser != null && CurrentUser.IsSiteAdmin; }
+        }
+
+        public bool UserIsWebAdmin
+        {
+            get { return DoesUserHavePermissions(SPBasePermissions.ManageWeb); }
+        }
+
+        /// <summary>
+        /// Site admins have every permission; others those of the levels that the web's roles
+        /// (or, when it has none, its nearest parent's) give them or one of their groups.
+        /// </summary>
+        public bool DoesUserHavePermissions(SPBasePermissions permissionMask)
+        {
+            SPUser user = CurrentUser;
+            if (user == null)
+                return false;
+            if (user.IsSiteAdmin)
+                return true;
+            SPBasePermissions granted = SPBasePermissions.EmptyMask;
+            foreach (XElement role in RolesOf(user))
+                granted |= SPRoleDefinition.PermissionsOf(SPContent.Attr(role, "Level"));
+            return (granted & permissionMask) == permissionMask;
+        }
+
+        /// <summary>
+        /// The roles that apply to the web given to the user or to one of the user's groups.
+        /// </summary>
+        internal IEnumerable<XElement> RolesOf(SPUser user)
+        {
+            HashSet<string> groups = new HashSet<string>(user.Groups.Cast<SPGroup>().Select(g => g.Name), StringComparer.OrdinalIgnoreCase);
+            return RoleElement.Elements("Role").Where(r => groups.Contains(SPContent.Attr(r, "Group"))
+                || string.Equals(SPContent.Attr(r, "User"), user.LoginName, StringComparison.OrdinalIgnoreCase));
+        }
+
         /// <summary>
         /// The direct subwebs that the current user may open.
         /// </summary>
@@ -317,17 +392,14 @@ namespace Microsoft.SharePoint
         }
 
         /// <summary>
-        /// Site admins open every web; others need anonymous access or a
-        /// role for one of their groups, on the web or, when it has none, on its nearest parent.
+        /// Site admins open every web; others need anonymous access or a role for themselves or
+        /// one of their groups, on the web or, when it has none, on its nearest parent.
         /// </summary>
         internal bool CanAccess(SPUser user)
         {
             if ((bool?)Element.Attribute("AnonymousAccess") == true || (user != null && user.IsSiteAdmin))
                 return true;
-            if (user == null)
-                return false;
-            HashSet<int> groups = new HashSet<int>(user.Groups.Cast<SPGroup>().Select(g => g.ID));
-            return Groups.Cast<SPGroup>().Any(g => groups.Contains(g.ID));
+            return user != null && RolesOf(user).Any();
         }
 
         public void Update()
@@ -390,7 +462,7 @@ namespace Microsoft.SharePoint
         }
     }
 
-    public class SPUser
+    public class SPUser : SPPrincipal
     {
         internal const string SystemLogin = "SHAREPOINT\\system";
         internal static readonly XElement SystemAccountElement = new XElement("User", new XAttribute("Id", 1073741823),
@@ -443,6 +515,11 @@ namespace Microsoft.SharePoint
         public bool IsSiteAdmin
         {
             get { return (bool?)element.Attribute("SiteAdmin") == true; }
+        }
+
+        internal override XAttribute RoleKey
+        {
+            get { return new XAttribute("User", LoginName); }
         }
     }
 }

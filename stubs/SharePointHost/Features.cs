@@ -10,7 +10,7 @@ namespace SharePointHost
     {
         /// <summary>
         /// Finds the installed feature whose receiver is the given type, and activates or
-        /// deactivates it on the web or site collection at the URL, as its Scope says.
+        /// deactivates it on the web, site collection or web application at the URL, as its Scope says.
         /// </summary>
         public static void Run(bool activate, string receiverType, string url, IDictionary<string, string> properties)
         {
@@ -21,7 +21,8 @@ namespace SharePointHost
             Guid id = new Guid(SPContent.Attr(definition, "Id"));
 
             SPSite site = new SPSite(url);
-            SPFeatureCollection features = SPContent.Attr(definition, "Scope") == "Site" ? site.Features : site.OpenWeb().Features;
+            string scope = SPContent.Attr(definition, "Scope");
+            SPFeatureCollection features = scope == "WebApplication" ? site.WebApplication.Features : scope == "Site" ? site.Features : site.OpenWeb().Features;
             if (activate)
                 features.Add(id, false, properties);
             else
