@@ -678,6 +678,7 @@ namespace Microsoft.InformationServices.CampusMaps
                         // is stored as not allowed to be hidden, and CreatePushPinTypeFromReader
                         // reads the AlwaysShown column back directly.
                         command.Parameters["@AllowHidden"].Value = !pushPinType.AlwaysShown;
+                        command.Parameters["@ShownByDefault"].Value = pushPinType.ShownByDefault;
                         command.Parameters["@MinVisibleZoomLevel"].Value = pushPinType.MinVisibleZoomLevel;
                         command.Parameters["@MaxVisibleZoomLevel"].Value = pushPinType.MaxVisibleZoomLevel;
 

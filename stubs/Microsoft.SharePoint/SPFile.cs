@@ -1,5 +1,6 @@
 // Stand-in for SharePoint's folders and files of a document library, on the content file: a file
-// is an item of the library with a File attribute, its name.
+// is an item of the library with a File attribute, its name; an uploaded file's bytes are its
+// <Content>, in base64.
 using System;
 using System.Linq;
 using System.Xml.Linq;
@@ -15,9 +16,31 @@ namespace Microsoft.SharePoint
     {
         private readonly SPList list;
 
+        /// <summary>
+        /// The top folder of a library; of none when list is null.
+        /// </summary>
         internal SPFolder(SPList list)
         {
             this.list = list;
+        }
+
+        /// <summary>
+        /// The top folder of the web's library at a URL within the web or server-relative.
+        /// </summary>
+        internal static SPFolder At(SPWeb web, string url)
+        {
+            string path = url.Trim();
+            string webUrl = web.ServerRelativeUrl.TrimEnd('/');
+            if (path.StartsWith("/") && SPSite.IsUnder(path, webUrl))
+                path = path.Substring(webUrl.Length);
+            path = path.Trim('/');
+            XElement list = web.Element.Elements("List").FirstOrDefault(l => string.Equals(SPContent.Attr(l, "Url").Trim('/'), path, StringComparison.OrdinalIgnoreCase));
+            return new SPFolder(list == null ? null : new SPList(web, list));
+        }
+
+        public bool Exists
+        {
+            get { return list != null; }
         }
 
         /// <summary>
@@ -72,6 +95,27 @@ namespace Microsoft.SharePoint
             return new SPFile(item);
         }
 
+        /// <summary>
+        /// Uploads a new file as an item of the library. In a library that forces check-out it is
+        /// checked out to the user that the web acts as; in a moderated one it waits for approval.
+        /// </summary>
+        public SPFile Add(string urlOfFile, byte[] file)
+        {
+            string name = Name(urlOfFile);
+            if (list.Element.Elements("Item").Any(i => string.Equals(SPContent.Attr(i, "File"), name, StringComparison.OrdinalIgnoreCase)))
+                throw new SPException(string.Format("A file with the name {0} already exists.", urlOfFile));
+            SPUser user = list.Web.CurrentUser;
+            XElement element = new XElement("Item", new XAttribute("File", name), new XElement("Content", Convert.ToBase64String(file)));
+            if ((bool?)list.Element.Attribute("ForceCheckout") == true && user != null)
+                element.SetAttributeValue("CheckedOutTo", user.LoginName);
+            if ((bool?)list.Element.Attribute("EnableModeration") == true)
+                element.SetAttributeValue("ModerationStatus", "Pending");
+            SPListItem item = new SPListItem(list, element);
+            item.Create(user);
+            SPContent.Save();
+            return new SPFile(item);
+        }
+
         private string Name(string urlOfFile)
         {
             string prefix = folder.Url + "/";
@@ -91,6 +135,33 @@ namespace Microsoft.SharePoint
         public SPListItem Item
         {
             get { return item; }
+        }
+
+        public bool Exists
+        {
+            get { return item.Element.Parent != null; }
+        }
+
+        public void Delete()
+        {
+            item.Element.Remove();
+            SPContent.Save();
+        }
+
+        public void CheckIn(string comment)
+        {
+            if (item.Element.Attribute("CheckedOutTo") == null)
+                throw new SPException("The file is not checked out.");
+            item.Element.SetAttributeValue("CheckedOutTo", null);
+            SPContent.Save();
+        }
+
+        public void Approve(string comment)
+        {
+            if ((bool?)item.Element.Parent.Attribute("EnableModeration") != true)
+                throw new SPException("Content approval is not enabled for this list.");
+            item.Element.SetAttributeValue("ModerationStatus", "Approved");
+            SPContent.Save();
         }
     }
 }

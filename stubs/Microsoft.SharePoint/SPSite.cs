@@ -251,6 +251,14 @@ namespace Microsoft.SharePoint
         }
 
         /// <summary>
+        /// The top folder of the web's library at the URL; Exists tells whether there is one.
+        /// </summary>
+        public SPFolder GetFolder(string strUrl)
+        {
+            return SPFolder.At(this, strUrl);
+        }
+
+        /// <summary>
         /// The master page's URL, kept in the content file; by default the web's default.master.
         /// </summary>
         public string MasterUrl

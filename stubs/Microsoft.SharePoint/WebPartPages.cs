@@ -1,5 +1,5 @@
-// Stand-in for SharePoint's web part classes: the web part base, its resource attribute and the
-// tool parts that the host's tool pane shows.
+// Stand-in for SharePoint's web part classes: the web part base, its resource attribute, the
+// tool parts that the host's tool pane shows, and the web part page base of application pages.
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -42,6 +42,13 @@ namespace Microsoft.SharePoint.WebPartPages
         {
             return id;
         }
+    }
+
+    /// <summary>
+    /// The base of pages that hold web parts; an application page under /_layouts derives from it.
+    /// </summary>
+    public class WebPartPage : System.Web.UI.Page
+    {
     }
 
     /// <summary>
