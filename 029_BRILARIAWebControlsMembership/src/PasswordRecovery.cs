@@ -12,7 +12,7 @@ namespace BRILARIA.WebControls.Membership
     /// editable settings to it. Defaults are read from the embedded resource set, so a fresh
     /// instance shows localized texts before any administrator edits them.
     /// </summary>
-    public class PasswordRecovery : WebPart
+    public class PasswordRecovery : Microsoft.SharePoint.WebPartPages.WebPart
     {
         private ResourceManager _resourceManager;
         private System.Web.UI.WebControls.PasswordRecovery _ctlPasswordRecovery;
