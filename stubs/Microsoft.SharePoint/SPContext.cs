@@ -1,5 +1,5 @@
 // Stand-in for SharePoint's request context (the site and web come from the request's URL), the
-// control and page bases that read it, and the utility classes.
+// control and page bases that read it (application pages included), and the utility classes.
 using System;
 using System.Web;
 
@@ -93,6 +93,27 @@ namespace Microsoft.SharePoint.WebControls
             base.OnPreInit(e);
             if (!AllowAnonymousAccess && !User.Identity.IsAuthenticated)
                 Response.Redirect("/_login.aspx?ReturnUrl=" + HttpUtility.UrlEncode((Context.Items["SPRequestUrl"] as string ?? Request.Path) + Request.Url.Query), true);
+        }
+    }
+}
+
+namespace Microsoft.SharePoint.ApplicationPages
+{
+    /// <summary>
+    /// The base of the application pages that administer a web: its owners and the site admins
+    /// only; others get 403 Access denied.
+    /// </summary>
+    public class WebAdminPageBase : Microsoft.SharePoint.WebControls.LayoutsPageBase
+    {
+        protected override void OnPreInit(EventArgs e)
+        {
+            base.OnPreInit(e);
+            if (!Web.CanManage(Web.CurrentUser))
+            {
+                Response.StatusCode = 403;
+                Response.Write("Access denied.");
+                Response.End();
+            }
         }
     }
 }

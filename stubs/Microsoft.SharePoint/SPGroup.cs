@@ -1,5 +1,5 @@
 // Stand-in for SharePoint's groups, user collections, user tokens and elevated code, on the
-// content file's <Group> and <User> elements of a site collection.
+// content file's <Group> and <User> elements of a site collection; the permission attribute.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -225,6 +225,29 @@ namespace Microsoft.SharePoint
         public SPException(string message, Exception innerException)
             : base(message, innerException)
         {
+        }
+    }
+}
+
+namespace Microsoft.SharePoint.Security
+{
+    /// <summary>
+    /// Declares the SharePoint permission that code needs; Mono does not enforce code access
+    /// security, so it demands nothing.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class SharePointPermissionAttribute : System.Security.Permissions.CodeAccessSecurityAttribute
+    {
+        public SharePointPermissionAttribute(System.Security.Permissions.SecurityAction action)
+            : base(action)
+        {
+        }
+
+        public bool ObjectModel { get; set; }
+
+        public override System.Security.IPermission CreatePermission()
+        {
+            return null;
         }
     }
 }

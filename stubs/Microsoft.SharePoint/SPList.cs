@@ -1,6 +1,8 @@
-// Stand-in for SharePoint's lists, list items and their fields, on the content file.
+// Stand-in for SharePoint's lists, list items, their fields, site columns and content types, on the
+// content file.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
 using System.Globalization;
 using System.IO;
@@ -168,20 +170,25 @@ namespace Microsoft.SharePoint
         /// <summary>
         /// Every field of the list: the built-in ones, then those that it declares.
         /// </summary>
-        internal IEnumerable<SPField> Fields
+        public SPFieldCollection Fields
         {
-            get { return SPField.BuiltIn.Concat(Element.Elements("Field").Select(f => new SPField(f))); }
+            get { return new SPFieldCollection(SPField.BuiltIn.Concat(Element.Elements("Field").Select(SPField.Create)), Element); }
+        }
+
+        internal SPField Field(string name)
+        {
+            return Fields[name];
         }
 
         /// <summary>
-        /// A field by internal or display name; an unknown name throws as SharePoint does.
+        /// The item with that ID; none throws, as in SharePoint.
         /// </summary>
-        internal SPField Field(string name)
+        public SPListItem GetItemById(int id)
         {
-            SPField field = Fields.FirstOrDefault(f => f.InternalName == name) ?? Fields.FirstOrDefault(f => f.Title == name);
-            if (field == null)
-                throw new ArgumentException("Value does not fall within the expected range.", name);
-            return field;
+            SPListItem item = Items.FirstOrDefault(i => i.ID == id);
+            if (item == null)
+                throw new ArgumentException("Item does not exist. It may have been deleted by another user.");
+            return item;
         }
     }
 
@@ -339,9 +346,78 @@ namespace Microsoft.SharePoint
     }
 
     /// <summary>
-    /// A field of a list, declared as &lt;Field Name Type [DisplayName] [List]&gt;.
+    /// The fields of a list, a content type or a web (its site columns).
     /// </summary>
-    internal class SPField
+    public class SPFieldCollection : IEnumerable<SPField>
+    {
+        private readonly List<SPField> fields;
+        private readonly XElement owner;
+
+        internal SPFieldCollection(IEnumerable<SPField> fields, XElement owner)
+        {
+            this.fields = fields.ToList();
+            this.owner = owner;
+        }
+
+        /// <summary>
+        /// A field by internal or display name; an unknown name throws as SharePoint does.
+        /// </summary>
+        public SPField this[string name]
+        {
+            get
+            {
+                SPField field = Find(name);
+                if (field == null)
+                    throw new ArgumentException("Value does not fall within the expected range.", name);
+                return field;
+            }
+        }
+
+        public bool ContainsField(string name)
+        {
+            return Find(name) != null;
+        }
+
+        private SPField Find(string name)
+        {
+            return fields.FirstOrDefault(f => f.InternalName == name) ?? fields.FirstOrDefault(f => f.Title == name);
+        }
+
+        /// <summary>
+        /// Declares the field of the schema (a &lt;Field&gt; element, as SchemaXml gives it) on the
+        /// list; returns its internal name.
+        /// </summary>
+        public string AddFieldAsXml(string schemaXml, bool addToDefaultView, SPAddFieldOptions op)
+        {
+            XElement field = XElement.Parse(schemaXml);
+            foreach (XElement element in field.DescendantsAndSelf())
+                element.Name = element.Name.LocalName;
+            owner.Add(field);
+            fields.Add(SPField.Create(field));
+            return SPContent.Attr(field, "Name");
+        }
+
+        public IEnumerator<SPField> GetEnumerator()
+        {
+            return fields.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return fields.GetEnumerator();
+        }
+    }
+
+    public enum SPAddFieldOptions
+    {
+        Default = 0
+    }
+
+    /// <summary>
+    /// A field of a list, or a site column of a web, declared as &lt;Field Name Type [DisplayName]
+    /// [List]&gt;.
+    /// </summary>
+    public class SPField
     {
         internal static readonly SPField[] BuiltIn = new SPField[]
         {
@@ -358,6 +434,24 @@ namespace Microsoft.SharePoint
         internal SPField(XElement element)
         {
             this.element = element;
+        }
+
+        internal static SPField Create(XElement element)
+        {
+            return SPContent.Attr(element, "Type") == "MultiChoice" ? new SPFieldMultiChoice(element) : new SPField(element);
+        }
+
+        /// <summary>
+        /// The field's declaration, as the content file holds it.
+        /// </summary>
+        public string SchemaXml
+        {
+            get { return element.ToString(SaveOptions.DisableFormatting); }
+        }
+
+        internal XElement Element
+        {
+            get { return element; }
         }
 
         internal string InternalName
@@ -477,19 +571,146 @@ namespace Microsoft.SharePoint
         }
     }
 
+    /// <summary>
+    /// A field whose values are choices of its &lt;CHOICES&gt;&lt;CHOICE&gt; list.
+    /// </summary>
+    public class SPFieldMultiChoice : SPField
+    {
+        internal SPFieldMultiChoice(XElement element)
+            : base(element)
+        {
+        }
+
+        public StringCollection Choices
+        {
+            get
+            {
+                StringCollection choices = new StringCollection();
+                choices.AddRange(Element.Elements("CHOICES").Elements("CHOICE").Select(c => c.Value).ToArray());
+                return choices;
+            }
+        }
+    }
+
+    /// <summary>
+    /// A content type of a web, declared as &lt;ContentType Id Name&gt; with a &lt;FieldRef Name&gt;
+    /// per linked site column.
+    /// </summary>
     public class SPContentType
     {
-        private SPContentTypeId id;
+        private readonly SPWeb web;
+        private readonly XElement element;
+
+        internal SPContentType(SPWeb web, XElement element)
+        {
+            this.web = web;
+            this.element = element;
+        }
 
         public SPContentTypeId Id
         {
-            get { return id; }
+            get { return new SPContentTypeId(SPContent.Attr(element, "Id")); }
+        }
+
+        /// <summary>
+        /// The site columns that the content type links to.
+        /// </summary>
+        public SPFieldCollection Fields
+        {
+            get
+            {
+                SPFieldCollection columns = web.AvailableFields;
+                return new SPFieldCollection(element.Elements("FieldRef").Select(r => SPContent.Attr(r, "Name")).Where(columns.ContainsField).Select(n => columns[n]), null);
+            }
+        }
+
+        public SPFieldLinkCollection FieldLinks
+        {
+            get { return new SPFieldLinkCollection(element); }
+        }
+
+        /// <summary>
+        /// Saves the content type; with updateChildren, the content types of the site whose ids
+        /// derive from its id get its field links too.
+        /// </summary>
+        public void Update(bool updateChildren, bool throwOnSealedOrReadOnly)
+        {
+            string id = Id.ToString();
+            if (updateChildren)
+                foreach (XElement child in web.Site.Element.Descendants("ContentType").Where(c => SPContent.Attr(c, "Id").Length > id.Length && SPContent.Attr(c, "Id").StartsWith(id, StringComparison.OrdinalIgnoreCase)))
+                    foreach (XElement link in element.Elements("FieldRef"))
+                        new SPFieldLinkCollection(child).Add(new SPFieldLink(SPContent.Attr(link, "Name")));
+            SPContent.Save();
+        }
+    }
+
+    public class SPContentTypeCollection
+    {
+        private readonly SPWeb web;
+
+        internal SPContentTypeCollection(SPWeb web)
+        {
+            this.web = web;
+        }
+
+        /// <summary>
+        /// The web's content type with that id, or null.
+        /// </summary>
+        public SPContentType this[SPContentTypeId id]
+        {
+            get
+            {
+                XElement type = web.Element.Elements("ContentType").FirstOrDefault(c => string.Equals(SPContent.Attr(c, "Id"), id.ToString(), StringComparison.OrdinalIgnoreCase));
+                return type == null ? null : new SPContentType(web, type);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Links a content type to a site column by name.
+    /// </summary>
+    public class SPFieldLink
+    {
+        internal readonly string Name;
+
+        public SPFieldLink(SPField field)
+            : this(field.InternalName)
+        {
+        }
+
+        internal SPFieldLink(string name)
+        {
+            Name = name;
+        }
+    }
+
+    public class SPFieldLinkCollection
+    {
+        private readonly XElement contentType;
+
+        internal SPFieldLinkCollection(XElement contentType)
+        {
+            this.contentType = contentType;
+        }
+
+        /// <summary>
+        /// Adds a &lt;FieldRef&gt; unless the content type has one for the column.
+        /// </summary>
+        public void Add(SPFieldLink link)
+        {
+            if (!contentType.Elements("FieldRef").Any(r => SPContent.Attr(r, "Name") == link.Name))
+                contentType.Add(new XElement("FieldRef", new XAttribute("Name", link.Name)));
         }
     }
 
     public struct SPContentTypeId
     {
         private string value;
+
+        public SPContentTypeId(string id)
+        {
+            value = id;
+        }
 
         public override string ToString()
         {

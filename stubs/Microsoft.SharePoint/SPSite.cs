@@ -1,4 +1,5 @@
-// Stand-in for SharePoint's site collection, web and user objects, on the content file.
+// Stand-in for SharePoint's site collection, web and user objects, and a web's property bag, on the
+// content file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 using System.Xml.Linq;
+using Microsoft.SharePoint.Utilities;
 
 namespace Microsoft.SharePoint
 {
@@ -186,6 +188,7 @@ namespace Microsoft.SharePoint
     {
         internal readonly XElement Element;
         private readonly SPSite site;
+        private SPPropertyBag properties;
 
         internal SPWeb(SPSite site, XElement element)
         {
@@ -307,6 +310,46 @@ namespace Microsoft.SharePoint
         }
 
         /// <summary>
+        /// The site collection's user information list, in the root web: an item per user of the
+        /// site collection, with the user's ID and name, added when missing.
+        /// </summary>
+        public SPList SiteUserInfoList
+        {
+            get
+            {
+                XElement root = site.Element.Element("Web");
+                XElement list = root.Elements("List").FirstOrDefault(l => SPContent.Attr(l, "Url") == "_catalogs/users");
+                if (list == null)
+                    root.Add(list = new XElement("List", new XAttribute("Title", "User Information List"), new XAttribute("Url", "_catalogs/users")));
+                foreach (SPUser user in site.Users.Where(u => !list.Elements("Item").Any(i => (int)i.Attribute("ID") == u.ID)))
+                    list.Add(new XElement("Item", new XAttribute("ID", user.ID), new XElement("F", new XAttribute("N", "Title"), user.Name)));
+                return new SPList(site.RootWeb, list);
+            }
+        }
+
+        /// <summary>
+        /// The site columns of the web and its parents (&lt;Field&gt; elements of the webs).
+        /// </summary>
+        public SPFieldCollection AvailableFields
+        {
+            get { return new SPFieldCollection(Element.AncestorsAndSelf("Web").Elements("Field").Select(SPField.Create), null); }
+        }
+
+        public SPContentTypeCollection ContentTypes
+        {
+            get { return new SPContentTypeCollection(this); }
+        }
+
+        /// <summary>
+        /// The web's property bag (&lt;Property Key Value&gt; elements of the web); one per SPWeb, so
+        /// that a value set through it is saved by its Update().
+        /// </summary>
+        public SPPropertyBag Properties
+        {
+            get { return properties ?? (properties = new SPPropertyBag(Element)); }
+        }
+
+        /// <summary>
         /// The web whose roles apply: this one, or its nearest parent that has roles.
         /// </summary>
         internal XElement RoleElement
@@ -408,6 +451,18 @@ namespace Microsoft.SharePoint
             if ((bool?)Element.Attribute("AnonymousAccess") == true || (user != null && user.IsSiteAdmin))
                 return true;
             return user != null && RolesOf(user).Any();
+        }
+
+        /// <summary>
+        /// Site admins, and members of a group with Full Control on the web (or, when it has no
+        /// roles, on its nearest parent), administer the web.
+        /// </summary>
+        internal bool CanManage(SPUser user)
+        {
+            if (user == null || user.IsSiteAdmin)
+                return user != null;
+            HashSet<string> owners = new HashSet<string>(RoleElement.Elements("Role").Where(r => SPContent.Attr(r, "Level") == "Full Control").Select(r => SPContent.Attr(r, "Group")), StringComparer.OrdinalIgnoreCase);
+            return user.Groups.Any(g => owners.Contains(g.Name));
         }
 
         public void Update()
@@ -528,6 +583,35 @@ namespace Microsoft.SharePoint
         internal override XAttribute RoleKey
         {
             get { return new XAttribute("User", LoginName); }
+        }
+    }
+}
+
+namespace Microsoft.SharePoint.Utilities
+{
+    /// <summary>
+    /// A web's property bag: its keys are kept in lower case, as StringDictionary keeps them.
+    /// </summary>
+    public class SPPropertyBag : System.Collections.Specialized.StringDictionary
+    {
+        private readonly XElement web;
+
+        internal SPPropertyBag(XElement web)
+        {
+            this.web = web;
+            foreach (XElement property in web.Elements("Property"))
+                base[SPContent.Attr(property, "Key")] = SPContent.Attr(property, "Value");
+        }
+
+        /// <summary>
+        /// Stores the bag in the content file.
+        /// </summary>
+        public void Update()
+        {
+            web.Elements("Property").Remove();
+            foreach (System.Collections.DictionaryEntry entry in this)
+                web.Add(new XElement("Property", new XAttribute("Key", entry.Key), new XAttribute("Value", entry.Value ?? string.Empty)));
+            SPContent.Save();
         }
     }
 }

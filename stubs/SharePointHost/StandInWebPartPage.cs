@@ -1,7 +1,9 @@
 // Stand-in for SharePoint's web part pages: one page class with one zone, filled from a
-// <Page> of the content file, and the tool pane (?ToolPaneView=2&SelectedWebPart=ID).
+// <Page> of the content file, and the tool pane (?ToolPaneView=2&SelectedWebPart=ID). The page
+// is shown in the web's custom master page when a part ships it (_catalogs/masterpage).
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Web;
@@ -59,19 +61,26 @@ namespace SharePointHost
                     throw new HttpException(403, "Access denied.");
                 Response.Redirect("/_login.aspx?ReturnUrl=" + HttpUtility.UrlEncode(Request.RawUrl), true);
             }
+            string master = "~/_catalogs/masterpage/" + VirtualPathUtility.GetFileName(web.CustomMasterUrl);
+            if (File.Exists(Server.MapPath(master)))
+                MasterPageFile = master;
         }
 
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
-            HtmlForm form = new HtmlForm();
-            form.ID = "aspnetForm";
-            Controls.Add(new LiteralControl("<!DOCTYPE html><html>"));
-            Controls.Add(new HtmlHead());
+            Control form = Master == null ? null : Master.FindControl("PlaceHolderMain");
+            if (form == null)
+            {
+                form = new HtmlForm();
+                form.ID = "aspnetForm";
+                Controls.Add(new LiteralControl("<!DOCTYPE html><html>"));
+                Controls.Add(new HtmlHead());
+                Controls.Add(new LiteralControl("<body>"));
+                Controls.Add(form);
+                Controls.Add(new LiteralControl("</body></html>"));
+            }
             Title = SPContent.Attr(page, "Title");
-            Controls.Add(new LiteralControl("<body>"));
-            Controls.Add(form);
-            Controls.Add(new LiteralControl("</body></html>"));
             form.Controls.Add(zone);
             ClientScript.RegisterHiddenField("__REQUESTDIGEST", SPContext.Current.Web.FormDigest);
 
@@ -96,7 +105,7 @@ namespace SharePointHost
             }
         }
 
-        private void OpenToolPane(HtmlForm form)
+        private void OpenToolPane(Control form)
         {
             Microsoft.SharePoint.WebPartPages.WebPart part = selected as Microsoft.SharePoint.WebPartPages.WebPart;
             toolParts = part != null ? part.GetToolParts()
