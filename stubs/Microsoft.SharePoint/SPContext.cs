@@ -100,7 +100,7 @@ namespace Microsoft.SharePoint.WebControls
 namespace Microsoft.SharePoint.ApplicationPages
 {
     /// <summary>
-    /// The base of the application pages that administer a web: its owners and the site admins
+    /// The base of the application pages that administer a web: users who may manage the web
     /// only; others get 403 Access denied.
     /// </summary>
     public class WebAdminPageBase : Microsoft.SharePoint.WebControls.LayoutsPageBase
@@ -108,7 +108,7 @@ namespace Microsoft.SharePoint.ApplicationPages
         protected override void OnPreInit(EventArgs e)
         {
             base.OnPreInit(e);
-            if (!Web.CanManage(Web.CurrentUser))
+            if (!Web.UserIsWebAdmin)
             {
                 Response.StatusCode = 403;
                 Response.Write("Access denied.");

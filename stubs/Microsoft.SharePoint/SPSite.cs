@@ -453,18 +453,6 @@ namespace Microsoft.SharePoint
             return user != null && RolesOf(user).Any();
         }
 
-        /// <summary>
-        /// Site admins, and members of a group with Full Control on the web (or, when it has no
-        /// roles, on its nearest parent), administer the web.
-        /// </summary>
-        internal bool CanManage(SPUser user)
-        {
-            if (user == null || user.IsSiteAdmin)
-                return user != null;
-            HashSet<string> owners = new HashSet<string>(RoleElement.Elements("Role").Where(r => SPContent.Attr(r, "Level") == "Full Control").Select(r => SPContent.Attr(r, "Group")), StringComparer.OrdinalIgnoreCase);
-            return user.Groups.Any(g => owners.Contains(g.Name));
-        }
-
         public void Update()
         {
             SPContent.Save();
