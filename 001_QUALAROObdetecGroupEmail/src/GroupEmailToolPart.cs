@@ -7,12 +7,9 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Collections.Generic;
 using System.Net.Mail;
-using QUALARO.Obdetec.GroupEmail.Controls;
-using QUALARO.Obdetec.GroupEmail.Classes;
 using System.Security.Permissions;
 using Microsoft.SharePoint;
 using Microsoft.SharePoint.WebPartPages;
-using Microsoft.SharePoint.WebPartPages.Communication;
 
 namespace QUALARO.Obdetec.GroupEmail
 {
@@ -470,37 +467,37 @@ namespace QUALARO.Obdetec.GroupEmail
 
 			checkJavaScript += "{";
 
-			// These ids are UniqueID + "$" + control ID. They must match the rendered client ids
-			// of the dropdowns for enabling and disabling to work.
+			// The dropdowns are found by their client ids, the hidden field by the id it is
+			// rendered with in CreateChildControls.
 			checkJavaScript += "document.getElementById('"
-               +this.UniqueID+"$"+this.ddlSourceList.ID+"').disabled = false;";
+               + this.ddlSourceList.ClientID + "').disabled = false;";
 
 			checkJavaScript += "document.getElementById('"
-                + this.UniqueID + "$" + this.ddlViews.ID + "').disabled = false;";
+                + this.ddlViews.ClientID + "').disabled = false;";
 
 			checkJavaScript += "document.getElementById('" 
-                + this.UniqueID + "$" + this.ddlEmailColumn.ID + "').disabled = false;";
+                + this.ddlEmailColumn.ClientID + "').disabled = false;";
 
 			// The 'true'/'false' written here is the value RestoreSiteGroupControls reads back
 			// from the posted form.
 			checkJavaScript += "document.getElementById('"
-                +this.UniqueID+"$_IDCheckTemp').value = 'true';";
+                + this.UniqueID.Replace(":", "_") + "_IDCheckTemp').value = 'true';";
 
 			checkJavaScript += "}else";
 
 			checkJavaScript += "{";
 
 			checkJavaScript += "document.getElementById('" 
-                + this.UniqueID + "$" + this.ddlSourceList.ID + "').disabled = true;";
+                + this.ddlSourceList.ClientID + "').disabled = true;";
 
 			checkJavaScript += "document.getElementById('"
-                + this.UniqueID + "$" + this.ddlViews.ID + "').disabled = true;";
+                + this.ddlViews.ClientID + "').disabled = true;";
 
 			checkJavaScript += "document.getElementById('"
-                + this.UniqueID + "$" + this.ddlEmailColumn.ID + "').disabled = true;";
+                + this.ddlEmailColumn.ClientID + "').disabled = true;";
 
 			checkJavaScript += "document.getElementById('" 
-                +this.UniqueID+"$_IDCheckTemp').value = 'false';";
+                + this.UniqueID.Replace(":", "_") + "_IDCheckTemp').value = 'false';";
 
 			checkJavaScript += "}";
 			checkJavaScript += "}";

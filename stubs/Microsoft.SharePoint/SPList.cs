@@ -66,6 +66,17 @@ namespace Microsoft.SharePoint
             return id;
         }
 
+        /// <summary>
+        /// The list with that id; a missing one throws when throwException is set, else gives null.
+        /// </summary>
+        public SPList GetList(Guid id, bool throwException)
+        {
+            SPList list = this.FirstOrDefault(l => l.ID == id);
+            if (list == null && throwException)
+                throw new SPException("List does not exist.");
+            return list;
+        }
+
         public IEnumerator<SPList> GetEnumerator()
         {
             return web.Element.Elements("List").Select(l => new SPList(web, l)).GetEnumerator();
@@ -103,9 +114,58 @@ namespace Microsoft.SharePoint
             get { return new SPListItemCollection(this, Element.Elements("Item").Select(i => new SPListItem(this, i))); }
         }
 
+        /// <summary>
+        /// The items that the query's CAML selects, at most RowLimit of them unless it is 0.
+        /// </summary>
         public SPListItemCollection GetItems(SPQuery query)
         {
-            return new SPListItemCollection(this, Caml.Select(this, query.Query));
+            IEnumerable<SPListItem> items = Caml.Select(this, query.Query);
+            return new SPListItemCollection(this, query.RowLimit == 0 ? items : items.Take((int)query.RowLimit));
+        }
+
+        /// <summary>
+        /// Hidden lists (Hidden="true") are left out of pickers.
+        /// </summary>
+        public bool Hidden
+        {
+            get { return Flag("Hidden"); }
+        }
+
+        /// <summary>
+        /// The template that the list was made from: its TemplateType, by default a custom list.
+        /// </summary>
+        public SPListTemplateType BaseTemplate
+        {
+            get { return (SPListTemplateType)((int?)Element.Attribute("TemplateType") ?? (int)SPListTemplateType.GenericList); }
+        }
+
+        public SPBaseType BaseType
+        {
+            get
+            {
+                switch (BaseTemplate)
+                {
+                    case SPListTemplateType.DocumentLibrary:
+                    case SPListTemplateType.PictureLibrary:
+                    case SPListTemplateType.XMLForm: return SPBaseType.DocumentLibrary;
+                    case SPListTemplateType.DiscussionBoard: return SPBaseType.DiscussionBoard;
+                    case SPListTemplateType.Survey: return SPBaseType.Survey;
+                    default: return SPBaseType.GenericList;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The list's views: its &lt;View&gt; elements.
+        /// </summary>
+        public SPViewCollection Views
+        {
+            get { return new SPViewCollection(Element.Elements("View").Select(v => new SPView(this, v))); }
+        }
+
+        public SPView GetView(Guid id)
+        {
+            return Views[id];
         }
 
         /// <summary>
@@ -454,12 +514,12 @@ namespace Microsoft.SharePoint
             get { return element; }
         }
 
-        internal string InternalName
+        public string InternalName
         {
             get { return SPContent.Attr(element, "Name"); }
         }
 
-        internal string Title
+        public string Title
         {
             get { return (string)element.Attribute("DisplayName") ?? InternalName; }
         }
@@ -551,6 +611,29 @@ namespace Microsoft.SharePoint
     public class SPQuery
     {
         private string query = string.Empty;
+        private uint rowLimit;
+
+        public SPQuery()
+        {
+        }
+
+        /// <summary>
+        /// The view's query and row limit.
+        /// </summary>
+        public SPQuery(SPView view)
+        {
+            query = view.Query;
+            rowLimit = view.RowLimit;
+        }
+
+        /// <summary>
+        /// At most this many items; 0 is no limit.
+        /// </summary>
+        public uint RowLimit
+        {
+            get { return rowLimit; }
+            set { rowLimit = value; }
+        }
 
         public string Query
         {

@@ -453,6 +453,21 @@ namespace Microsoft.SharePoint
             return user != null && RolesOf(user).Any();
         }
 
+        /// <summary>
+        /// The web parts of the page at the URL (a &lt;Page&gt; of this web).
+        /// </summary>
+        public Microsoft.SharePoint.WebPartPages.SPLimitedWebPartManager GetLimitedWebPartManager(string pageUrl, System.Web.UI.WebControls.WebParts.PersonalizationScope scope)
+        {
+            Uri uri;
+            string path = Uri.TryCreate(pageUrl, UriKind.Absolute, out uri) ? uri.AbsolutePath : pageUrl.Split('?')[0];
+            if (!path.StartsWith("/"))
+                path = ServerRelativeUrl.TrimEnd('/') + "/" + path;
+            XElement page = Microsoft.SharePoint.WebPartPages.SPLimitedWebPartManager.PageAt(path);
+            if (page == null)
+                throw new FileNotFoundException("The file " + pageUrl + " does not exist.");
+            return new Microsoft.SharePoint.WebPartPages.SPLimitedWebPartManager(page);
+        }
+
         public void Update()
         {
             SPContent.Save();

@@ -1,12 +1,16 @@
 // Stand-in for SharePoint's web part classes: the web part base, its resource attribute, the
-// tool parts that the host's tool pane shows, and the web part page base of application pages.
+// content editor part, the tool pane and the tool parts that it shows, the web part manager of a
+// page of the content file, and the web part page base of application pages.
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
+using System.Xml;
+using System.Xml.Linq;
 
 namespace Microsoft.SharePoint.WebPartPages
 {
@@ -138,13 +142,49 @@ namespace Microsoft.SharePoint.WebPartPages
         }
     }
 
+    public enum FrameType
+    {
+        Default,
+        None,
+        Standard,
+        TitleBarOnly
+    }
+
     /// <summary>
-    /// One section of the tool pane, editing WebPartToEdit.
+    /// One section of the tool pane, editing WebPartToEdit. It is drawn in a frame with its title
+    /// unless its chrome or frame type is None.
     /// </summary>
     public abstract class ToolPart : Control, INamingContainer
     {
         private System.Web.UI.WebControls.WebParts.WebPart webPartToEdit;
         private string title = string.Empty;
+        private bool useDefaultStyles = true, allowMinimize = true;
+        private PartChromeType chromeType = PartChromeType.Default;
+        private FrameType frameType = FrameType.Default;
+
+        public bool UseDefaultStyles
+        {
+            get { return useDefaultStyles; }
+            set { useDefaultStyles = value; }
+        }
+
+        public bool AllowMinimize
+        {
+            get { return allowMinimize; }
+            set { allowMinimize = value; }
+        }
+
+        public PartChromeType ChromeType
+        {
+            get { return chromeType; }
+            set { chromeType = value; }
+        }
+
+        public FrameType FrameType
+        {
+            get { return frameType; }
+            set { frameType = value; }
+        }
 
         public System.Web.UI.WebControls.WebParts.WebPart WebPartToEdit
         {
@@ -163,6 +203,25 @@ namespace Microsoft.SharePoint.WebPartPages
             get { return Parent as ToolPane; }
         }
 
+        /// <summary>
+        /// Names the controls of an added subtree in tree order, as ASP.NET does when they join:
+        /// Mono names them when first asked, so a postback would find them under other names.
+        /// </summary>
+        protected override void AddedControl(Control control, int index)
+        {
+            base.AddedControl(control, index);
+            NameInTreeOrder(control);
+        }
+
+        private static void NameInTreeOrder(Control control)
+        {
+            if (!(control is LiteralControl))
+                control.ClientID.ToString();
+            foreach (Control child in control.Controls)
+                if (!(child is INamingContainer))
+                    NameInTreeOrder(child);
+        }
+
         public virtual void ApplyChanges()
         {
         }
@@ -177,9 +236,12 @@ namespace Microsoft.SharePoint.WebPartPages
 
         protected override void Render(HtmlTextWriter writer)
         {
-            writer.Write("<fieldset><legend>" + System.Web.HttpUtility.HtmlEncode(title) + "</legend>");
+            bool frame = chromeType != PartChromeType.None && frameType != FrameType.None;
+            if (frame)
+                writer.Write("<fieldset><legend>" + System.Web.HttpUtility.HtmlEncode(title) + "</legend>");
             RenderToolPart(writer);
-            writer.Write("</fieldset>");
+            if (frame)
+                writer.Write("</fieldset>");
         }
 
         protected virtual void RenderToolPart(HtmlTextWriter output)
@@ -284,6 +346,126 @@ namespace Microsoft.SharePoint.WebPartPages
                 else
                     property.SetValue(WebPartToEdit, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(((TextBox)field).Text), null);
             }
+        }
+    }
+
+    /// <summary>
+    /// Shows its content, HTML kept in a &lt;Content&gt; element (in the content file: the text of
+    /// its Content property).
+    /// </summary>
+    public class ContentEditorWebPart : WebPart
+    {
+        private XmlElement content = ContentConverter.ToElement(string.Empty);
+
+        [WebBrowsable(false), Personalizable(PersonalizationScope.Shared), TypeConverter(typeof(ContentConverter))]
+        public XmlElement Content
+        {
+            get { return content; }
+            set { content = value; }
+        }
+
+        protected override void RenderWebPart(HtmlTextWriter output)
+        {
+            output.Write(content.InnerText);
+        }
+
+        /// <summary>
+        /// Converts the content's HTML text to its element and back.
+        /// </summary>
+        internal sealed class ContentConverter : TypeConverter
+        {
+            internal static XmlElement ToElement(string html)
+            {
+                XmlDocument document = new XmlDocument();
+                XmlElement element = document.CreateElement("Content");
+                element.AppendChild(document.CreateCDataSection(html));
+                return element;
+            }
+
+            public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+            {
+                return sourceType == typeof(string);
+            }
+
+            public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+            {
+                return ToElement((string)value);
+            }
+
+            public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+            {
+                return ((XmlElement)value).InnerText;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The web parts of one &lt;Page&gt; of the content file, made from its &lt;WebPart&gt;
+    /// elements as the page makes them.
+    /// </summary>
+    public class SPLimitedWebPartManager
+    {
+        private readonly SPLimitedWebPartCollection webParts;
+
+        internal SPLimitedWebPartManager(XElement page)
+        {
+            webParts = new SPLimitedWebPartCollection(page.Elements("WebPart").Select(Create).ToArray());
+        }
+
+        public SPLimitedWebPartCollection WebParts
+        {
+            get { return webParts; }
+        }
+
+        /// <summary>
+        /// The &lt;Page&gt; at the path, or null.
+        /// </summary>
+        internal static XElement PageAt(string path)
+        {
+            XElement site = SPSite.SiteAt(path);
+            if (site == null)
+                return null;
+            XElement web = SPSite.WebAt(site, path);
+            string name = path.Substring(Math.Min(path.Length, SPContent.Attr(web, "Url").TrimEnd('/').Length)).TrimStart('/');
+            return web.Elements("Page").FirstOrDefault(p => string.Equals(SPContent.Attr(p, "Url"), name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// A web part of its Type with its Id, Title and Property values, each converted from text
+        /// by the property's type converter.
+        /// </summary>
+        internal static System.Web.UI.WebControls.WebParts.WebPart Create(XElement definition)
+        {
+            System.Web.UI.WebControls.WebParts.WebPart part = (System.Web.UI.WebControls.WebParts.WebPart)Activator.CreateInstance(Type.GetType(SPContent.Attr(definition, "Type"), true));
+            part.ID = SPContent.Attr(definition, "Id");
+            part.Title = SPContent.Attr(definition, "Title");
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(part);
+            foreach (XElement property in definition.Elements("Property"))
+            {
+                PropertyDescriptor descriptor = properties[SPContent.Attr(property, "Name")];
+                descriptor.SetValue(part, descriptor.Converter.ConvertFromInvariantString(property.Value));
+            }
+            return part;
+        }
+    }
+
+    public class SPLimitedWebPartCollection
+    {
+        private readonly System.Web.UI.WebControls.WebParts.WebPart[] parts;
+
+        internal SPLimitedWebPartCollection(System.Web.UI.WebControls.WebParts.WebPart[] parts)
+        {
+            this.parts = parts;
+        }
+
+        public int Count
+        {
+            get { return parts.Length; }
+        }
+
+        public System.Web.UI.WebControls.WebParts.WebPart this[int index]
+        {
+            get { return parts[index]; }
         }
     }
 }

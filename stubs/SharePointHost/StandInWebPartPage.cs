@@ -13,6 +13,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using Microsoft.SharePoint;
+using Microsoft.SharePoint.WebPartPages;
 using ToolPart = Microsoft.SharePoint.WebPartPages.ToolPart;
 
 namespace SharePointHost
@@ -40,11 +41,7 @@ namespace SharePointHost
 
         internal static XElement FindPage(string path)
         {
-            XElement web = FindWeb(path);
-            if (web == null)
-                return null;
-            string name = path.Substring(SPContent.Attr(web, "Url").TrimEnd('/').Length).TrimStart('/');
-            return web.Elements("Page").FirstOrDefault(p => string.Equals(SPContent.Attr(p, "Url"), name, StringComparison.OrdinalIgnoreCase));
+            return SPLimitedWebPartManager.PageAt(path);
         }
 
         /// <summary>
@@ -85,17 +82,7 @@ namespace SharePointHost
             ClientScript.RegisterHiddenField("__REQUESTDIGEST", SPContext.Current.Web.FormDigest);
 
             foreach (XElement definition in page.Elements("WebPart"))
-            {
-                System.Web.UI.WebControls.WebParts.WebPart part = (System.Web.UI.WebControls.WebParts.WebPart)Activator.CreateInstance(Type.GetType(SPContent.Attr(definition, "Type"), true));
-                part.ID = SPContent.Attr(definition, "Id");
-                part.Title = SPContent.Attr(definition, "Title");
-                foreach (XElement property in definition.Elements("Property"))
-                {
-                    PropertyInfo info = part.GetType().GetProperty(SPContent.Attr(property, "Name"));
-                    info.SetValue(part, TypeDescriptor.GetConverter(info.PropertyType).ConvertFromInvariantString(property.Value), null);
-                }
-                zone.Controls.Add(part);
-            }
+                zone.Controls.Add(SPLimitedWebPartManager.Create(definition));
 
             if (Request.QueryString["ToolPaneView"] == "2")
             {
@@ -173,7 +160,7 @@ namespace SharePointHost
             definition.Elements("Property").Remove();
             foreach (PropertyInfo property in selected.GetType().GetProperties().Where(p => (p.CanWrite && p.IsDefined(typeof(PersonalizableAttribute), true)) || Microsoft.SharePoint.WebPartPages.WebPartStorageAttribute.IsStored(p)))
                 definition.Add(new XElement("Property", new XAttribute("Name", property.Name),
-                    TypeDescriptor.GetConverter(property.PropertyType).ConvertToInvariantString(property.GetValue(selected, null))));
+                    TypeDescriptor.GetProperties(selected)[property.Name].Converter.ConvertToInvariantString(property.GetValue(selected, null))));
             SPContent.Save();
             Response.Redirect(Request.Path, false);
         }
