@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -39,9 +40,9 @@ namespace Parts.Tests
   </Web></Site></Farm>");
         }
 
-        private static string Properties(MailSink sink, bool fromList)
+        private static string Properties(bool fromList)
         {
-            return "<Property Name='GroupList'>2</Property><Property Name='UseMailServer'>True</Property><Property Name='SmtpServerName'>" + sink.Address + "</Property>"
+            return "<Property Name='GroupList'>2</Property><Property Name='UseMailServer'>True</Property><Property Name='SmtpServerName'>127.0.0.1</Property>"
                 + "<Property Name='NotificationEmailFrom'>portal@example.org</Property><Property Name='EmailSubject'>Team news</Property><Property Name='Message'>Mail the team</Property>"
                 + "<Property Name='ContentEditorWebPart'>Template</Property><Property Name='ContentEditorWebPartID'>Template</Property>"
                 + (fromList ? "<Property Name='SelectEmail'>True</Property><Property Name='SourceListID'>" + ListId + "</Property><Property Name='ListViewID'>" + ViewId
@@ -65,12 +66,12 @@ namespace Parts.Tests
         /// <summary>
         /// Alice, a member of Team, clicks the mail link on /team.
         /// </summary>
-        private static MailSink.Message Send(Farm farm, MailSink sink)
+        private static string Send(Farm farm, Smtp smtp)
         {
             Browser alice = farm.SignIn("alice");
             Assert.Contains("title=\"Mail the team\"", alice.Get("/team/default.aspx"));
             alice.Post("/team/default.aspx", new Dictionary<string, string> { { "__EVENTTARGET", "GroupEmail$lnkSendGroupEmail" } });
-            return Assert.Single(sink.Messages);
+            return Assert.Single(smtp.Messages);
         }
 
         [Fact]
@@ -111,28 +112,25 @@ namespace Parts.Tests
         [Fact]
         public void AMemberOfTheChosenGroupMailsItsOtherMembers()
         {
-            using (MailSink sink = new MailSink())
-            using (Farm farm = NewFarm(Properties(sink, false)))
+            using (Smtp smtp = new Smtp())
+            using (Farm farm = NewFarm(Properties(false)))
             {
                 Assert.DoesNotContain("Mail the team", farm.SignIn("admin").Get("/team/default.aspx"));
 
-                MailSink.Message message = Send(farm, sink);
-                Assert.Equal(new[] { "bob@example.org", "alice@example.org" }, message.Recipients);
-                Assert.Contains("To: bob@example.org\n", message.Data);
-                Assert.Contains("Subject: Team news\n", message.Data);
-                Assert.Contains("<p>Team news</p>", message.Data);
+                string message = Send(farm, smtp);
+                Assert.Contains("To: bob@example.org" + Environment.NewLine + "Cc: alice@example.org" + Environment.NewLine + "Subject: Team news" + Environment.NewLine, message);
+                Assert.Contains("<p>Team news</p>", message);
             }
         }
 
         [Fact]
         public void TheListColumnsAddressesInTheViewAreMailedOnce()
         {
-            using (MailSink sink = new MailSink())
-            using (Farm farm = NewFarm(Properties(sink, true)))
+            using (Smtp smtp = new Smtp())
+            using (Farm farm = NewFarm(Properties(true)))
             {
-                MailSink.Message message = Send(farm, sink);
-                Assert.Equal(new[] { "carol@example.org", "dave@example.org", "alice@example.org" }, message.Recipients);
-                Assert.Contains("From: portal@example.org\n", message.Data);
+                string message = Send(farm, smtp);
+                Assert.Contains("From: portal@example.org" + Environment.NewLine + "To: carol@example.org, dave@example.org" + Environment.NewLine + "Cc: alice@example.org", message);
             }
         }
     }
