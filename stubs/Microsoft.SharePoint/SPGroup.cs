@@ -137,10 +137,29 @@ namespace Microsoft.SharePoint
     public class SPUserCollection : IEnumerable<SPUser>
     {
         private readonly List<SPUser> users;
+        private readonly XElement site;
 
-        internal SPUserCollection(IEnumerable<SPUser> users)
+        internal SPUserCollection(IEnumerable<SPUser> users, XElement site = null)
         {
             this.users = users.ToList();
+            this.site = site;
+        }
+
+        /// <summary>
+        /// Makes the login a user of the site collection (the site's user collections), or gives
+        /// the user that has it the e-mail and name.
+        /// </summary>
+        public void Add(string loginName, string email, string name, string notes)
+        {
+            XElement user = site.Elements("User").FirstOrDefault(u => string.Equals(SPContent.Attr(u, "Login"), loginName, StringComparison.OrdinalIgnoreCase));
+            if (user == null)
+            {
+                user = new XElement("User", new XAttribute("Id", site.Elements("User").Select(u => (int)u.Attribute("Id")).DefaultIfEmpty(0).Max() + 1), new XAttribute("Login", loginName));
+                site.Add(user);
+            }
+            user.SetAttributeValue("Name", name);
+            user.SetAttributeValue("Email", email);
+            SPContent.Save();
         }
 
         public int Count

@@ -301,12 +301,12 @@ namespace Microsoft.SharePoint
         /// </summary>
         public SPUserCollection AllUsers
         {
-            get { return new SPUserCollection(site.Users); }
+            get { return new SPUserCollection(site.Users, site.Element); }
         }
 
         public SPUserCollection SiteUsers
         {
-            get { return new SPUserCollection(site.Users); }
+            get { return new SPUserCollection(site.Users, site.Element); }
         }
 
         /// <summary>

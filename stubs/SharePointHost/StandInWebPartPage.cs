@@ -78,6 +78,9 @@ namespace SharePointHost
                 Controls.Add(new LiteralControl("</body></html>"));
             }
             Title = SPContent.Attr(page, "Title");
+            SPUser user = SPContext.Current.Web.CurrentUser;
+            if (user != null)
+                form.Controls.Add(new LiteralControl("<div class=\"welcome\">Welcome " + HttpUtility.HtmlEncode(user.Name) + "</div>"));
             form.Controls.Add(zone);
             ClientScript.RegisterHiddenField("__REQUESTDIGEST", SPContext.Current.Web.FormDigest);
 
