@@ -24,7 +24,8 @@ namespace Parts.Tests
   <Web Url='/' Title='Home'><Role Group='Owners' Level='Full Control' /><Role Group='Members' Level='Contribute' />
     <Page Url='config.aspx'><WebPart Id='Config' Type='GARDALIX.ConfigurationUtility.ConfigurationUtility, GARDALIX.ConfigurationUtility' /></Page>
     <Web Url='/projects' Title='Projects' />
-  </Web></Site></Farm>");
+  </Web></Site>
+  <Site Url='/partners'><User Id='1' Login='ext@example.org' Name='Ext' Email='ext@example.org' /><Web Url='/partners' Title='Partners' /></Site></Farm>");
         }
 
         [Fact]
@@ -50,6 +51,40 @@ namespace Parts.Tests
 
                 Programs.Run("SharePointHost.exe", "deactivate" + feature, Programs.Folder);
                 Assert.Equal(new[] { "system.web", "authentication" }, XElement.Load(webConfig).Descendants().Select(e => e.Name.LocalName));
+            }
+        }
+
+        /// <summary>
+        /// The admin looks up the address on the page, posts the given forms in turn, the last one
+        /// with Grant.
+        /// </summary>
+        private static string Grant(Farm farm, string page, params Dictionary<string, string>[] forms)
+        {
+            Browser admin = farm.SignIn("admin");
+            admin.Get(page);
+            Assert.Contains("The user ext@example.org exists.",
+                admin.Post(page, new Dictionary<string, string> { { "tbUsername", "ext@example.org" }, { "btnLookup.x", "1" }, { "btnLookup.y", "1" } }));
+            forms.Last()["btnAddAndEmail"] = "Grant";
+            string result = null;
+            foreach (Dictionary<string, string> form in forms)
+                result = admin.Post(page, form);
+            return result;
+        }
+
+        [Fact]
+        public void GrantingAddsTheMembershipUserToTheGroupOrGivesItTheLevelOnTheRootWeb()
+        {
+            using (Farm farm = NewFarm())
+            {
+                Assert.Contains("/_layouts/people.aspx?MembershipGroupId=2", Grant(farm, AddUserPage, new Dictionary<string, string> { { "ddlGroups", "Members" } }));
+                XElement user = farm.Content.Element("Site").Elements("User").Single(u => (string)u.Attribute("Login") == "ext@example.org");
+                Assert.Equal("ext@example.org", (string)user.Attribute("Email"));
+                Assert.Contains(farm.Content.Element("Site").Elements("Group").Single(g => (string)g.Attribute("Name") == "Members").Elements("Member"), m => (string)m.Attribute("Id") == (string)user.Attribute("Id"));
+
+                Assert.Contains(farm.Url + "/projects/_layouts/user.aspx", Grant(farm, "/projects" + AddUserPage,
+                    new Dictionary<string, string> { { "PermissionType", "radAddToRole" }, { "__EVENTTARGET", "radAddToRole" } },
+                    new Dictionary<string, string> { { "cblRoles$3", "Read" } }));
+                Assert.Equal("Read", (string)farm.Content.Element("Site").Element("Web").Elements("Role").Single(r => (string)r.Attribute("User") == "ext@example.org").Attribute("Level"));
             }
         }
 

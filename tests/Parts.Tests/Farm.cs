@@ -91,7 +91,7 @@ namespace Parts.Tests
         {
             Dictionary<string, string> form = Regex.Matches(page, "<input ([^>]*)>").Cast<Match>()
                 .Select(m => Regex.Matches(m.Groups[1].Value, "(\\w+)=\"([^\"]*)\"").Cast<Match>().ToDictionary(a => a.Groups[1].Value, a => WebUtility.HtmlDecode(a.Groups[2].Value)))
-                .Where(a => a.ContainsKey("name") && (!a.ContainsKey("type") || (a["type"] != "submit" && ((a["type"] != "checkbox" && a["type"] != "radio") || a.ContainsKey("checked")))))
+                .Where(a => a.ContainsKey("name") && (!a.ContainsKey("type") || (a["type"] != "submit" && a["type"] != "image" && ((a["type"] != "checkbox" && a["type"] != "radio") || a.ContainsKey("checked")))))
                 .ToDictionary(a => a["name"], a => a.ContainsKey("value") ? a["value"] : "on");
             foreach (KeyValuePair<string, string> field in fields)
             {
