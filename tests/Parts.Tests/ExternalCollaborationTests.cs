@@ -83,7 +83,7 @@ namespace Parts.Tests
 
                 Assert.Contains(farm.Url + "/projects/_layouts/user.aspx", Grant(farm, "/projects" + AddUserPage,
                     new Dictionary<string, string> { { "PermissionType", "radAddToRole" }, { "__EVENTTARGET", "radAddToRole" } },
-                    new Dictionary<string, string> { { "cblRoles$3", "Read" } }));
+                    new Dictionary<string, string> { { "cblRoles$3", "on" } }));
                 Assert.Equal("Read", (string)farm.Content.Element("Site").Element("Web").Elements("Role").Single(r => (string)r.Attribute("User") == "ext@example.org").Attribute("Level"));
             }
         }
