@@ -98,13 +98,12 @@ namespace BRILARIA.WebControls.General
                                                    Assembly.GetExecutingAssembly());
 
             // Defaults come from the resource file. If ButtonWidth_DefaultValue is missing,
-            // GetString returns null and Convert.ToInt32 turns null into 0, so the width becomes
-            // 0.
+            // GetString returns null and Unit.Parse gives an empty unit, so the width becomes 0.
             SiteTemplate        = _resourceManager.GetString("SiteTemplate_DefaultValue");
             CreateSiteButtonText = _resourceManager.GetString("CreateSiteButtonText_DefaultValue");
             NewSiteHyperlinkText = _resourceManager.GetString("NewSiteHyperlinkText_DefaultValue");
-            ButtonWidth           = Convert.ToInt32(_resourceManager.GetString("ButtonWidth_DefaultValue"), 
-                                           System.Globalization.CultureInfo.InvariantCulture);
+            ButtonWidth           = (int)Unit.Parse(_resourceManager.GetString("ButtonWidth_DefaultValue"), 
+                                           System.Globalization.CultureInfo.InvariantCulture).Value;
 
             // The root web is captured at construction. New sites are always created under the
             // root, whatever page the part sits on.

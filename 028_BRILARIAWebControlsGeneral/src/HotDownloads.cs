@@ -206,7 +206,7 @@ namespace BRILARIA.WebControls.General
                                     int lastIndex = docLocation.LastIndexOf("/");
                                     entityUrl = docLocation.Substring(0, lastIndex);
                                     lastIndex = entityUrl.LastIndexOf("/");
-                                    entityUrl = "/" + entityUrl.Substring(0, lastIndex);
+                                    entityUrl = "/" + entityUrl.Substring(0, Math.Max(lastIndex, 0));
 
                                     itemId = auditEntry.ItemId.ToString();
 
@@ -308,7 +308,7 @@ namespace BRILARIA.WebControls.General
                     fileName = docLocation.Substring(lastIndex + 1);
                     webURL = docLocation.Substring(0, lastIndex); 
                     lastIndex = webURL.LastIndexOf("/");
-                    webURL = "/" + webURL.Substring(0, lastIndex); 
+                    webURL = "/" + webURL.Substring(0, Math.Max(lastIndex, 0)); 
 
                     TableRow hotDownLoadRow = new TableRow();
 

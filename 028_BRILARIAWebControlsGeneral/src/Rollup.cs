@@ -458,7 +458,7 @@ namespace BRILARIA.WebControls.General
 					{
 						foreach (SPListItem spItem in list.Items)
 						{
-							RollupItem item = this.PopulateItem(spItem);
+							RollupItem item = PopulateItem(spItem);
 							
 							this.AddItem(item);
 						}
@@ -517,7 +517,7 @@ namespace BRILARIA.WebControls.General
 
 			foreach (SPWeb web in this._availableWebs)
 			{
-				RollupItem item = this.PopulateItem(web);
+				RollupItem item = PopulateItem(web);
 				this.AddItem(item);
 			}
 
@@ -536,7 +536,7 @@ namespace BRILARIA.WebControls.General
 				// kept.
 				if (web.Author.LoginName == SPContext.Current.Web.CurrentUser.LoginName)
 				{
-					RollupItem item = this.PopulateItem(web);
+					RollupItem item = PopulateItem(web);
 					this.AddItem(item);
 				}
 			}
@@ -572,12 +572,12 @@ namespace BRILARIA.WebControls.General
 									// is not skipped.
 									if (!spItem.File.Name.EndsWith(".aspx"))
 									{
-										item = this.PopulateItem(spItem);
+										item = PopulateItem(spItem);
 									}
 								}
 								else
 								{
-									item = this.PopulateItem(spItem);
+									item = PopulateItem(spItem);
 								}
 
 								if(item!=null)
@@ -626,12 +626,12 @@ namespace BRILARIA.WebControls.General
 								{
 									if (!spItem.File.Name.EndsWith(".aspx"))
 									{
-										item = this.PopulateItem(spItem);
+										item = PopulateItem(spItem);
 									}
 								}
 								else
 								{
-									item = this.PopulateItem(spItem);
+									item = PopulateItem(spItem);
 								}
 
 								if (item != null)
@@ -658,7 +658,7 @@ namespace BRILARIA.WebControls.General
 					if (item.DoesUserHavePermissions(SPBasePermissions.ViewListItems))
 					{
 						RollupItem addItem = new RollupItem();
-						addItem = this.PopulateItem(item);
+						addItem = PopulateItem(item);
 						this.AddItem(addItem);
 					}
 				}
@@ -690,7 +690,7 @@ namespace BRILARIA.WebControls.General
 							if (item.DoesUserHavePermissions(SPBasePermissions.ViewListItems))
 							{
 								RollupItem addItem = new RollupItem();
-								addItem = this.PopulateItem(item);
+								addItem = PopulateItem(item);
 								this.AddItem(addItem);
 							}
 						}
@@ -728,7 +728,7 @@ namespace BRILARIA.WebControls.General
 							if (item.DoesUserHavePermissions(SPBasePermissions.ViewListItems))
 							{
 								RollupItem addItem = new RollupItem();
-								addItem = this.PopulateItem(item);
+								addItem = PopulateItem(item);
 								this.AddItem(addItem);
 							}
 						}
@@ -756,7 +756,7 @@ namespace BRILARIA.WebControls.General
 						list.DoesUserHavePermissions(SPBasePermissions.ViewListItems) &&
 						list.ItemCount > 0)
 					{
-						RollupItem item = this.PopulateItem(list);
+						RollupItem item = PopulateItem(list);
 						this.AddItem(item);
 					}
 				}

@@ -10,11 +10,11 @@ namespace Microsoft.SharePoint
 {
     internal static class Caml
     {
-        internal static IEnumerable<SPListItem> Select(SPList list, string query)
+        internal static IEnumerable<SPListItem> Select(SPList list, IEnumerable<SPListItem> items, string query)
         {
             XElement root = XElement.Parse("<Query>" + query + "</Query>");
             XElement where = root.Element("Where");
-            IEnumerable<SPListItem> items = list.Items.Where(i => where == null || Matches(list, i, where.Elements().First()));
+            items = items.Where(i => where == null || Matches(list, i, where.Elements().First()));
             XElement orderBy = root.Element("OrderBy");
             if (orderBy != null)
             {

@@ -121,10 +121,55 @@ namespace Microsoft.SharePoint.ApplicationPages
 namespace Microsoft.SharePoint.Utilities
 {
     /// <summary>
-    /// SharePoint's utility methods; none is called yet.
+    /// SharePoint's utility methods.
     /// </summary>
     public static class SPUtility
     {
+        /// <summary>
+        /// An absolute URL: a server-relative one on the site's server, a relative one under the
+        /// site's URL.
+        /// </summary>
+        public static string GetFullUrl(SPSite site, string webUrl)
+        {
+            if (Uri.IsWellFormedUriString(webUrl, UriKind.Absolute))
+                return webUrl;
+            if (webUrl.StartsWith("/"))
+                return new Uri(site.Url).GetLeftPart(UriPartial.Authority) + webUrl;
+            return site.Url + "/" + webUrl;
+        }
+
+        /// <summary>
+        /// The URL up to its last slash; empty when it has none.
+        /// </summary>
+        public static string GetUrlDirectory(string url)
+        {
+            int slash = url.LastIndexOf('/');
+            return slash < 0 ? string.Empty : url.Substring(0, slash);
+        }
+
+        public static string CreateISO8601DateTimeFromSystemDateTime(DateTime dtIn)
+        {
+            return dtIn.ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>
+    /// SharePoint's encoding of text for HTML and of URLs.
+    /// </summary>
+    public static class SPEncode
+    {
+        public static string HtmlEncode(string keywordString)
+        {
+            return HttpUtility.HtmlEncode(keywordString);
+        }
+
+        /// <summary>
+        /// Escapes what may not stand in a URL, such as spaces, and keeps its delimiters.
+        /// </summary>
+        public static string UrlEncodeAsUrl(string urlString)
+        {
+            return Uri.EscapeUriString(urlString);
+        }
     }
 
     public static class SPHttpUtility

@@ -163,5 +163,10 @@ namespace Microsoft.SharePoint
             item.Element.SetAttributeValue("ModerationStatus", "Approved");
             SPContent.Save();
         }
+
+        public string Name
+        {
+            get { return item.Name; }
+        }
     }
 }

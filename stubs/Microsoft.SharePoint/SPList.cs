@@ -20,6 +20,11 @@ namespace Microsoft.SharePoint
             this.web = web;
         }
 
+        public int Count
+        {
+            get { return web.Element.Elements("List").Count(); }
+        }
+
         public SPList this[string title]
         {
             get
@@ -109,18 +114,41 @@ namespace Microsoft.SharePoint
             get { return SPContent.Attr(Element, "Title"); }
         }
 
+        /// <summary>
+        /// The list's items in all its folders, without the folders.
+        /// </summary>
         public SPListItemCollection Items
         {
-            get { return new SPListItemCollection(this, Element.Elements("Item").Select(i => new SPListItem(this, i))); }
+            get { return new SPListItemCollection(this, AllItems.Where(i => !i.IsFolder)); }
         }
 
         /// <summary>
-        /// The items that the query's CAML selects, at most RowLimit of them unless it is 0.
+        /// Items and folders, with those inside folders.
+        /// </summary>
+        private IEnumerable<SPListItem> AllItems
+        {
+            get { return Element.Descendants("Item").Select(i => new SPListItem(this, i)); }
+        }
+
+        /// <summary>
+        /// The items that the query's CAML selects, at most RowLimit of them unless it is 0: by
+        /// default among the items and folders at the list's top, with the view attribute
+        /// Scope='Recursive' the items in all folders, with Scope='RecursiveAll' the folders too.
         /// </summary>
         public SPListItemCollection GetItems(SPQuery query)
         {
-            IEnumerable<SPListItem> items = Caml.Select(this, query.Query);
+            IEnumerable<SPListItem> items = query.ViewAttributes.Contains("'RecursiveAll'") ? AllItems
+                : query.ViewAttributes.Contains("'Recursive'") ? Items : Element.Elements("Item").Select(i => new SPListItem(this, i));
+            items = Caml.Select(this, items, query.Query);
             return new SPListItemCollection(this, query.RowLimit == 0 ? items : items.Take((int)query.RowLimit));
+        }
+
+        /// <summary>
+        /// The number of items and folders.
+        /// </summary>
+        public int ItemCount
+        {
+            get { return Element.Descendants("Item").Count(); }
         }
 
         /// <summary>
@@ -166,6 +194,58 @@ namespace Microsoft.SharePoint
         public SPView GetView(Guid id)
         {
             return Views[id];
+        }
+
+        /// <summary>
+        /// The list's folder, server-relative.
+        /// </summary>
+        internal string ServerRelativeUrl
+        {
+            get { return Web.ServerRelativeUrl.TrimEnd('/') + "/" + SPContent.Attr(Element, "Url"); }
+        }
+
+        /// <summary>
+        /// The server-relative URL of the list's all-items view (in Forms for a library).
+        /// </summary>
+        public string DefaultViewUrl
+        {
+            get { return ServerRelativeUrl + (BaseType == SPBaseType.DocumentLibrary ? "/Forms" : string.Empty) + "/AllItems.aspx"; }
+        }
+
+        public SPWeb ParentWeb
+        {
+            get { return Web; }
+        }
+
+        /// <summary>
+        /// The user who created the list (its Author attribute, a user's Id); else the system account.
+        /// </summary>
+        public SPUser Author
+        {
+            get { return SPUser.ById(Web.Site.Element, (int?)Element.Attribute("Author")); }
+        }
+
+        public DateTime Created
+        {
+            get { return (DateTime?)Element.Attribute("Created") ?? DateTime.MinValue; }
+        }
+
+        /// <summary>
+        /// When an item last changed; the list's creation when it has none.
+        /// </summary>
+        public DateTime LastItemModifiedDate
+        {
+            get { return AllItems.Select(i => (DateTime?)i["Modified"] ?? Created).DefaultIfEmpty(Created).Max(); }
+        }
+
+        public SPPermissionCollection Permissions
+        {
+            get { return Web.Permissions; }
+        }
+
+        public bool DoesUserHavePermissions(SPBasePermissions permissionMask)
+        {
+            return Web.DoesUserHavePermissions(permissionMask);
         }
 
         /// <summary>
@@ -334,6 +414,73 @@ namespace Microsoft.SharePoint
             get { return (int?)Element.Attribute("ID") ?? 0; }
         }
 
+        /// <summary>
+        /// A folder (Folder="NAME", e.g. a discussion thread) holds its items as child elements.
+        /// </summary>
+        internal bool IsFolder
+        {
+            get { return Element.Attribute("Folder") != null; }
+        }
+
+        public Guid UniqueId
+        {
+            get { return SPContent.IdOf(Element, list.ID + "/" + ID); }
+        }
+
+        public string Title
+        {
+            get { return Stored("Title"); }
+        }
+
+        /// <summary>
+        /// The name of a document (its File attribute) or folder; a plain item has none.
+        /// </summary>
+        public string Name
+        {
+            get { return (string)Element.Attribute("File") ?? (string)Element.Attribute("Folder"); }
+        }
+
+        public string DisplayName
+        {
+            get { return !string.IsNullOrEmpty(Title) ? Title : Name ?? ID.ToString(CultureInfo.InvariantCulture); }
+        }
+
+        /// <summary>
+        /// The URL relative to the web: the list's folder, the folders that hold the item, then
+        /// the item's name, or ID_.000 for a plain item.
+        /// </summary>
+        public string Url
+        {
+            get
+            {
+                IEnumerable<string> folders = Element.Ancestors("Item").Reverse().Select(f => (string)f.Attribute("Folder"));
+                return string.Join("/", new[] { SPContent.Attr(list.Element, "Url") }.Concat(folders).Concat(new[] { Name ?? ID + "_.000" }));
+            }
+        }
+
+        /// <summary>
+        /// The item's document; null for a folder or a list's item.
+        /// </summary>
+        public SPFile File
+        {
+            get { return Element.Attribute("File") != null ? new SPFile(this) : null; }
+        }
+
+        public SPWeb Web
+        {
+            get { return list.Web; }
+        }
+
+        public SPList ParentList
+        {
+            get { return list; }
+        }
+
+        public bool DoesUserHavePermissions(SPBasePermissions permissionMask)
+        {
+            return list.DoesUserHavePermissions(permissionMask);
+        }
+
         public object this[string fieldName]
         {
             get
@@ -358,14 +505,16 @@ namespace Microsoft.SharePoint
         {
             if (internalName == "ID")
                 return (string)Element.Attribute("ID");
+            if (internalName == "ItemChildCount")
+                return Element.Elements("Item").Count().ToString(CultureInfo.InvariantCulture);
             XElement value = Element.Elements("F").FirstOrDefault(f => SPContent.Attr(f, "N") == internalName);
             return value == null ? null : value.Value;
         }
 
         private void Store(string internalName, string value)
         {
-            if (internalName == "ID")
-                throw new ArgumentException("The ID field is read-only.");
+            if (internalName == "ID" || internalName == "ItemChildCount")
+                throw new ArgumentException("The field is read-only.");
             Element.Elements("F").Where(f => SPContent.Attr(f, "N") == internalName).Remove();
             if (value != null)
                 Element.Add(new XElement("F", new XAttribute("N", internalName), value));
@@ -387,7 +536,7 @@ namespace Microsoft.SharePoint
             if (list.EnableVersioning)
                 Element.Add(new XElement("Version", new XAttribute("Label", Element.Elements("Version").Count() + 1 + ".0"),
                     Element.Elements("F").Select(f => new XElement(f))));
-            list.Web.Site.Audit("Update", "ListItem", SPContent.IdOf(Element, list.ID + "/" + ID),
+            list.Web.Site.WriteAudit("Update", "ListItem", SPContent.IdOf(Element, list.ID + "/" + ID),
                 list.Web.ServerRelativeUrl.TrimEnd('/') + "/" + SPContent.Attr(list.Element, "Url") + "/DispForm.aspx?ID=" + ID, user);
             SPContent.Save();
         }
@@ -397,7 +546,7 @@ namespace Microsoft.SharePoint
         /// </summary>
         internal void Create(SPUser user)
         {
-            int next = list.Element.Elements("Item").Select(i => (int)i.Attribute("ID")).DefaultIfEmpty(0).Max() + 1;
+            int next = list.Element.Descendants("Item").Select(i => (int)i.Attribute("ID")).DefaultIfEmpty(0).Max() + 1;
             Element.SetAttributeValue("ID", next);
             Store("Created", SPField.ToStored(DateTime.Now));
             Store("Author", user == null ? null : SPField.ToStored(user));
@@ -486,7 +635,8 @@ namespace Microsoft.SharePoint
             new SPField(new XElement("Field", new XAttribute("Name", "Created"), new XAttribute("Type", "DateTime"))),
             new SPField(new XElement("Field", new XAttribute("Name", "Modified"), new XAttribute("Type", "DateTime"))),
             new SPField(new XElement("Field", new XAttribute("Name", "Author"), new XAttribute("DisplayName", "Created By"), new XAttribute("Type", "User"))),
-            new SPField(new XElement("Field", new XAttribute("Name", "Editor"), new XAttribute("DisplayName", "Modified By"), new XAttribute("Type", "User")))
+            new SPField(new XElement("Field", new XAttribute("Name", "Editor"), new XAttribute("DisplayName", "Modified By"), new XAttribute("Type", "User"))),
+            new SPField(new XElement("Field", new XAttribute("Name", "ItemChildCount"), new XAttribute("Type", "Integer")))
         };
 
         private readonly XElement element;
@@ -634,22 +784,41 @@ namespace Microsoft.SharePoint
             get { return rowLimit; }
             set { rowLimit = value; }
         }
+        private string viewAttributes = string.Empty;
 
         public string Query
         {
             get { return query; }
             set { query = value; }
         }
+
+        public string ViewAttributes
+        {
+            get { return viewAttributes; }
+            set { viewAttributes = value; }
+        }
     }
 
     public static class SPBuiltInFieldId
     {
         public static readonly Guid Title = new Guid("fa564e0f-0c70-4ab9-b863-0177e6ddd247");
+        public static readonly Guid Author = new Guid("3f1d5a0e-6a43-4c8b-9d0f-2b6e8c1a7d01");
+        public static readonly Guid Created = new Guid("3f1d5a0e-6a43-4c8b-9d0f-2b6e8c1a7d02");
+        public static readonly Guid Modified = new Guid("3f1d5a0e-6a43-4c8b-9d0f-2b6e8c1a7d03");
+        public static readonly Guid DiscussionLastUpdated = new Guid("3f1d5a0e-6a43-4c8b-9d0f-2b6e8c1a7d04");
 
         internal static string Name(Guid id)
         {
             if (id == Title)
                 return "Title";
+            if (id == Author)
+                return "Author";
+            if (id == Created)
+                return "Created";
+            if (id == Modified)
+                return "Modified";
+            if (id == DiscussionLastUpdated)
+                return "DiscussionLastUpdated";
             throw new ArgumentException("Value does not fall within the expected range.");
         }
     }

@@ -16,7 +16,11 @@ namespace Microsoft.SharePoint
         EditListItems = 0x4,
         DeleteListItems = 0x8,
         ManageLists = 0x800,
+        ViewPages = 0x20000,
+        AddAndCustomizePages = 0x40000,
+        ManageSubwebs = 0x800000,
         ManagePermissions = 0x2000000,
+        UpdatePersonalWebParts = 0x20000000,
         ManageWeb = 0x40000000,
         FullMask = 0x7FFFFFFFFFFFFFFF
     }
@@ -37,12 +41,15 @@ namespace Microsoft.SharePoint
     /// </summary>
     public class SPRoleDefinition
     {
+        private const SPBasePermissions Read = SPBasePermissions.ViewListItems | SPBasePermissions.ViewPages | SPBasePermissions.UpdatePersonalWebParts;
+        private const SPBasePermissions Contribute = Read | SPBasePermissions.AddListItems | SPBasePermissions.EditListItems | SPBasePermissions.DeleteListItems;
+
         internal static readonly SPRoleDefinition[] BuiltIn =
         {
             new SPRoleDefinition("Full Control", SPBasePermissions.FullMask),
-            new SPRoleDefinition("Design", SPBasePermissions.ViewListItems | SPBasePermissions.AddListItems | SPBasePermissions.EditListItems | SPBasePermissions.DeleteListItems | SPBasePermissions.ManageLists),
-            new SPRoleDefinition("Contribute", SPBasePermissions.ViewListItems | SPBasePermissions.AddListItems | SPBasePermissions.EditListItems | SPBasePermissions.DeleteListItems),
-            new SPRoleDefinition("Read", SPBasePermissions.ViewListItems)
+            new SPRoleDefinition("Design", Contribute | SPBasePermissions.ManageLists | SPBasePermissions.AddAndCustomizePages),
+            new SPRoleDefinition("Contribute", Contribute),
+            new SPRoleDefinition("Read", Read)
         };
 
         private readonly string name;

@@ -1,5 +1,5 @@
-// Stand-in for SharePoint's site collection, web and user objects, and a web's property bag, on the
-// content file.
+// Stand-in for SharePoint's site collection, web, user and navigation objects, and a web's property
+// bag, on the content file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -142,17 +142,44 @@ namespace Microsoft.SharePoint
             return new SPWeb(this, WebAt(Element, requestPath));
         }
 
+        public SPWeb OpenWeb(Guid id)
+        {
+            XElement web = Element.Descendants("Web").FirstOrDefault(w => SPContent.IdOf(w, SPContent.Attr(w, "Url")) == id);
+            if (web == null)
+                throw new FileNotFoundException(string.Format("The web with the id {0} could not be found.", id));
+            return new SPWeb(this, web);
+        }
+
+        /// <summary>
+        /// The web at exactly that URL: server-relative, or relative to the site's.
+        /// </summary>
+        public SPWeb OpenWeb(string url)
+        {
+            if (!url.StartsWith("/"))
+                url = ServerRelativeUrl.TrimEnd('/') + "/" + url;
+            XElement web = Element.Descendants("Web").FirstOrDefault(w => string.Equals(SPContent.Attr(w, "Url").TrimEnd('/'), url.TrimEnd('/'), StringComparison.OrdinalIgnoreCase));
+            if (web == null)
+                throw new FileNotFoundException(string.Format("There is no Web named \"{0}\".", url));
+            return new SPWeb(this, web);
+        }
+
+        public SPAudit Audit
+        {
+            get { return new SPAudit(Element); }
+        }
+
         public void Dispose()
         {
         }
 
         /// <summary>
-        /// Writes an entry to the site's audit log; the caller saves.
+        /// Writes an entry to the site's audit log, its location without the leading slash; the
+        /// caller saves.
         /// </summary>
-        internal void Audit(string eventType, string itemType, Guid itemId, string location, SPUser user)
+        internal void WriteAudit(string eventType, string itemType, Guid itemId, string location, SPUser user)
         {
             Element.Add(new XElement("Audit", new XAttribute("Event", eventType), new XAttribute("ItemType", itemType),
-                new XAttribute("ItemId", itemId), new XAttribute("Location", location), new XAttribute("User", user == null ? -1 : user.ID),
+                new XAttribute("ItemId", itemId), new XAttribute("Location", location.TrimStart('/')), new XAttribute("User", user == null ? -1 : user.ID),
                 new XAttribute("Occurred", DateTime.Now.ToString("s", System.Globalization.CultureInfo.InvariantCulture))));
         }
 
@@ -235,6 +262,63 @@ namespace Microsoft.SharePoint
         public SPListCollection Lists
         {
             get { return new SPListCollection(this); }
+        }
+
+        /// <summary>
+        /// The list whose folder holds the URL (server-relative or absolute), e.g. a view's URL.
+        /// </summary>
+        public SPList GetList(string url)
+        {
+            Uri uri;
+            string path = (Uri.TryCreate(url, UriKind.Absolute, out uri) ? uri.AbsolutePath : url).TrimEnd('/');
+            SPList list = Lists.FirstOrDefault(l => IsUnder(path, ServerRelativeUrl.TrimEnd('/') + "/" + SPContent.Attr(l.Element, "Url")));
+            if (list == null)
+                throw new FileNotFoundException(string.Format("The list {0} could not be found.", url));
+            return list;
+        }
+
+        private static bool IsUnder(string path, string url)
+        {
+            return string.Equals(path, url, StringComparison.OrdinalIgnoreCase) || path.StartsWith(url + "/", StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Every direct subweb, whoever may open it.
+        /// </summary>
+        public SPWebCollection Webs
+        {
+            get { return new SPWebCollection(Element.Elements("Web").Select(w => new SPWeb(site, w)), this); }
+        }
+
+        public Navigation.SPNavigation Navigation
+        {
+            get { return new Navigation.SPNavigation(Element); }
+        }
+
+        /// <summary>
+        /// The user who created the web (its Author attribute, a user's Id); else the system account.
+        /// </summary>
+        public SPUser Author
+        {
+            get { return SPUser.ById(site.Element, (int?)Element.Attribute("Author")); }
+        }
+
+        public DateTime Created
+        {
+            get { return (DateTime?)Element.Attribute("Created") ?? DateTime.MinValue; }
+        }
+
+        /// <summary>
+        /// When an item of one of the web's lists last changed; the web's creation when none did.
+        /// </summary>
+        public DateTime LastItemModifiedDate
+        {
+            get { return Lists.Select(l => l.LastItemModifiedDate).DefaultIfEmpty(Created).Max(); }
+        }
+
+        public SPPermissionCollection Permissions
+        {
+            get { return new SPPermissionCollection(this); }
         }
 
         public SPUser CurrentUser
@@ -439,7 +523,7 @@ namespace Microsoft.SharePoint
         public SPWebCollection GetSubwebsForCurrentUser()
         {
             SPUser user = CurrentUser;
-            return new SPWebCollection(Element.Elements("Web").Select(w => new SPWeb(site, w)).Where(w => w.CanAccess(user)));
+            return new SPWebCollection(Element.Elements("Web").Select(w => new SPWeb(site, w)).Where(w => w.CanAccess(user)), this);
         }
 
         /// <summary>
@@ -507,9 +591,38 @@ namespace Microsoft.SharePoint
     {
         private readonly List<SPWeb> webs;
 
-        internal SPWebCollection(IEnumerable<SPWeb> webs)
+        private readonly SPWeb parent;
+
+        internal SPWebCollection(IEnumerable<SPWeb> webs, SPWeb parent)
         {
             this.webs = webs.ToList();
+            this.parent = parent;
+        }
+
+        /// <summary>
+        /// Creates a subweb of the collection's web, at its URL plus the given one, created by the
+        /// current user; with unique permissions it gets a copy of the roles it would inherit. The
+        /// user needs the permission to manage subwebs.
+        /// </summary>
+        public SPWeb Add(string strWebUrl, string strTitle, string strDescription, uint nLCID, string strWebTemplate, bool useUniquePermissions, bool requestAccessEmail)
+        {
+            if (!parent.DoesUserHavePermissions(SPBasePermissions.ManageSubwebs))
+                throw new UnauthorizedAccessException("Access denied.");
+            string url = parent.ServerRelativeUrl.TrimEnd('/') + "/" + strWebUrl;
+            if (parent.Element.Elements("Web").Any(w => string.Equals(SPContent.Attr(w, "Url"), url, StringComparison.OrdinalIgnoreCase)))
+                throw new SPException(string.Format("The Web site address \"{0}\" is already in use.", url));
+            SPUser author = parent.CurrentUser;
+            XElement web = new XElement("Web", new XAttribute("Url", url), new XAttribute("Title", strTitle), new XAttribute("Description", strDescription),
+                new XAttribute("Template", strWebTemplate), new XAttribute("Language", nLCID), new XAttribute("Created", DateTime.Now.ToString("s", System.Globalization.CultureInfo.InvariantCulture)));
+            if (author != null)
+                web.SetAttributeValue("Author", author.ID);
+            if (useUniquePermissions)
+                web.Add(parent.RoleElement.Elements("Role").Select(r => new XElement(r)));
+            parent.Element.Add(web);
+            SPContent.Save();
+            SPWeb added = new SPWeb(parent.Site, web);
+            webs.Add(added);
+            return added;
         }
 
         public int Count
@@ -586,6 +699,48 @@ namespace Microsoft.SharePoint
         internal override XAttribute RoleKey
         {
             get { return new XAttribute("User", LoginName); }
+        }
+
+        /// <summary>
+        /// The user of the site with that Id; the system account when there is none.
+        /// </summary>
+        internal static SPUser ById(XElement site, int? id)
+        {
+            XElement user = site.Elements("User").FirstOrDefault(u => (int)u.Attribute("Id") == id);
+            return new SPUser(user ?? SystemAccountElement);
+        }
+
+        /// <summary>
+        /// The login name, which tells users apart.
+        /// </summary>
+        public override string ToString()
+        {
+            return LoginName;
+        }
+    }
+}
+
+namespace Microsoft.SharePoint.Navigation
+{
+    /// <summary>
+    /// A web's navigation settings, kept on its element.
+    /// </summary>
+    public class SPNavigation
+    {
+        private readonly XElement web;
+
+        internal SPNavigation(XElement web)
+        {
+            this.web = web;
+        }
+
+        /// <summary>
+        /// Whether the web shows its parent's top navigation bar; saved by the web's Update().
+        /// </summary>
+        public bool UseShared
+        {
+            get { return (bool?)web.Attribute("UseSharedNavigation") ?? false; }
+            set { web.SetAttributeValue("UseSharedNavigation", value); }
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Microsoft.SharePoint
         /// <summary>
         /// The CAML inside the view's &lt;Query&gt;.
         /// </summary>
-        internal string Query
+        public string Query
         {
             get
             {
@@ -95,6 +95,20 @@ namespace Microsoft.SharePoint
                 SPView view = views.FirstOrDefault(v => v.ID == id);
                 if (view == null)
                     throw new ArgumentException("Value does not fall within the expected range.");
+                return view;
+            }
+        }
+
+        /// <summary>
+        /// The view with that title; none throws.
+        /// </summary>
+        public SPView this[string strDisplayName]
+        {
+            get
+            {
+                SPView view = views.FirstOrDefault(v => string.Equals(v.Title, strDisplayName, StringComparison.OrdinalIgnoreCase));
+                if (view == null)
+                    throw new ArgumentException("Value does not fall within the expected range.", strDisplayName);
                 return view;
             }
         }
@@ -149,6 +163,7 @@ namespace Microsoft.SharePoint
         GenericList = 100,
         DocumentLibrary = 101,
         Survey = 102,
+        Announcements = 104,
         Contacts = 105,
         Events = 106,
         DiscussionBoard = 108,

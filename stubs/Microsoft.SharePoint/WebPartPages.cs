@@ -1,6 +1,7 @@
-// Stand-in for SharePoint's web part classes: the web part base, its resource attribute, the
-// content editor part, the tool pane and the tool parts that it shows, the web part manager of a
-// page of the content file, and the web part page base of application pages.
+// Stand-in for SharePoint's web part classes: the web part base with its permissions, its resource
+// attribute, the filter provider interface, the content editor part, the tool pane and the tool parts
+// that it shows, the web part manager of a page of the content file, and the web part page base of
+// application pages.
 using System;
 using System.ComponentModel;
 using System.Globalization;
@@ -40,12 +41,50 @@ namespace Microsoft.SharePoint.WebPartPages
         }
 
         /// <summary>
+        /// What the current user may do with the page's parts, from the user's permissions on the
+        /// web: change the shared parts, or only personalize them.
+        /// </summary>
+        public Permissions Permissions
+        {
+            get
+            {
+                SPWeb web = SPContext.Current.Web;
+                Permissions permissions = Permissions.None;
+                if (web.DoesUserHavePermissions(SPBasePermissions.AddAndCustomizePages))
+                    permissions |= Permissions.ModifySharedProperty;
+                if (web.DoesUserHavePermissions(SPBasePermissions.UpdatePersonalWebParts))
+                    permissions |= Permissions.Personalize;
+                return permissions;
+            }
+        }
+
+        /// <summary>
         /// Resolves the keys of ResourcesAttribute; by default the key itself.
         /// </summary>
         public virtual string LoadResource(string id)
         {
             return id;
         }
+    }
+
+    [Flags]
+    public enum Permissions
+    {
+        None = 0,
+        Personalize = 1,
+        ModifySharedProperty = 2
+    }
+
+    /// <summary>
+    /// A filter provider's values, as a connected consumer reads them.
+    /// </summary>
+    public interface ITransformableFilterValues
+    {
+        bool AllowAllValue { get; }
+        bool AllowEmptyValue { get; }
+        bool AllowMultipleValues { get; }
+        string ParameterName { get; }
+        System.Collections.ObjectModel.ReadOnlyCollection<string> ParameterValues { get; }
     }
 
     /// <summary>
@@ -58,7 +97,7 @@ namespace Microsoft.SharePoint.WebPartPages
     /// <summary>
     /// Names the resource keys of a property's friendly name, category and description.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class ResourcesAttribute : Attribute
     {
         private readonly string friendlyName, category, description;

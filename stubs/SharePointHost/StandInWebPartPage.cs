@@ -145,7 +145,7 @@ namespace SharePointHost
                 foreach (ToolPart toolPart in toolParts)
                     toolPart.SyncChanges();
                 SPWeb web = SPContext.Current.Web;
-                web.Site.Audit("View", "Document", SPContent.IdOf(page, web.ServerRelativeUrl + "/" + SPContent.Attr(page, "Url")), Request.Path, web.CurrentUser);
+                web.Site.WriteAudit("View", "Document", SPContent.IdOf(page, web.ServerRelativeUrl + "/" + SPContent.Attr(page, "Url")), Request.Path, web.CurrentUser);
                 SPContent.Save();
             }
         }

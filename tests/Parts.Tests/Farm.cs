@@ -38,6 +38,11 @@ namespace Parts.Tests
             get { return Path.GetFullPath(Path.Combine(Programs.Folder, "../../../../stubs/SharePointHost")); }
         }
 
+        /// <summary>
+        /// The web root that the host serves: the host's own unless the test gives another.
+        /// </summary>
+        public string Root { get; set; } = WebRoot;
+
         public string Url
         {
             get { return "http://127.0.0.1:" + Port; }
@@ -54,7 +59,7 @@ namespace Parts.Tests
         public Browser SignIn(string login)
         {
             if (server == null)
-                server = Server.Start(Port, ContentPath, WebRoot);
+                server = Server.Start(Port, ContentPath, Root);
             Browser browser = new Browser(Url);
             if (login != null)
                 browser.Get("/_login.aspx?user=" + login);
