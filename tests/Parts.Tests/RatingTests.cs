@@ -57,7 +57,7 @@ namespace Parts.Tests
 
                 Browser admin = farm.SignIn("admin");
                 admin.Get("/rater.aspx?ToolPaneView=2&SelectedWebPart=Rater");
-                admin.Post("/rater.aspx?ToolPaneView=2&SelectedWebPart=Rater", new Dictionary<string, string> { { "ToolPart1$AllowMultipleRatings", "on" }, { "ToolPane$OK", "OK" } });
+                admin.Post("/rater.aspx?ToolPaneView=2&SelectedWebPart=Rater", new Dictionary<string, string> { { "ToolPart1$AllowMultipleRatings", "on" }, { "OK", "OK" } });
 
                 Assert.Contains("\"CurrentRating\":1.0,\"TotalRatings\":1", Rate(farm, "alice", "/rater.aspx", 1));
             }
