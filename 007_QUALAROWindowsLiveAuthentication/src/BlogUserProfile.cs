@@ -72,6 +72,20 @@ namespace QUALARO.WindowsLiveAuthentication
       });
     }
 
+    /// <summary>
+    /// Stores the e-mail in the profile of the Live id and on its user of the site collection.
+    /// </summary>
+    public static void SetEmail(string id, string email)
+    {
+      RunOnRootWeb(delegate(SPWeb web)
+      {
+        SPListItem item = web.Lists[ListName].Items.First(i => (string)i["Title"] == id);
+        item["Email"] = email;
+        item.Update();
+        web.SiteUsers.Add(id, email, id, String.Empty);
+      });
+    }
+
     private static void RunOnRootWeb(Action<SPWeb> code)
     {
       Guid siteId = SPContext.Current.Site.ID;

@@ -90,7 +90,7 @@ namespace QUALARO.WindowsLiveAuthentication
         {
           FormsAuthentication.SetAuthCookie(user.Id, user.UsePersistentCookie);
           bup.PushProfile();
-          string context = IsLocalUrl(user.Context) ? user.Context : String.Empty;
+          string context = IsLocalUrl(user.Context, Request.Url) ? user.Context : String.Empty;
           if (bup.Email == String.Empty)
           {
             // The return target is URL-encoded so it stays a single Source value.
@@ -111,7 +111,7 @@ namespace QUALARO.WindowsLiveAuthentication
       Response.Redirect(RedirUrl);
     }
 
-    private bool IsLocalUrl(string url)
+    internal static bool IsLocalUrl(string url, Uri request)
     {
       if (String.IsNullOrEmpty(url))
       {
@@ -128,7 +128,7 @@ namespace QUALARO.WindowsLiveAuthentication
       {
         // Absolute URLs pass only with http or https and the same host as this request.
         return (target.Scheme == Uri.UriSchemeHttp || target.Scheme == Uri.UriSchemeHttps)
-          && String.Equals(target.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase);
+          && String.Equals(target.Host, request.Host, StringComparison.OrdinalIgnoreCase);
       }
       return false;
     }

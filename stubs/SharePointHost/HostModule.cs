@@ -1,5 +1,6 @@
-// Stand-in for SharePoint's request pipeline: stand-in sign-in, the /_layouts, /_controltemplates
-// and /_vti_bin folders under every web, and web part pages from the content file.
+// Stand-in for SharePoint's request pipeline: stand-in sign-in, SharePoint's access-denied, group
+// and user pages, the /_layouts, /_controltemplates and /_vti_bin folders under every web, and web
+// part pages from the content file.
 using System;
 using System.Linq;
 using System.Web;
@@ -57,6 +58,14 @@ namespace SharePointHost
                 context.ApplicationInstance.CompleteRequest();
                 return;
             }
+            string body = OwnPage(context.Request);
+            if (body != null)
+            {
+                context.Response.ContentType = "text/html";
+                context.Response.Write("<!DOCTYPE html><html><body>" + body + "</body></html>");
+                context.ApplicationInstance.CompleteRequest();
+                return;
+            }
             foreach (string folder in SharedFolders)
             {
                 int index = path.IndexOf(folder, StringComparison.OrdinalIgnoreCase);
@@ -73,6 +82,31 @@ namespace SharePointHost
                 if (web != null && web.Elements("Page").Any(p => SPContent.Attr(p, "Url") == "default.aspx"))
                     context.Response.Redirect(path + "default.aspx", true);
             }
+        }
+
+        /// <summary>
+        /// SharePoint's own pages that the parts send users to, in their plainest form:
+        /// AccessDenied.aspx, people.aspx?MembershipGroupId=N (the group's members) and user.aspx
+        /// (the web's roles); null for any other request.
+        /// </summary>
+        private static string OwnPage(HttpRequest request)
+        {
+            string path = request.Path;
+            if (path.EndsWith("/_layouts/AccessDenied.aspx", StringComparison.OrdinalIgnoreCase))
+                return "<p>Access denied.</p>";
+            if (path.EndsWith("/_layouts/people.aspx", StringComparison.OrdinalIgnoreCase))
+            {
+                SPGroup group = SPContext.Current.Web.SiteGroups.FirstOrDefault(g => g.ID.ToString() == request.QueryString["MembershipGroupId"]);
+                if (group == null)
+                    throw new HttpException(404, "Group cannot be found.");
+                return "<h1>" + HttpUtility.HtmlEncode(group.Name) + "</h1><ul>"
+                    + string.Concat(group.Users.Select(u => "<li>" + HttpUtility.HtmlEncode(u.Name + " (" + u.LoginName + ")") + "</li>")) + "</ul>";
+            }
+            if (path.EndsWith("/_layouts/user.aspx", StringComparison.OrdinalIgnoreCase))
+                return "<h1>" + HttpUtility.HtmlEncode(SPContext.Current.Web.Title) + "</h1><table>"
+                    + string.Concat(SPContext.Current.Web.RoleElement.Elements("Role").Select(r => r.Attribute("User") ?? r.Attribute("Group")).Select(a => "<tr><td>" + a.Name
+                        + "</td><td>" + HttpUtility.HtmlEncode(a.Value) + "</td><td>" + HttpUtility.HtmlEncode(SPContent.Attr(a.Parent, "Level")) + "</td></tr>")) + "</table>";
+            return null;
         }
 
         public void Dispose()

@@ -165,7 +165,10 @@ namespace SharePointHost
                 definition.Add(new XElement("Property", new XAttribute("Name", property.Name),
                     TypeDescriptor.GetProperties(selected)[property.Name].Converter.ConvertToInvariantString(property.GetValue(selected, null))));
             SPContent.Save();
-            Response.Redirect(Request.Path, false);
+            // The page answers the OK itself, as SharePoint does: with the pane closed and the form
+            // posting to the page, the part shows its new values and what was reported on applying.
+            ((Control)sender).Parent.Visible = false;
+            Form.Action = Request.Path;
         }
 
         /// <summary>

@@ -92,6 +92,12 @@ namespace Parts.Tests
                 Assert.Equal(new[] { "1;2", "True", ListId, ViewId, "Email", "Template", "Team news", "127.0.0.1", "portal@example.org", "True" },
                     new[] { "GroupList", "SelectEmail", "SourceListID", "ListViewID", "EmailColumnID", "ContentEditorWebPartID", "EmailSubject", "SmtpServerName", "NotificationEmailFrom", "UseMailServer" }
                     .Select(name => Setting(farm, "/", name)));
+
+                page = owner.Get(Pane);
+                page = owner.Post(Pane, new Dictionary<string, string> { { "ToolPart0$_IDCheckTemp", null }, { Field(page, "127.0.0.1"), "" }, { "OK", "OK" } });
+                Assert.Contains("Please enter Mail Server Name.", page);
+                Assert.Contains("action=\"/default.aspx\"", page);
+                Assert.Equal("127.0.0.1", Setting(farm, "/", "SmtpServerName"));
             }
         }
 

@@ -54,12 +54,17 @@ namespace Parts.Tests
         }
 
         [Fact]
-        public void ANewLiveIdGetsAProfileAndIsAskedForItsEmail()
+        public void ANewLiveIdGetsAProfileAndGivesItsEmail()
         {
             using (Farm farm = NewFarm())
             {
-                Assert.Contains("Object moved to <a href=\"/_layouts/liveinfo.aspx?Source=%2fdefault.aspx\"", SignIn(farm.SignIn(null), "dave"));
-                Assert.Contains(farm.Content.Descendants("Item"), i => i.Elements("F").Any(f => (string)f.Attribute("N") == "Title" && f.Value == "dave"));
+                Browser browser = farm.SignIn(null);
+                Assert.Contains("Object moved to <a href=\"/_layouts/liveinfo.aspx?Source=%2fdefault.aspx\"", SignIn(browser, "dave"));
+                browser.Get("/_layouts/liveinfo.aspx?Source=%2fdefault.aspx");
+                Assert.Contains("Object moved to <a href=\"/default.aspx\"", browser.Post("/_layouts/liveinfo.aspx?Source=%2fdefault.aspx", new Dictionary<string, string> { { "Email", "dave@example.org" }, { "Save", "Save" } }));
+
+                Assert.Contains(farm.Content.Descendants("Item"), i => i.Elements("F").Any(f => f.Value == "dave") && i.Elements("F").Any(f => f.Value == "dave@example.org"));
+                Assert.Equal("dave@example.org", (string)farm.Content.Descendants("User").Single(u => (string)u.Attribute("Login") == "dave").Attribute("Email"));
             }
         }
 
