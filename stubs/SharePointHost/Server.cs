@@ -148,7 +148,16 @@ namespace SharePointHost
         public Response Process(string verb, string path, string query, Dictionary<string, string> headers, byte[] body, string remoteAddress)
         {
             WorkerRequest request = new WorkerRequest(verb, path, query, headers, body, remoteAddress);
-            HttpRuntime.ProcessRequest(request);
+            try
+            {
+                HttpRuntime.ProcessRequest(request);
+            }
+            catch (ThreadAbortException)
+            {
+                // After a page caught Response.Redirect's abort, Mono's pipeline can let a later
+                // request's abort out here; the request still runs to its end.
+                Thread.ResetAbort();
+            }
             request.Done.WaitOne();
             return request.Response;
         }
