@@ -44,7 +44,8 @@ namespace GARDALIX.ExternalCollaboration
             cUserManager um = new cUserManager();
             if(!um.IsValidUsername(tbUsername.Text))
             {
-                throw new SystemException(Resources.aeuNotValidEmailAddressText);
+                lblLookupResult.Text = Resources.aeuNotValidEmailAddressText;
+                return;
             }
             WindowsIdentity wi = null;
             bool ImpersonationSucceeded = false;
@@ -124,6 +125,10 @@ namespace GARDALIX.ExternalCollaboration
                 finally
                 {
                     if (wi != null && ImpersonationSucceeded == true) wi.Impersonate();
+                }
+                if (status != MembershipCreateStatus.Success)
+                {
+                    throw new MembershipCreateUserException(status);
                 }
                 string CurrentUsername = Microsoft.SharePoint.SPContext.Current.Web.CurrentUser.Email;
                 if (CurrentUsername == "" || CurrentUsername == null)
@@ -233,8 +238,7 @@ namespace GARDALIX.ExternalCollaboration
                     // Add the mail recipients
                     if (!bWorkFlowEnabled)
                     {
-                        SPUser NewUser = CurrentWeb.CurrentUser;
-                        message.To.Add(new MailAddress(NewUser.Email));
+                        message.To.Add(new MailAddress(tbUsername.Text));
                     }
                     else
                     {
@@ -258,8 +262,10 @@ namespace GARDALIX.ExternalCollaboration
                     message.Subject = EmailSubject;
                     message.Body = EmailBody;
                     // Send the message.
-                    SmtpClient client = new SmtpClient();
-                    client.Send(message);
+                    using (SmtpClient client = new SmtpClient())
+                    {
+                        client.Send(message);
+                    }
                     if (bWorkFlowEnabled)
                     {
                         lblProvision.Text += Resources.aeuAdminMustApproveText;
@@ -270,6 +276,7 @@ namespace GARDALIX.ExternalCollaboration
 						DirectoryEntry User = UM.FindUser(tbUsername.Text);
 						User.Properties["eatmuPwdGenerated"].Value = true;
 						User.CommitChanges();
+						User.Dispose();
                     }
                 }
             }
@@ -280,6 +287,7 @@ namespace GARDALIX.ExternalCollaboration
             finally
             {
                 if (wi != null && ImpersonationSucceeded == true) wi.Impersonate();
+                message.Dispose();
             }
 		}
 
@@ -333,7 +341,7 @@ namespace GARDALIX.ExternalCollaboration
                                 {
                                     foreach (SPRoleDefinition WebRoleDefinition in eweb.RoleDefinitions)
                                     {
-                                        if (WebRoleDefinition.Name == cblRoles.SelectedItem.Value)
+                                        if (cblRoles.Items.FindByValue(WebRoleDefinition.Name) != null && cblRoles.Items.FindByValue(WebRoleDefinition.Name).Selected)
                                         {
                                             SPRoleAssignment NewRoleAssignment = new SPRoleAssignment(NewUser);
                                             NewRoleAssignment.RoleDefinitionBindings.Add(WebRoleDefinition);

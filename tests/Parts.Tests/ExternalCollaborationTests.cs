@@ -83,8 +83,8 @@ namespace Parts.Tests
 
                 Assert.Contains(farm.Url + "/projects/_layouts/user.aspx", Grant(farm, "/projects" + AddUserPage,
                     new Dictionary<string, string> { { "PermissionType", "radAddToRole" }, { "__EVENTTARGET", "radAddToRole" } },
-                    new Dictionary<string, string> { { "cblRoles$3", "on" } }));
-                Assert.Equal("Read", (string)farm.Content.Element("Site").Element("Web").Elements("Role").Single(r => (string)r.Attribute("User") == "ext@example.org").Attribute("Level"));
+                    new Dictionary<string, string> { { "cblRoles$2", "on" }, { "cblRoles$3", "on" } }));
+                Assert.Equal(new[] { "Contribute", "Read" }, farm.Content.Element("Site").Element("Web").Elements("Role").Where(r => (string)r.Attribute("User") == "ext@example.org").Select(r => (string)r.Attribute("Level")));
             }
         }
 
@@ -107,7 +107,7 @@ namespace Parts.Tests
 
                 Browser admin = farm.SignIn("admin");
                 Assert.Contains("<option value=\"Members\">", admin.Get(AddUserPage));
-                Assert.Contains("The user name must be a valid e-mail address.",
+                Assert.Contains("<span id=\"lblLookupResult\">The user name must be a valid e-mail address.</span>",
                     admin.Post(AddUserPage, new Dictionary<string, string> { { "tbUsername", "someone" }, { "btnLookup.x", "1" }, { "btnLookup.y", "1" } }));
             }
         }
