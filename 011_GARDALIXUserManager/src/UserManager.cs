@@ -233,9 +233,12 @@ namespace GARDALIX.UserManager
                                             string sNewPassword;
 
                                             sNewPassword = ResetUserPassword(UserToReset);
-                                            sNewPassword = "<b>" + sNewPassword + "</b>";
+                                            if (sNewPassword != null)
+                                            {
+                                                sNewPassword = "<b>" + HttpUtility.HtmlEncode(sNewPassword) + "</b>";
 
-                                            DebugLabel.Text = DebugLabel.Text + string.Format(Resources.ResetPasswordResult, HttpUtility.HtmlEncode(UserToReset), sNewPassword);
+                                                DebugLabel.Text = DebugLabel.Text + string.Format(Resources.ResetPasswordResult, HttpUtility.HtmlEncode(UserToReset), sNewPassword);
+                                            }
                                             DebugLabel.Text = DebugLabel.Text + " | ";
                                             DebugLabel.Text = DebugLabel.Text + "<a href=\"javascript:__doPostBack('__Page','";
                                             DebugLabel.Text = DebugLabel.Text + "')\" style=\"color:#333333;\">" + Resources.SubmitVerb + "</a>";
@@ -263,10 +266,10 @@ namespace GARDALIX.UserManager
                                         if (UM.IsValidUsername(UserToDelete))
                                         {
 
-                                            // Values are stored HTML-encoded; for example, "A&B"
-                                            // is saved as "A&amp;B". Encoding leaves "" as "", so
-                                            // UpdateUser's empty checks still apply.
-                                            if (UpdateUser(UserToDelete, HttpUtility.HtmlEncode(tbFirstName.Text), HttpUtility.HtmlEncode(tbLastName.Text), HttpUtility.HtmlEncode(tbCompany.Text), HttpUtility.HtmlEncode(tbPhone.Text))) 
+                                            // Values are stored as typed; for example, "A&B" is
+                                            // saved as "A&B". Render encodes them when it shows
+                                            // them.
+                                            if (UpdateUser(UserToDelete, tbFirstName.Text, tbLastName.Text, tbCompany.Text, tbPhone.Text)) 
                                             {   
                                                 DebugLabel.Text = DebugLabel.Text + string.Format(Resources.UpdatedUser,HttpUtility.HtmlEncode(UserToDelete));
 
@@ -658,36 +661,37 @@ namespace GARDALIX.UserManager
                     result = results[i];
                     row = dt.NewRow();
 
-                    DirectoryEntry MyDirectoryEntry = result.GetDirectoryEntry();
-
-                    // The entry name is a relative name such as "CN=jdoe". Substring(3) drops the
-                    // first three characters, giving "jdoe". The ID column therefore assumes a
-                    // three-character prefix.
-                    row[(int)INDEX.ID] = MyDirectoryEntry.Name.Substring(3);
-
-                    // Only the text "false", in any letter case, counts as enabled; any other
-                    // value is shown as disabled. A missing value throws here, which ends the
-                    // loop. Rows already added stay in the table.
-                    if (MyDirectoryEntry.Properties["msDS-UserAccountDisabled"].Value.ToString().ToLower() == "false")
+                    using (DirectoryEntry MyDirectoryEntry = result.GetDirectoryEntry())
                     {
-                        row[(int)INDEX.ENABLED] = Resources.EnabledState;
-                    }
-                    else
-                    {
-                        row[(int)INDEX.ENABLED] = Resources.DisabledState;
-                    }
+                        // The entry name is a relative name such as "CN=jdoe". Substring(3) drops the
+                        // first three characters, giving "jdoe". The ID column therefore assumes a
+                        // three-character prefix.
+                        row[(int)INDEX.ID] = MyDirectoryEntry.Name.Substring(3);
 
-                    // Attributes without a value leave the cell DBNull, which Render turns into an
-                    // empty string through ToString.
-                    if (MyDirectoryEntry.Properties["givenName"].Value != null) { row[(int)INDEX.FIRSTNAME] = MyDirectoryEntry.Properties["givenName"].Value.ToString(); }
-                    if (MyDirectoryEntry.Properties["sn"].Value != null) { row[(int)INDEX.LASTNAME] = MyDirectoryEntry.Properties["sn"].Value.ToString(); }
-                    if (MyDirectoryEntry.Properties["company"].Value != null) { row[(int)INDEX.COMPANY] = MyDirectoryEntry.Properties["company"].Value.ToString(); }
-                    if (MyDirectoryEntry.Properties["telephoneNumber"].Value != null) { row[(int)INDEX.PHONE] = MyDirectoryEntry.Properties["telephoneNumber"].Value.ToString(); }
-                    if (MyDirectoryEntry.Properties["eatmuRequester"].Value != null) { row[(int)INDEX.REQUESTER] = MyDirectoryEntry.Properties["eatmuRequester"].Value.ToString(); }
+                        // Only the text "false", in any letter case, counts as enabled; any other
+                        // value is shown as disabled. A missing value throws here, which ends the
+                        // loop. Rows already added stay in the table.
+                        if (MyDirectoryEntry.Properties["msDS-UserAccountDisabled"].Value.ToString().ToLower() == "false")
+                        {
+                            row[(int)INDEX.ENABLED] = Resources.EnabledState;
+                        }
+                        else
+                        {
+                            row[(int)INDEX.ENABLED] = Resources.DisabledState;
+                        }
 
-                    // ID is the primary key, so a duplicate name throws on Add. That also ends the
-                    // loop, with earlier rows kept.
-                    dt.Rows.Add(row);
+                        // Attributes without a value leave the cell DBNull, which Render turns into an
+                        // empty string through ToString.
+                        if (MyDirectoryEntry.Properties["givenName"].Value != null) { row[(int)INDEX.FIRSTNAME] = MyDirectoryEntry.Properties["givenName"].Value.ToString(); }
+                        if (MyDirectoryEntry.Properties["sn"].Value != null) { row[(int)INDEX.LASTNAME] = MyDirectoryEntry.Properties["sn"].Value.ToString(); }
+                        if (MyDirectoryEntry.Properties["company"].Value != null) { row[(int)INDEX.COMPANY] = MyDirectoryEntry.Properties["company"].Value.ToString(); }
+                        if (MyDirectoryEntry.Properties["telephoneNumber"].Value != null) { row[(int)INDEX.PHONE] = MyDirectoryEntry.Properties["telephoneNumber"].Value.ToString(); }
+                        if (MyDirectoryEntry.Properties["eatmuRequester"].Value != null) { row[(int)INDEX.REQUESTER] = MyDirectoryEntry.Properties["eatmuRequester"].Value.ToString(); }
+
+                        // ID is the primary key, so a duplicate name throws on Add. That also ends the
+                        // loop, with earlier rows kept.
+                        dt.Rows.Add(row);
+                    }
                 }
 
             }
@@ -704,6 +708,10 @@ namespace GARDALIX.UserManager
                 if (Impersonating)
                 {
                     if (UserIdentity != null) { UserIdentity.Impersonate(); }
+                }
+                if (results != null)
+                {
+                    results.Dispose();
                 }
             }
 
@@ -743,7 +751,14 @@ namespace GARDALIX.UserManager
 
         public bool DeleteUser(string Username)
         {
-            UM.DeleteUser(Username);
+            try
+            {
+                UM.DeleteUser(Username);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
             return true;
         }
 
