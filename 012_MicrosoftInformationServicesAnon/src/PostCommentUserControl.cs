@@ -118,17 +118,9 @@ namespace Microsoft.InformationServices.AnonymousBlog
 
         private void DisposeOpenedObjects()
         {
-            if (_sPWeb != null)
-            {
-                _sPWeb.Dispose();
-            }
             if (_sPWebElevated != null)
             {
                 _sPWebElevated.Dispose();
-            }
-            if (_postCommentWebPart != null)
-            {
-                _postCommentWebPart.Dispose();
             }
         }
 
