@@ -22,19 +22,16 @@ namespace Microsoft.IW
 
                 if (masterName != null && masterName != String.Empty)
                 {
-                    using (SPWeb web = (SPWeb)properties.Feature.Parent)
+                    SPWeb web = (SPWeb)properties.Feature.Parent;
+                    //Update the master page name for the web only if default.master is assigned.
+                    if (web.MasterUrl.Contains("default.master"))
                     {
-                        //Update the master page name for the web only if default.master is assigned.
-                        if (web.MasterUrl.Contains("default.master"))
-                        {
-                            // Replace swaps every occurrence, so the folder part of the URL is
-                            // kept; the configured name must be a file name in the same folder.
-                            web.MasterUrl = web.MasterUrl.Replace("default.master", masterName);
-                            // Without Update the new MasterUrl is never persisted.
-                            web.Update();
-                            UpdateLog("MasterUrl property updated for web " + web.Title, EventLogEntryType.Information);
-                        }
-
+                        // Replace swaps every occurrence, so the folder part of the URL is
+                        // kept; the configured name must be a file name in the same folder.
+                        web.MasterUrl = web.MasterUrl.Replace("default.master", masterName);
+                        // Without Update the new MasterUrl is never persisted.
+                        web.Update();
+                        UpdateLog("MasterUrl property updated for web " + web.Title, EventLogEntryType.Information);
                     }
                 }
 
