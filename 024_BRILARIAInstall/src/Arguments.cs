@@ -7,7 +7,7 @@ namespace BRILARIA.Install
     {
 
         public Arguments(string[] args, List<string> possibleParameters)
-            : this(args, possibleParameters, " ")
+            : this(args, possibleParameters, "\n")
         {
         }
 
@@ -17,8 +17,8 @@ namespace BRILARIA.Install
         Dictionary<string, string> _Params = new Dictionary<string, string>(4);
 
         /// <summary>
-        /// The args are joined and re-split on spaces, so a value containing a space survives only
-        /// if it is wrapped in double quotes. The quote characters stay in the token.
+        /// The args are joined and re-split on the delimiter, a line break by default, so a value
+        /// containing a space stays one token. Double quotes inside the args stay in the token.
         /// </summary>
         public Arguments(string[] args, List<string> possibleParameters, string delimiter)
         {
@@ -26,7 +26,7 @@ namespace BRILARIA.Install
             List<string> expressionList;
 
             workString = string.Join(delimiter, args);
-            expressionList = Split(workString, " ", "\"", true);
+            expressionList = Split(workString, delimiter, "\"", true);
             GetArguments(possibleParameters, expressionList);
         }
 

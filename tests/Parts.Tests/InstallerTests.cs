@@ -36,6 +36,17 @@ namespace Parts.Tests
         }
 
         [Fact]
+        public void AQuotedPathWithASpaceIsFound()
+        {
+            string webConfig = Path.Combine(Programs.NewFolder(), "my site", "web.config");
+            Directory.CreateDirectory(Path.GetDirectoryName(webConfig));
+            File.Copy(NewWebConfig(), webConfig);
+
+            Assert.Contains("Updating configuration...", Install("-webconfigpath \"" + webConfig + "\" -url http://127.0.0.1/ -ownerlogin admin -owneremail admin@example.org"));
+            Assert.Contains("loggingConfiguration", File.ReadAllText(webConfig));
+        }
+
+        [Fact]
         public void AMissingFlagIsReported()
         {
             string output = Install("-webconfigpath " + NewWebConfig() + " -url http://127.0.0.1/ -ownerlogin admin");
