@@ -10,8 +10,8 @@ namespace BRILARIA.Features
     internal sealed class BRILARIAMasterRatingListFeatureReceiver : SPFeatureReceiver
     {
         /// <summary>
-        /// Exceptions are logged and swallowed here, so activation reports success even when the
-        /// ratings list could not be built.
+        /// Exceptions are logged and rethrown here, so activation fails when the ratings list
+        /// could not be built.
         /// </summary>
         public override void FeatureActivated(SPFeatureReceiverProperties properties)
         {
@@ -22,25 +22,22 @@ namespace BRILARIA.Features
 
                 // The ratings list belongs to the site collection, so this feature works on an
                 // SPSite parent, not an SPWeb.
-                MasterRatingsList.Create(site);
+                if (MasterRatingsList.Create(site) == Guid.Empty)
+                {
+                    throw new SPException("The ratings list could not be created.");
+                }
             }
             catch (Exception ex)
             {
                 ExceptionHandler.HandleException(ex);
-            }
-            finally
-            {
-                if (site != null)
-                {
-                    site.Dispose();
-                }
+                throw;
             }
 
         }
 
 
         /// <summary>
-        /// As with activation, a failed delete is only logged and deactivation still completes.
+        /// Unlike activation, a failed delete is only logged and deactivation still completes.
         /// </summary>
         public override void FeatureDeactivating(SPFeatureReceiverProperties properties)
         {
@@ -54,13 +51,6 @@ namespace BRILARIA.Features
             catch (Exception ex)
             {
                 ExceptionHandler.HandleException(ex);
-            }
-            finally
-            {
-                if (site != null)
-                {
-                    site.Dispose();
-                }
             }
         }
 

@@ -40,13 +40,6 @@ namespace BRILARIA.Features
                 // membership feature half turned on.
                 throw;
             }
-            finally
-            {
-                if (web != null)
-                {
-                    web.Dispose();
-                }
-            }
 
         }
 
@@ -71,13 +64,6 @@ namespace BRILARIA.Features
             {
                 ExceptionHandler.HandleException(ex);
                 throw;
-            }
-            finally
-            {
-                if (web != null)
-                {
-                    web.Dispose();
-                }
             }
         }
 

@@ -65,16 +65,10 @@ namespace BRILARIA.Features
             }
             catch (Exception ex)
             {
-                // Errors are only logged, so a failed activation can leave a list without handlers
-                // or settings.
+                // Errors are logged and rethrown, so activation fails rather than leave a list
+                // without handlers or settings.
                 ExceptionHandler.HandleException(ex);
-            }
-            finally
-            {
-                if (web != null)
-                {
-                    web.Dispose();
-                }
+                throw;
             }
 
         }
@@ -102,13 +96,6 @@ namespace BRILARIA.Features
             catch (Exception ex)
             {
                 ExceptionHandler.HandleException(ex);
-            }
-            finally
-            {
-                if (web != null)
-                {
-                    web.Dispose();
-                }
             }
         }
 

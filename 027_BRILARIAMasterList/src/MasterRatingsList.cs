@@ -66,13 +66,6 @@ namespace BRILARIA.MasterList
 			{
 				ExceptionHandler.HandleException(ex);
 			}
-			finally
-			{
-				if(web != null)
-				{
-					web.Dispose();
-				}
-			}
 
 			return guid;
 		}
@@ -235,13 +228,6 @@ namespace BRILARIA.MasterList
 			{
 				ExceptionHandler.HandleException(ex); 
 			}
-			finally
-			{
-				if(site != null)
-				{
-					site.Dispose();
-				}
-			}
 
 			return list;
 		}
@@ -392,13 +378,6 @@ namespace BRILARIA.MasterList
 			catch(Exception ex)
 			{
 				ExceptionHandler.HandleException(ex);
-			}
-			finally
-			{
-				if(web != null)
-				{
-					web.Dispose();
-				}
 			}
 		}
 		#endregion SharePoint List Accessors

@@ -38,6 +38,40 @@ namespace Parts.Tests
             }
         }
 
+        /// <summary>
+        /// Puts a list of that title, without fields or receivers, on the web with that URL.
+        /// </summary>
+        private static void AddList(Farm farm, string webUrl, string title)
+        {
+            XElement content = farm.Content;
+            content.Descendants("Web").Single(w => (string)w.Attribute("Url") == webUrl).Add(new XElement("List", new XAttribute("Title", title), new XAttribute("Url", "Lists/Old")));
+            content.Save(farm.ContentPath);
+        }
+
+        [Fact]
+        public void AReviewListThatCannotBeCreatedFailsTheMembershipActivation()
+        {
+            using (Farm farm = RatingTests.NewFarm(withRatingsList: false))
+            {
+                AddList(farm, "/sub", "BRILARIA Membership Review List");
+
+                Assert.ThrowsAny<System.Exception>(() => Features.Run(true, "BRILARIAMembershipFeatureReceiver", farm.Url + "/sub", NoProperties));
+                Assert.Empty(farm.Content.Descendants("Feature"));
+            }
+        }
+
+        [Fact]
+        public void ARatingsListThatCannotBeCreatedFailsTheActivation()
+        {
+            using (Farm farm = RatingTests.NewFarm(withRatingsList: false))
+            {
+                AddList(farm, "/", "BRILARIA Master Ratings List");
+
+                Assert.ThrowsAny<System.Exception>(() => Features.Run(true, "BRILARIAMasterRatingListFeatureReceiver", farm.Url, NoProperties));
+                Assert.Empty(farm.Content.Descendants("Feature"));
+            }
+        }
+
         [Fact]
         public void MasterRatingListFeatureCreatesAndDeletesTheRatingsList()
         {
