@@ -133,11 +133,11 @@ namespace GARDALIX.Common
                 "<allow users=\"*\" />",
                 160, SPWebConfigModification.SPWebConfigModificationType.EnsureChildNode);
 
+            // Update persists the modification collection on the web application; it is stored
+            // before the changes are applied, since applying reads the stored modifications.
+            webApp.Update();
             // Apply the modifications
             webApp.Farm.Services.GetValue<SPWebService>().ApplyWebConfigModifications();
-            // Update persists the modification collection on the web application; the changes are
-            // applied before it is stored.
-            webApp.Update();
         }
 
         public override void FeatureDeactivating(SPFeatureReceiverProperties properties)
@@ -152,7 +152,9 @@ namespace GARDALIX.Common
                 if (webApp.WebConfigModifications[i].Owner == ownerName)
                     webApp.WebConfigModifications.Remove(webApp.WebConfigModifications[i]);
             }
-            // Without applying, removed entries would stay in the configuration files.
+            // The removals are stored first; without storing and applying them, removed entries
+            // would stay in the configuration files.
+            webApp.Update();
             webApp.WebService.ApplyWebConfigModifications();
         }
 

@@ -48,9 +48,11 @@ namespace Parts.Tests
                     "system.net/mailSettings/smtp[@from='ects@example.org']/network[@host='127.0.0.1']",
                     "location[@path='_layouts/ExternalCollaboration/PasswordReset.aspx']/system.web/authorization/allow[@users='*']" })
                     Assert.Single(config.XPathSelectElements(entry));
+                Assert.Equal(15, farm.Content.Element("WebApplication").Elements("WebConfigModification").Count());
 
                 Programs.Run("SharePointHost.exe", "deactivate" + feature, Programs.Folder);
                 Assert.Equal(new[] { "system.web", "authentication" }, XElement.Load(webConfig).Descendants().Select(e => e.Name.LocalName));
+                Assert.Empty(farm.Content.Element("WebApplication").Elements("WebConfigModification"));
             }
         }
 
