@@ -29,14 +29,14 @@ namespace GARDALIX.ConfigurationUtility {
 
         /// <summary>
         /// Administrator rights are checked again here because rendering runs separately from child
-        /// control creation. For anyone else nothing is written at all, so the label text set below
-        /// never reaches the page.
+        /// control creation. Anyone else gets only the label, with the text set below.
         /// </summary>
         protected override void Render(HtmlTextWriter writer) {
             Boolean isAppAdmin = SPH.IsAppAdmin();
             if (!isAppAdmin)
             {
                 TextLabel.Text = GARDALIX.ConfigurationUtility.Resources.NoFullControl;
+                TextLabel.RenderControl(writer);
                 return;
             }
             // Each child control becomes one table row, in the order CreateChildControls added it.
@@ -67,7 +67,7 @@ namespace GARDALIX.ConfigurationUtility {
                 ManagementURL.Width = 500;
                 // An empty stored entry falls back to the default text from the resources, so the
                 // box never starts blank.
-                ManagementURL.Text = System.Web.HttpUtility.HtmlEncode(SqlM.GetEntry("Config", "ManagementURL"));
+                ManagementURL.Text = SqlM.GetEntry("Config", "ManagementURL");
                 if (ManagementURL.Text.Length < 1)
                 {
                     ManagementURL.Text = GARDALIX.ConfigurationUtility.Resources.ManagementURLText;
@@ -76,15 +76,14 @@ namespace GARDALIX.ConfigurationUtility {
                 PwdExpire = new TextBox();
                 PwdExpire.ID = GARDALIX.ConfigurationUtility.Resources.PWDExpireWindowId;
                 PwdExpire.ToolTip = GARDALIX.ConfigurationUtility.Resources.PWDExpireWindowTip;
-                PwdExpire.Text = System.Web.HttpUtility.HtmlEncode(SqlM.GetEntry("Config", "PwdExpiration"));
+                PwdExpire.Text = SqlM.GetEntry("Config", "PwdExpiration");
                 Controls.Add(PwdExpire);
                 UACApprovers = new TextBox();
                 UACApprovers.ID = GARDALIX.ConfigurationUtility.Resources.UACApproversId;
                 UACApprovers.ToolTip = GARDALIX.ConfigurationUtility.Resources.UACApproversTip;
-                UACApprovers.Text = System.Web.HttpUtility.HtmlEncode(SqlM.GetEntry("Config", "UACWorkflowApprovers"));
+                UACApprovers.Text = SqlM.GetEntry("Config", "UACWorkflowApprovers");
                 UACApprovers.Width = 500;
-                // Input is capped at 500 characters in the browser. Trim and HtmlEncode run
-                // afterwards when saving, so the stored value can be longer.
+                // Input is capped at 500 characters in the browser; saving only trims it.
                 UACApprovers.MaxLength = 500;
                 UACApprovers.EnableViewState = true;
                 Controls.Add(UACApprovers);
@@ -92,13 +91,13 @@ namespace GARDALIX.ConfigurationUtility {
                 SCApprovers.ID = GARDALIX.ConfigurationUtility.Resources.SCApproversId;
                 SCApprovers.ToolTip = GARDALIX.ConfigurationUtility.Resources.SCApproversTip;
                 SCApprovers.Width = 500;
-                SCApprovers.Text = System.Web.HttpUtility.HtmlEncode(SqlM.GetEntry("Config", "SCWorkflowApprovers"));
+                SCApprovers.Text = SqlM.GetEntry("Config", "SCWorkflowApprovers");
                 Controls.Add(SCApprovers);
                 UserManagers = new TextBox();
                 UserManagers.ID = GARDALIX.ConfigurationUtility.Resources.UserManagersId;
                 UserManagers.ToolTip = GARDALIX.ConfigurationUtility.Resources.UserManagersTip;
                 UserManagers.Width = 500;
-                UserManagers.Text = System.Web.HttpUtility.HtmlEncode(SqlM.GetEntry("Config", "UserManagementGroup"));
+                UserManagers.Text = SqlM.GetEntry("Config", "UserManagementGroup");
                 Controls.Add(UserManagers);
                 SSPwdReset = new CheckBox();
                 SSPwdReset.ID = GARDALIX.ConfigurationUtility.Resources.SSPwdResetId;
@@ -114,13 +113,13 @@ namespace GARDALIX.ConfigurationUtility {
                 eMailSource.ID = GARDALIX.ConfigurationUtility.Resources.EmailSourceId;
                 eMailSource.ToolTip = GARDALIX.ConfigurationUtility.Resources.EmailSourceTip;
                 eMailSource.Width = 500;
-                eMailSource.Text = System.Web.HttpUtility.HtmlEncode(SqlM.GetEntry("Config", "eMailSource"));
+                eMailSource.Text = SqlM.GetEntry("Config", "eMailSource");
                 Controls.Add(eMailSource);
                 SMTPHost = new TextBox();
                 SMTPHost.ID = GARDALIX.ConfigurationUtility.Resources.SMTPHostId;
                 SMTPHost.ToolTip = GARDALIX.ConfigurationUtility.Resources.SMTPHostTip;
                 SMTPHost.Width = 500;
-                SMTPHost.Text = System.Web.HttpUtility.HtmlEncode(SqlM.GetEntry("Config", "SMTPHost"));
+                SMTPHost.Text = SqlM.GetEntry("Config", "SMTPHost");
                 Controls.Add(SMTPHost);
                 btnUpdateDB = new Button();
                 btnUpdateDB.Text = GARDALIX.ConfigurationUtility.Resources.UpdateButtonText;
@@ -143,16 +142,16 @@ namespace GARDALIX.ConfigurationUtility {
             Boolean isAppAdmin = SPH.IsAppAdmin();
             if (isAppAdmin)
             {
-                // Every text setting is trimmed and HTML-encoded before storage. All seven are
-                // written on each click, so a field left empty overwrites its stored entry with an
-                // empty value.
-                SqlM.SetEntry("Config", "ManagementURL", System.Web.HttpUtility.HtmlEncode(ManagementURL.Text.Trim()));
-                SqlM.SetEntry("Config", "PwdExpiration", System.Web.HttpUtility.HtmlEncode(PwdExpire.Text.Trim()));
-                SqlM.SetEntry("Config", "UACWorkflowApprovers", System.Web.HttpUtility.HtmlEncode(UACApprovers.Text.Trim()));
-                SqlM.SetEntry("Config", "SCWorkflowApprovers", System.Web.HttpUtility.HtmlEncode(SCApprovers.Text.Trim()));
-                SqlM.SetEntry("Config", "UserManagementGroup", System.Web.HttpUtility.HtmlEncode(UserManagers.Text.Trim()));
-                SqlM.SetEntry("Config", "eMailSource", System.Web.HttpUtility.HtmlEncode(eMailSource.Text.Trim()));
-                SqlM.SetEntry("Config", "SMTPHost", System.Web.HttpUtility.HtmlEncode(SMTPHost.Text.Trim()));
+                // Every text setting is trimmed and stored as typed; the text boxes encode it when
+                // they render. All seven are written on each click, so a field left empty
+                // overwrites its stored entry with an empty value.
+                SqlM.SetEntry("Config", "ManagementURL", ManagementURL.Text.Trim());
+                SqlM.SetEntry("Config", "PwdExpiration", PwdExpire.Text.Trim());
+                SqlM.SetEntry("Config", "UACWorkflowApprovers", UACApprovers.Text.Trim());
+                SqlM.SetEntry("Config", "SCWorkflowApprovers", SCApprovers.Text.Trim());
+                SqlM.SetEntry("Config", "UserManagementGroup", UserManagers.Text.Trim());
+                SqlM.SetEntry("Config", "eMailSource", eMailSource.Text.Trim());
+                SqlM.SetEntry("Config", "SMTPHost", SMTPHost.Text.Trim());
                 // The flag is stored as the literal "true" or "false", which is the form the check
                 // on load compares against.
                 if (SSPwdReset.Checked)

@@ -96,7 +96,9 @@ namespace Parts.Tests
             using (Farm farm = NewFarm())
             {
                 Assert.Equal(8, Regex.Matches(farm.SignIn("admin").Get("/config.aspx"), "<tr><td>\\w+ <input").Count);
-                Assert.DoesNotContain("<table", farm.SignIn("alice").Get("/config.aspx"));
+                string page = farm.SignIn("alice").Get("/config.aspx");
+                Assert.DoesNotContain("<table", page);
+                Assert.Contains("You need full control to change these settings.", page);
             }
         }
 
