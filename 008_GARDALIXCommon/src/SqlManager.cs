@@ -57,11 +57,11 @@ namespace GARDALIX.Common
                 conn.Open();
             }
             catch (Exception){
-                // On any failure the connection is closed but still returned, so callers may get a
-                // closed connection or null rather than an exception.
+                // On any failure the connection is closed and the error handed on to the caller.
                 if (conn != null){
                     conn.Close();
                 }
+                throw;
             }
             finally
             {
@@ -119,10 +119,15 @@ namespace GARDALIX.Common
                 cmd.Parameters.Add("@value", SqlDbType.NChar);
                 cmd.Parameters["@value"].Value = Value;
             }
-            // An exception here leaves the connection unclosed, since there is no try block around
-            // it.
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            // The connection is closed whether or not the update succeeds.
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         /// <summary>
@@ -277,11 +282,11 @@ namespace GARDALIX.Common
         /// <param name="DbName">DB Name</param>
         /// <param name="Name">Search in this column</param>
         /// <param name="Value">Exact match of entry data</param>
-        /// <returns>Connection is left open, so close it after the loop through the reader</returns>
+        /// <returns>Closing the reader after the loop through it closes its connection</returns>
         public SqlDataReader GetReader(String DbName, String Name, String Value)
         {
-            // The connection is not closed on success because the reader still needs it; the
-            // caller owns closing it after reading.
+            // The connection is not closed on success because the reader still needs it; closing
+            // the reader closes it.
             SqlConnection conn = null;
             SqlCommand cmd = null;
             SqlDataReader reader = null;
@@ -298,7 +303,7 @@ namespace GARDALIX.Common
                     cmd.Parameters.Add("@value", SqlDbType.NChar);
                     cmd.Parameters["@value"].Value = Value;
                 }
-                reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception e)
             {
