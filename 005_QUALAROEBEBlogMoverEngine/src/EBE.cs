@@ -130,6 +130,14 @@ namespace QUALARO.EBE.BlogMover.Engine
         /// </summary>
         public override void InitializeBlog()
         {
+            // The web and site of an earlier call are released; the ones opened here stay open
+            // for the calls that follow.
+            if (blogWeb != null)
+            {
+                blogWeb.Dispose();
+                blogWeb.Site.Dispose();
+            }
+
             // blogURL must already be set through the configuration form. SPSite needs an absolute
             // URL of an existing site.
             SPSite workingSite = new SPSite(blogURL);
