@@ -194,9 +194,9 @@ namespace Microsoft.InformationServices.VirtualEarth
 
         private void RegisterMapRefresh(decimal Lat, decimal Long, int Zoom)
         {
-            if(!Page.IsCallback && !Page.ClientScript.IsClientScriptIncludeRegistered(this.GetType(), "MapRefreshValues"))
+            if(!Page.IsCallback && !Page.ClientScript.IsStartupScriptRegistered(this.GetType(), "MapRefreshValues"))
             {
-                string scriptMapRestValues = string.Format("<script DEFER>SetMapSearchView('{0}',{1},{2},{3});</script>", MapID, Lat, Long, Zoom);
+                string scriptMapRestValues = string.Format(System.Globalization.CultureInfo.InvariantCulture, "<script DEFER>SetMapSearchView('{0}',{1},{2},{3});</script>", MapID, Lat, Long, Zoom);
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "MapRefreshValues", scriptMapRestValues);
             }
         }
@@ -476,33 +476,31 @@ namespace Microsoft.InformationServices.VirtualEarth
         protected void btnPushPinSave_Click(object sender, System.EventArgs e)
         {
             PushPin pushPin = null;
-            if (lstPushPins.SelectedIndex == 1)
-            {
-                pushPin = new PushPin();
-            }
-            else
-            {
-                pushPin = _adminDataSource.GetPushPinByID(Int32.Parse(lstPushPins.SelectedValue));
-            }
-
-            if (drpZoomLevel.SelectedIndex > 0)
-            {
-                pushPin.ZoomLevel = System.Convert.ToInt32(drpZoomLevel.SelectedValue);
-            }
-
-            pushPin.Name = txtPushPinName.Text;
-            pushPin.Label = txtLandMarkLabel.Text;
-            pushPin.UserDescription = "";
-            pushPin.Latitude = Convert.ToDecimal(txtLatitude.Text);
-            pushPin.Longitude = Convert.ToDecimal(txtLongitude.Text);
-            pushPin.PushPinTypeID = Convert.ToInt32(lstPushPinType.Text);
-            pushPin.Visible = Convert.ToBoolean(drpVisible.SelectedValue);
-            pushPin.UserDescription = txtDescription.Text;
-
-
-
             try
             {
+                if (lstPushPins.SelectedIndex == 1)
+                {
+                    pushPin = new PushPin();
+                }
+                else
+                {
+                    pushPin = _adminDataSource.GetPushPinByID(Int32.Parse(lstPushPins.SelectedValue));
+                }
+
+                if (drpZoomLevel.SelectedIndex > 0)
+                {
+                    pushPin.ZoomLevel = System.Convert.ToInt32(drpZoomLevel.SelectedValue);
+                }
+
+                pushPin.Name = txtPushPinName.Text;
+                pushPin.Label = txtLandMarkLabel.Text;
+                pushPin.UserDescription = "";
+                pushPin.Latitude = Convert.ToDecimal(txtLatitude.Text);
+                pushPin.Longitude = Convert.ToDecimal(txtLongitude.Text);
+                pushPin.PushPinTypeID = Convert.ToInt32(lstPushPinType.Text);
+                pushPin.Visible = Convert.ToBoolean(drpVisible.SelectedValue);
+                pushPin.UserDescription = txtDescription.Text;
+
                 if (pushPin.PushPinID == 0)
                 {
                     pushPin = _adminDataSource.AddPushPin(pushPin);

@@ -254,7 +254,7 @@ namespace Microsoft.InformationServices.VirtualEarth
 
                     if ((DefaultLatitude != 0) && (DefaultLongitude != 0))
                     {
-                        sb.AppendFormat("SetMapLatLon('{0}', {1}, {2}); ", this.ClientID, DefaultLatitude, DefaultLongitude);
+                        sb.AppendFormat(CultureInfo.InvariantCulture, "SetMapLatLon('{0}', {1}, {2}); ", this.ClientID, DefaultLatitude, DefaultLongitude);
                     }
                 }
 
@@ -426,24 +426,24 @@ namespace Microsoft.InformationServices.VirtualEarth
             else
             {
                 sb.AppendFormat("var pinids = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return val.PushPinID.ToString(); }).ToArray()));
-                sb.AppendFormat("var lats = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return val.Latitude.ToString(); }).ToArray()));
-                sb.AppendFormat("var lons = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return val.Longitude.ToString(); }).ToArray()));
-                sb.AppendFormat("var icons = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return string.Format("'{0}'", val.ImageUrl); }).ToArray()));
-                sb.AppendFormat("var pinlabels = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return string.Format("\"{0}\"", val.Label != null ? val.Label.Replace("\"", "\\\"") : ""); }).ToArray()));
-                sb.AppendFormat("var imagesAltText = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return string.Format("\"{0}\"", val.ImageAltText != null ? val.ImageAltText.Replace("\"", "\\\"") : ""); }).ToArray()));
+                sb.AppendFormat("var lats = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return val.Latitude.ToString(CultureInfo.InvariantCulture); }).ToArray()));
+                sb.AppendFormat("var lons = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return val.Longitude.ToString(CultureInfo.InvariantCulture); }).ToArray()));
+                sb.AppendFormat("var icons = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return string.Format("'{0}'", HttpUtility.JavaScriptStringEncode(val.ImageUrl)); }).ToArray()));
+                sb.AppendFormat("var pinlabels = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return string.Format("\"{0}\"", HttpUtility.JavaScriptStringEncode(val.Label)); }).ToArray()));
+                sb.AppendFormat("var imagesAltText = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return string.Format("\"{0}\"", HttpUtility.JavaScriptStringEncode(val.ImageAltText)); }).ToArray()));
                 StringBuilder sbPopups = new StringBuilder();
                 sb.AppendFormat("var pinpopups = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) {
                     sbPopups.Length = 0;
                     if (!string.IsNullOrEmpty(val.Description))
                     {
-                        sbPopups.Append(val.Description.Trim().Replace("\"", "\\\"").Replace(Environment.NewLine, "<br />"));
+                        sbPopups.Append(HttpUtility.HtmlEncode(val.Description.Trim()).Replace(Environment.NewLine, "<br />"));
                     }
                     if (!string.IsNullOrEmpty(val.UserDescription))
                     {
-                        sbPopups.AppendFormat("{0}{1}", sbPopups.Length > 0 ? "<br />" : "", val.UserDescription.Trim().Replace("\"", "\\\"").Replace(Environment.NewLine, "<br />"));
+                        sbPopups.AppendFormat("{0}{1}", sbPopups.Length > 0 ? "<br />" : "", HttpUtility.HtmlEncode(val.UserDescription.Trim()).Replace(Environment.NewLine, "<br />"));
 
                     }
-                    return string.Format("\"{0}\"", sbPopups.ToString()); 
+                    return string.Format("\"{0}\"", HttpUtility.JavaScriptStringEncode(sbPopups.ToString())); 
                 }).ToArray()));
                 sb.AppendFormat("var PinTypeIDs = [{0}];", string.Join(",", pushPins.ConvertAll(delegate(PushPin val) { return val.PushPinTypeID.ToString(); }).ToArray()));
             }
@@ -480,10 +480,10 @@ namespace Microsoft.InformationServices.VirtualEarth
 
             string[] args = eventArgument.Split(',');
 
-            decimal maxLatitude = Convert.ToDecimal(args[0]);
-            decimal minLongitude = Convert.ToDecimal(args[1]);
-            decimal minLatitude = Convert.ToDecimal(args[2]);
-            decimal maxLongitude = Convert.ToDecimal(args[3]);
+            decimal maxLatitude = Convert.ToDecimal(args[0], CultureInfo.InvariantCulture);
+            decimal minLongitude = Convert.ToDecimal(args[1], CultureInfo.InvariantCulture);
+            decimal minLatitude = Convert.ToDecimal(args[2], CultureInfo.InvariantCulture);
+            decimal maxLongitude = Convert.ToDecimal(args[3], CultureInfo.InvariantCulture);
             int zoom = Convert.ToInt32(args[4]);
 
             bool bGetBackgroundLandmarks = false;

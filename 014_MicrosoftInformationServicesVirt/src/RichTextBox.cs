@@ -76,10 +76,9 @@ namespace Microsoft.InformationServices.VirtualEarth
             _txtEditor = new TextBox();
             _txtEditor.ID = "txtEditor";
             _txtEditor.TextMode = TextBoxMode.MultiLine;
-            // These read back from the editor being built, so they copy its own values, not the
-            // DefaultValue attributes.
-            _txtEditor.Columns = Columns;
-            _txtEditor.Rows = Rows;
+            // The declared defaults; values set on the control replace them afterwards.
+            _txtEditor.Columns = 20;
+            _txtEditor.Rows = 6;
             _txtEditor.CssClass = "ms-long";
             _txtEditor.Attributes.Add("dir", "none");
 
@@ -104,8 +103,12 @@ namespace Microsoft.InformationServices.VirtualEarth
             // Several of these controls can be on one page; the header check by ID adds the shared
             // scripts and stylesheet only once.
             bool scriptFound = false;
-            // Page.Header is null when the page has no runat=server head, and this loop would then
-            // throw.
+            // Page is null while the control is not on a page yet, and Page.Header is null when the
+            // page has no runat=server head; there is then no header to add them to.
+            if (Page == null || Page.Header == null)
+            {
+                return;
+            }
             foreach (Control c in Page.Header.Controls)
             {
                 if (c.ID == "RichTextBoxScripts")

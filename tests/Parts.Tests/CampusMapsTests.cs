@@ -1,7 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Xml.Linq;
+using Microsoft.InformationServices.VirtualEarth;
 using SharePointHost;
 using Xunit;
 
@@ -42,8 +48,26 @@ namespace Parts.Tests
             }
         }
 
+        /// <summary>
+        /// Served in a comma-decimal culture: the host's application domain, made when the farm is
+        /// first served, takes its culture from the process's LANG.
+        /// </summary>
         [Fact]
         public void TheMapStartsFromTheQueryStringElseItsCookieElseItsSettings()
+        {
+            string lang = Environment.GetEnvironmentVariable("LANG");
+            Environment.SetEnvironmentVariable("LANG", "de_DE.UTF-8");
+            try
+            {
+                MapStarts();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LANG", lang);
+            }
+        }
+
+        private static void MapStarts()
         {
             using (Farm farm = NewFarm("<Page Url='map.aspx'>" + Map + "<Property Name='UseCookies'>True</Property></WebPart></Page>"
                 + "<Page Url='nocookies.aspx'>" + Map + "</WebPart></Page>"))
@@ -61,6 +85,45 @@ namespace Parts.Tests
                 // No data source: the pin callback answers with empty arrays.
                 Assert.Contains("var pinids=['empty'];", browser.Callback("/map.aspx", "Map", "48,-123,47,-122,15,-1"));
             }
+        }
+
+        [Fact]
+        public void ThePinsCallbackWritesCoordinatesAndTextForScriptInAnyCulture()
+        {
+            PushPin pin = new PushPin();
+            pin.Latitude = 47.64m;
+            pin.Longitude = -122.13m;
+            pin.Label = "Tom's \"place\"";
+            pin.UserDescription = "Tom & Jerry <b>" + Environment.NewLine + "C:\\maps";
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            string script;
+            try
+            {
+                script = (string)typeof(MapWebPart).GetMethod("CreateJSONStrForPins", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(new MapWebPart(), new object[] { new List<PushPin> { pin }, new List<int>() });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Contains("var lats = [47.64];var lons = [-122.13];", script);
+            Func<string, string> text = name => Regex.Unescape(Regex.Match(script, "var " + name + " = \\[\"(.*?)\"\\];").Groups[1].Value);
+            Assert.Equal("Tom's \"place\"", text("pinlabels"));
+            Assert.Equal("Tom &amp; Jerry &lt;b&gt;<br />C:\\maps", text("pinpopups"));
+        }
+
+        [Fact]
+        public void TheDescriptionBoxTakesItsValuesBeforeItIsOnAPage()
+        {
+            RichTextBox box = new RichTextBox();
+            box.Text = "Tom & Jerry <b>";
+            box.Columns = 40;
+            box.Rows = 8;
+            Assert.Equal("Tom & Jerry <b>", box.Text);
+            Assert.Equal(40, box.Columns);
+            Assert.Equal(8, box.Rows);
         }
 
         [Fact]
