@@ -81,8 +81,7 @@ namespace QUALARO.EBE.BlogMover.Engine
             foreach (SPListItem categoryItem in categories.Items)
             {
                 BlogMLCategory newCategory = new BlogMLCategory();
-                // Title, Body and BlogTitleForUrl on each item must be non-null, since ToString is
-                // called on them directly.
+                // Title on each item must be non-null, since ToString is called on it directly.
                 newCategory.ID = categoryItem["ID"].ToString();
                 newCategory.Title = categoryItem["Title"].ToString();
 
@@ -99,9 +98,9 @@ namespace QUALARO.EBE.BlogMover.Engine
                 newPost.ID = postItem["ID"].ToString();
                 newPost.Title = postItem["Title"].ToString();
                 BlogMLContent newPostContent = new BlogMLContent();
-                newPostContent.Text = postItem["Body"].ToString();
+                newPostContent.Text = Convert.ToString(postItem["Body"]);
                 newPost.Content = newPostContent;
-                newPost.PostUrl = postItem["BlogTitleForUrl"].ToString();
+                newPost.PostUrl = Convert.ToString(postItem["BlogTitleForUrl"]);
                 // Every item in the Posts list is exported as a normal post.
                 newPost.PostType = BlogPostTypes.Normal;
 

@@ -30,7 +30,8 @@ namespace Parts.Tests
         {
             Farm farm = new Farm("<Farm Url=\"http://127.0.0.1:8080\">"
                 + Site("blog1", "<Item ID=\"1\"><F N=\"Title\">News</F></Item><Item ID=\"2\"><F N=\"Title\">Tech</F></Item>",
-                    "<Item ID=\"1\"><F N=\"Title\">Hello</F><F N=\"Body\">First post</F><F N=\"BlogTitleForUrl\">hello</F><F N=\"Categories\">2;#Tech</F></Item>")
+                    "<Item ID=\"1\"><F N=\"Title\">Hello</F><F N=\"Body\">First post</F><F N=\"BlogTitleForUrl\">hello</F><F N=\"Categories\">2;#Tech</F></Item>"
+                    + "<Item ID=\"2\"><F N=\"Title\">Notes</F></Item>")
                 + Site("blog2", "<Item ID=\"1\"><F N=\"Title\">Old</F></Item>", "") + "</Farm>");
 
             MainForm form = new MainForm();
@@ -68,6 +69,7 @@ namespace Parts.Tests
             Assert.Equal("First post", post.XPathSelectElement("F[@N='Body']").Value);
             Assert.Equal("hello", post.XPathSelectElement("F[@N='BlogTitleForUrl']").Value);
             Assert.Equal(tech.Attribute("ID").Value + ";#Tech", post.XPathSelectElement("F[@N='Categories']").Value);
+            Assert.NotNull(blog2.XPathSelectElement(".//List[@Title='Posts']/Item[F[@N='Title']='Notes']"));
         }
 
         [Theory]
