@@ -436,11 +436,11 @@ namespace Microsoft.InformationServices.VirtualEarth
                     sbPopups.Length = 0;
                     if (!string.IsNullOrEmpty(val.Description))
                     {
-                        sbPopups.Append(HttpUtility.HtmlEncode(val.Description.Trim()).Replace(Environment.NewLine, "<br />"));
+                        sbPopups.Append(val.Description.Trim().Replace(Environment.NewLine, "<br />"));
                     }
                     if (!string.IsNullOrEmpty(val.UserDescription))
                     {
-                        sbPopups.AppendFormat("{0}{1}", sbPopups.Length > 0 ? "<br />" : "", HttpUtility.HtmlEncode(val.UserDescription.Trim()).Replace(Environment.NewLine, "<br />"));
+                        sbPopups.AppendFormat("{0}{1}", sbPopups.Length > 0 ? "<br />" : "", val.UserDescription.Trim().Replace(Environment.NewLine, "<br />"));
 
                     }
                     return string.Format("\"{0}\"", HttpUtility.JavaScriptStringEncode(sbPopups.ToString())); 

@@ -111,7 +111,7 @@ namespace Parts.Tests
             Assert.Contains("var lats = [47.64];var lons = [-122.13];", script);
             Func<string, string> text = name => Regex.Unescape(Regex.Match(script, "var " + name + " = \\[\"(.*?)\"\\];").Groups[1].Value);
             Assert.Equal("Tom's \"place\"", text("pinlabels"));
-            Assert.Equal("Tom &amp; Jerry &lt;b&gt;<br />C:\\maps", text("pinpopups"));
+            Assert.Equal("Tom & Jerry <b><br />C:\\maps", text("pinpopups"));
         }
 
         [Fact]
