@@ -55,6 +55,15 @@ namespace Microsoft.SharePoint
         {
             get { return new SPFileCollection(list, this); }
         }
+
+        /// <summary>
+        /// The file of that name in the folder; one that is not there does not exist.
+        /// </summary>
+        internal SPFile File(string name)
+        {
+            XElement item = list == null ? null : list.Element.Elements("Item").FirstOrDefault(i => string.Equals(SPContent.Attr(i, "File"), name, StringComparison.OrdinalIgnoreCase));
+            return new SPFile(new SPListItem(list, item ?? new XElement("Item")));
+        }
     }
 
     public class SPFileCollection

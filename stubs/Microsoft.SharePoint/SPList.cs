@@ -248,6 +248,11 @@ namespace Microsoft.SharePoint
             return Web.DoesUserHavePermissions(permissionMask);
         }
 
+        public bool DoesUserHavePermissions(SPUser user, SPBasePermissions permissionMask)
+        {
+            return Web.DoesUserHavePermissions(user, permissionMask);
+        }
+
         /// <summary>
         /// The library's top folder, whose URL is the list's URL within the web.
         /// </summary>
@@ -479,6 +484,11 @@ namespace Microsoft.SharePoint
         public bool DoesUserHavePermissions(SPBasePermissions permissionMask)
         {
             return list.DoesUserHavePermissions(permissionMask);
+        }
+
+        public bool DoesUserHavePermissions(SPUser user, SPBasePermissions permissionMask)
+        {
+            return list.DoesUserHavePermissions(user, permissionMask);
         }
 
         public object this[string fieldName]

@@ -346,6 +346,15 @@ namespace Microsoft.SharePoint
         }
 
         /// <summary>
+        /// The file at the URL in a library's top folder; Exists tells whether there is one.
+        /// </summary>
+        public SPFile GetFile(string strUrl)
+        {
+            int slash = strUrl.LastIndexOf('/');
+            return SPFolder.At(this, strUrl.Substring(0, Math.Max(slash, 0))).File(strUrl.Substring(slash + 1));
+        }
+
+        /// <summary>
         /// The master page's URL, kept in the content file; by default the web's default.master.
         /// </summary>
         public string MasterUrl
@@ -496,7 +505,14 @@ namespace Microsoft.SharePoint
         /// </summary>
         public bool DoesUserHavePermissions(SPBasePermissions permissionMask)
         {
-            SPUser user = CurrentUser;
+            return DoesUserHavePermissions(CurrentUser, permissionMask);
+        }
+
+        /// <summary>
+        /// The same for a given user, such as the visitor that elevated code asks for.
+        /// </summary>
+        internal bool DoesUserHavePermissions(SPUser user, SPBasePermissions permissionMask)
+        {
             if (user == null)
                 return false;
             if (user.IsSiteAdmin)
