@@ -198,7 +198,7 @@ namespace BRILARIA.WebControls.General
                 BRILARIA.Core.ExceptionHandler.HandleException(ex);
 
                 // in the event of a exception show an error message.
-                Controls.Add(Core.General.CreateErrorMessage(_resourceManager.GetString("Error_Message")) );
+                Core.General.CreateErrorMessage(_resourceManager.GetString("Error_Message")).RenderControl(output);
             }           
         }
         #endregion 
@@ -257,6 +257,9 @@ namespace BRILARIA.WebControls.General
             // be dispose and a new SPSite object must be created for each iteration 
             SPSite oSite = null ;
             SPWeb oWebSite = null ;
+
+            // the visitor, whose rights are checked on each list inside the elevated code
+            SPUser oCurrentUser = SPContext.Current.Web.CurrentUser ;
 
             SPSecurity.CodeToRunElevated codeWithElevatedPrivileges ;
 
@@ -332,7 +335,7 @@ namespace BRILARIA.WebControls.General
                                             // users with read rights will get to see the items
 
 
-                                            if (oList.Permissions.DoesUserHavePermissions(SPRights.ViewListItems))
+                                            if (oList.DoesUserHavePermissions(oCurrentUser, SPBasePermissions.ViewListItems))
 
                                             {
                                                 SPQuery oItemsForNewsListingQuery = new SPQuery();
