@@ -129,6 +129,7 @@ namespace BRILARIA.WebControls.General
                     _availableWebs.Add(subWeb.ID);
 
                     CreateAvailableWebsList(subWeb, depth + 1);
+                    subWeb.Dispose();
                 }
             }
         }
@@ -156,13 +157,14 @@ namespace BRILARIA.WebControls.General
             dtAggregateData.PrimaryKey = new DataColumn[] { column };
 
             SPSite currentSite = SPContext.Current.Site;
+            SPUser currentUser = SPContext.Current.Web.CurrentUser;
             // DaysBack is added to the current time, so a value of -7 starts the audit range seven
             // days ago.
             DateTime startDate = DateTime.Now.AddDays(this.DaysBack);
 
             // Reading the audit log needs elevated rights, so the query runs as the system
             // account. The visitor's own access is applied afterwards through _availableWebs,
-            // which was built in the visitor's context before this call.
+            // which was built in the visitor's context before this call, and to each document.
             SPSecurity.RunWithElevatedPrivileges(delegate()
             {
                 // The SPSite must be created inside the delegate to carry the elevated identity;
@@ -240,16 +242,25 @@ namespace BRILARIA.WebControls.General
                     }
 
                     // Removes every row whose web the visitor cannot open, either because it is
-                    // missing from _availableWebs or because OpenWeb throws.
+                    // missing from _availableWebs or because OpenWeb throws, and in a web that the
+                    // visitor can open, each document that the visitor may not read.
                     bool deleteRow = false;
                     foreach (string processedUrl in processedUrls)
                     {
                         try
                         {
-                            // The SPWeb is disposed straight after its ID is read.
+                            // The SPWeb is disposed straight after its documents are checked.
                             using (SPWeb web = elevatedSite.OpenWeb(processedUrl))
                             {
                                 deleteRow = !_availableWebs.Contains(web.ID);
+                                foreach (DataRow docRow in dtAggregateData.Select("webUrl = '" + processedUrl.Replace("'", "''") + "'"))
+                                {
+                                    SPFile file = web.GetFile("/" + docRow["DocLocation"]);
+                                    if (!deleteRow && file.Exists && !file.Item.DoesUserHavePermissions(currentUser, SPBasePermissions.ViewListItems))
+                                    {
+                                        docRow.Delete();
+                                    }
+                                }
                             }
                         }
                         catch
