@@ -101,6 +101,7 @@ namespace BRILARIA.WebControls.General
                 {
                     _availableWebs.Add(subweb.ID);
                     CreateAvailableWebsList(subweb, depth + 1);
+                    subweb.Dispose();
                 }
             }
         }
