@@ -206,6 +206,13 @@ namespace BRILARIA.WebControls.General
 
                 this.Controls.Add(Core.General.CreateErrorMessage(_resourceManager.GetString("Error_Message")));
             }
+            finally
+            {
+                if (newWeb != null)
+                {
+                    newWeb.Dispose();
+                }
+            }
         }
 
         /// <summary>
