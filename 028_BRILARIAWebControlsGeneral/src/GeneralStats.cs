@@ -23,6 +23,8 @@ namespace BRILARIA.WebControls.General
 
         private List<SPWeb> _availableWebs;
 
+        private List<SPSite> _openedSites;
+
         private string[] _sitesList;
 
         private string _sites= string.Empty;
@@ -150,8 +152,10 @@ namespace BRILARIA.WebControls.General
             TotalUsersLabel = _resourceManager.GetString("TotalUsers_Label");
             TotalSitesLabel = _resourceManager.GetString("TotalSites_Label");
 
-            // Every web collected here is disposed in Dispose.
+            // Every web collected here but the context web, and every site collection opened
+            // for them, is disposed in Dispose.
             _availableWebs = new List<SPWeb>();
+            _openedSites = new List<SPSite>();
         }
 
         private void GenerateOutput()
@@ -366,30 +370,27 @@ namespace BRILARIA.WebControls.General
                     {
                         SPSecurity.RunWithElevatedPrivileges(() =>
                             {
-                                using (SPSite s = new SPSite(url))
+                                // The site and its web stay open while the web is in the list.
+                                SPSite s = new SPSite(url);
+                                _openedSites.Add(s);
+
+                                // A URL inside the current site collection is skipped when
+                                // subsites are already included, so the same webs are not
+                                // counted twice.
+                                if (s.ID == Site.ID)
                                 {
-                                    // A URL inside the current site collection is skipped when
-                                    // subsites are already included, so the same webs are not
-                                    // counted twice.
-                                    if (s.ID == Site.ID)
+                                    if (!_IncludeSubsites)
                                     {
-                                        if (!_IncludeSubsites)
-                                        {
-                                            using (SPWeb w = s.OpenWeb(s.RootWeb.ID))
-                                            {
-                                                _availableWebs.Add(w);
-                                                CreateAvailableWebsList(s, w, 1);
-                                            }
-                                        }
+                                        SPWeb w = s.OpenWeb(s.RootWeb.ID);
+                                        _availableWebs.Add(w);
+                                        CreateAvailableWebsList(s, w, 1);
                                     }
-                                    else
-                                    {
-                                        using (SPWeb w = s.OpenWeb(s.RootWeb.ID))
-                                        {
-                                            _availableWebs.Add(w);
-                                            CreateAvailableWebsList(s, w, 1);
-                                        }
-                                    }
+                                }
+                                else
+                                {
+                                    SPWeb w = s.OpenWeb(s.RootWeb.ID);
+                                    _availableWebs.Add(w);
+                                    CreateAvailableWebsList(s, w, 1);
                                 }
                             }
                         );
@@ -420,18 +421,19 @@ namespace BRILARIA.WebControls.General
 
             SPSecurity.RunWithElevatedPrivileges(() =>
                 {
-                    using (SPSite s = new SPSite(Site.ID))
+                    // The site stays open while its subwebs are in the list.
+                    SPSite s = new SPSite(Site.ID);
+                    _openedSites.Add(s);
+
+                    using (SPWeb w = s.OpenWeb(Web.ID))
                     {
-                        using (SPWeb w = s.OpenWeb(Web.ID))
+                        SPWebCollection webs = w.Webs;
+                        foreach (SPWeb web in webs)
                         {
-                            SPWebCollection webs = w.Webs;
-                            foreach (SPWeb web in webs)
-                            {
-                                _availableWebs.Add(web);
-                                // The original Site is passed down, so every level reopens webs
-                                // from the same site collection.
-                                CreateAvailableWebsList(Site, web, depth + 1);
-                            }
+                            _availableWebs.Add(web);
+                            // The original Site is passed down, so every level reopens webs
+                            // from the same site collection.
+                            CreateAvailableWebsList(Site, web, depth + 1);
                         }
                     }
                 }
@@ -449,7 +451,8 @@ namespace BRILARIA.WebControls.General
         }
 
         /// <summary>
-        /// Releases every SPWeb gathered in the list before base disposal.
+        /// Releases every SPWeb gathered in the list but the context web, which belongs to the
+        /// request, then the site collections opened for them, before base disposal.
         /// </summary>
         public override void Dispose()
         {
@@ -457,7 +460,17 @@ namespace BRILARIA.WebControls.General
             {
                 foreach (SPWeb web in _availableWebs)
                 {
-                    web.Dispose();
+                    if (web != SPContext.Current.Web)
+                    {
+                        web.Dispose();
+                    }
+                }
+            }
+            if (_openedSites != null)
+            {
+                foreach (SPSite site in _openedSites)
+                {
+                    site.Dispose();
                 }
             }
             base.Dispose();
