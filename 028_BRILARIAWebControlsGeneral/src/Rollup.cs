@@ -29,6 +29,11 @@ namespace BRILARIA.WebControls.General
 		private List<SPWeb> _availableWebs;
 
 		/// <summary>
+		/// Site collections opened for the configured Sites whose webs are in _availableWebs
+		/// </summary>
+		private List<SPSite> _openedSites;
+
+		/// <summary>
 		/// Maximum number of elements to display
 		/// </summary>
 		private int _maxDisplayItems = 5;
@@ -193,6 +198,7 @@ namespace BRILARIA.WebControls.General
 			// and the Select calls rely on.
 			this._dtItems = CreateDataTable();
 			this._availableWebs = new List<SPWeb>();
+			this._openedSites = new List<SPSite>();
 		}
 
 		/// <summary>
@@ -205,7 +211,7 @@ namespace BRILARIA.WebControls.General
 			if (_IncludeSubsites == true)
 			{
 				//Don't Add Anonymous Users
-				if (!string.IsNullOrEmpty(SPContext.Current.Web.CurrentUser.LoginName))
+				if (SPContext.Current.Web.CurrentUser != null && !string.IsNullOrEmpty(SPContext.Current.Web.CurrentUser.LoginName))
 				{
 					this._availableWebs.Add(SPContext.Current.Web);
 					this.CreateAvailableWebsList(SPContext.Current.Web, 1);
@@ -240,6 +246,9 @@ namespace BRILARIA.WebControls.General
 							}
 							else
 							{
+								// The site stays open while its webs are in the list; Dispose
+								// closes it.
+								this._openedSites.Add(site);
 								this._availableWebs.Add(site.RootWeb);
 								this.CreateAvailableWebsList(site.RootWeb, 1);
 							}
@@ -252,7 +261,7 @@ namespace BRILARIA.WebControls.General
 					}
 					finally
 					{
-						if (site != null)
+						if (site != null && !this._openedSites.Contains(site))
 						{
 							site.Dispose();
 						}
@@ -826,7 +835,7 @@ namespace BRILARIA.WebControls.General
             addItem.User = spauser;
 			addItem.ParentEntityDisplayName = listItem.ParentList.Title;
 			addItem.ParentEntityURL = SPUtility.GetFullUrl(listItem.ParentList.ParentWeb.Site, listItem.ParentList.DefaultViewUrl);
-			addItem.Created = Convert.ToDateTime(listItem[SPBuiltInFieldId.Created].ToString(), CultureInfo.InvariantCulture);
+			addItem.Created = Convert.ToDateTime(listItem[SPBuiltInFieldId.Created], CultureInfo.InvariantCulture);
 			addItem.EntityID = listItem.UniqueId;
 
 			// The display name falls back from Title, to Name, to DisplayName.
@@ -842,13 +851,13 @@ namespace BRILARIA.WebControls.General
 					int spone = addUrl.LastIndexOf("/");
 					addUrl = addUrl.Substring(0, spone);
 					addItem.EntityURL = listItem.Web.Url + "/" + addUrl;
-					addItem.Modified = Convert.ToDateTime(listItem[SPBuiltInFieldId.Modified].ToString(), CultureInfo.InvariantCulture);
+					addItem.Modified = Convert.ToDateTime(listItem[SPBuiltInFieldId.Modified], CultureInfo.InvariantCulture);
 				}
 				else
 				{
 					addItem.EntityDisplayName = listItem.Name;
 					addItem.EntityURL = listItem.Web.Url + "/" + listItem.Url;
-					addItem.Modified = Convert.ToDateTime(listItem[SPBuiltInFieldId.Modified].ToString(), CultureInfo.InvariantCulture);
+					addItem.Modified = Convert.ToDateTime(listItem[SPBuiltInFieldId.Modified], CultureInfo.InvariantCulture);
 				}
 			}
 			else
@@ -857,13 +866,13 @@ namespace BRILARIA.WebControls.General
 				addItem.EntityURL = listItem.Web.Url + "/" + listItem.Url;
 				// A discussion thread uses its last-updated time when that field is set, so that
 				// new replies move the thread up the list.
-				if (listItem[SPBuiltInFieldId.DiscussionLastUpdated] != null)
+				if (listItem.ParentList.Fields.ContainsField("DiscussionLastUpdated") && listItem[SPBuiltInFieldId.DiscussionLastUpdated] != null)
 				{
-					addItem.Modified = Convert.ToDateTime(listItem[SPBuiltInFieldId.DiscussionLastUpdated].ToString(), CultureInfo.InvariantCulture);
+					addItem.Modified = Convert.ToDateTime(listItem[SPBuiltInFieldId.DiscussionLastUpdated], CultureInfo.InvariantCulture);
 				}
 				else
 				{
-					addItem.Modified = Convert.ToDateTime(listItem[SPBuiltInFieldId.Modified].ToString(), CultureInfo.InvariantCulture);
+					addItem.Modified = Convert.ToDateTime(listItem[SPBuiltInFieldId.Modified], CultureInfo.InvariantCulture);
 				}
 				
 			}
@@ -1052,7 +1061,7 @@ namespace BRILARIA.WebControls.General
 				// When there is no URL, the name is shown as plain encoded text instead of a link.
 				if (url != null && url.Length > 0)
 				{
-					HyperLink link = MasterListItem.FormatHyperlink(url, firstName);
+					HyperLink link = MasterListItem.FormatHyperlink(url, SPEncode.HtmlEncode(firstName));
 					cell1.Controls.Add(link);
 				}
 				else
@@ -1121,10 +1130,21 @@ namespace BRILARIA.WebControls.General
 		{
 			if (this._availableWebs != null)
 			{
-				// Dispose of those SPWebs
+				// Dispose of those SPWebs, but the context web, which belongs to the request, and
+				// the root webs of the opened sites, which go with their sites
 				foreach (SPWeb web in this._availableWebs)
 				{
-					web.Dispose();
+					if (web != SPContext.Current.Web && !web.IsRootWeb)
+					{
+						web.Dispose();
+					}
+				}
+			}
+			if (this._openedSites != null)
+			{
+				foreach (SPSite site in this._openedSites)
+				{
+					site.Dispose();
 				}
 			}
 			base.Dispose();
