@@ -138,6 +138,8 @@ namespace BRILARIA.WebControls.General
             {
                 _sSelectedURL = (string)ViewState["FeedURL"];
             }
+
+            base.OnLoad(e);
         }
 
         /// <summary>
