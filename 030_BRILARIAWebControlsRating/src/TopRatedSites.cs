@@ -419,7 +419,8 @@ namespace BRILARIA.WebControls.Rating
 
 		/// <summary>
 		/// Only the text before the first comma is used as the link target, because the stored URL
-		/// may have a link count appended after a comma.
+		/// may have a link count appended after a comma. Only an http or https target is linked,
+		/// and the name is shown as text.
 		/// </summary>
 		private static HyperLink FormatHyperLink(string url, string DisplayName)
 		{
@@ -427,8 +428,12 @@ namespace BRILARIA.WebControls.Rating
 			//Check for a link count appended to the URL...
 			string[] urls = url.Split(',');
 			string link = urls[0];
-			hyperlink.NavigateUrl = link;
-			hyperlink.Text = DisplayName;
+			Uri target;
+			if (Uri.TryCreate(link, UriKind.Absolute, out target) && (target.Scheme == Uri.UriSchemeHttp || target.Scheme == Uri.UriSchemeHttps))
+			{
+				hyperlink.NavigateUrl = link;
+			}
+			hyperlink.Text = HttpUtility.HtmlEncode(DisplayName);
 			return hyperlink;
 		}
 		public override string LoadResource(string id)
