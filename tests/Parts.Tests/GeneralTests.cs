@@ -64,6 +64,21 @@ namespace Parts.Tests
         }
 
         /// <summary>
+        /// A web root with the host's bin folder, the tests' own parts and the host's web.config
+        /// as the given function changes it.
+        /// </summary>
+        private static string NewWebRoot(Func<string, string> config)
+        {
+            string root = Programs.NewFolder();
+            Directory.CreateDirectory(Path.Combine(root, "bin"));
+            Directory.CreateDirectory(Path.Combine(root, "_vti_bin"));
+            File.WriteAllText(Path.Combine(root, "web.config"), config(File.ReadAllText(Path.Combine(Farm.WebRoot, "web.config"))));
+            foreach (string file in Directory.GetFiles(Path.Combine(Farm.WebRoot, "bin")).Concat(Directory.GetFiles(Programs.Folder, "*.Tests.dll")).Concat(Directory.GetFiles(Programs.Folder, "xunit.*.dll")))
+                File.Copy(file, Path.Combine(root, "bin", Path.GetFileName(file)), true);
+            return root;
+        }
+
+        /// <summary>
         /// The text of a part on the page, without its markup.
         /// </summary>
         private static string Text(string page, string part)
@@ -85,11 +100,13 @@ namespace Parts.Tests
         [Fact]
         public void ListItemTickerLinksTheNewestItemsOfItsLists()
         {
-            using (Farm farm = NewFarm(Part("Ticker", "ListItemTicker", "ListUrlsToGet=/Lists/News/AllItems.aspx,/projects/Files/Forms/AllItems.aspx", "ListsRootFolders=LISTS,FILES", "NumberOfListItemsToGet=5")))
+            using (Farm farm = NewFarm(Part("Ticker", "ListItemTicker", "ListUrlsToGet=/Lists/News/AllItems.aspx,/projects/Files/Forms/AllItems.aspx,/private/Files/Forms/AllItems.aspx", "ListsRootFolders=LISTS,FILES", "NumberOfListItemsToGet=5")))
             {
                 string page = farm.SignIn("alice").Get("/default.aspx");
                 Assert.Contains("<a href=\"/Lists/News/DispForm.aspx?ID=2\">Fresh news</a>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"/Lists/News/DispForm.aspx?ID=1\">Old news</a>"
                     + "&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"/projects/Files/Forms/DispForm.aspx?ID=1\">spec.docx</a>", page);
+                Assert.DoesNotContain("salaries.xlsx", page);
+                Assert.Contains("<a href=\"/private/Files/Forms/DispForm.aspx?ID=1\">salaries.xlsx</a>", farm.SignIn("admin").Get("/default.aspx"));
             }
         }
 
@@ -158,12 +175,7 @@ namespace Parts.Tests
                 + "<Connection Provider='Feeds' ProviderMethod='SetConnectionInterface' Consumer='Viewer' ConsumerMethod='SetFilterValues' />";
             using (Farm farm = NewFarm(parts))
             {
-                farm.Root = Programs.NewFolder();
-                Directory.CreateDirectory(Path.Combine(farm.Root, "bin"));
-                Directory.CreateDirectory(Path.Combine(farm.Root, "_vti_bin"));
-                File.Copy(Path.Combine(Farm.WebRoot, "web.config"), Path.Combine(farm.Root, "web.config"));
-                foreach (string file in Directory.GetFiles(Path.Combine(Farm.WebRoot, "bin")).Concat(Directory.GetFiles(Programs.Folder, "*.Tests.dll")).Concat(Directory.GetFiles(Programs.Folder, "xunit.*.dll")))
-                    File.Copy(file, Path.Combine(farm.Root, "bin", Path.GetFileName(file)), true);
+                farm.Root = NewWebRoot(config => config);
 
                 Browser alice = farm.SignIn("alice");
                 Assert.Equal("News Blog", Text(alice.Get("/default.aspx"), "Feeds"));
@@ -193,6 +205,29 @@ namespace Parts.Tests
                 Assert.Equal("1. spec.docx Alice | Files 2. plan.docx Alice | Documents", shown("MyLatestSubmissions"));
                 Assert.Equal("1. Projects Alice | Home", shown("MyWorkspaces"));
                 Assert.Contains("Admin (2)", Text(farm.SignIn("admin").Get("/default.aspx"), "MostActiveAuthors"));
+
+                XElement content = farm.Content;
+                content.Descendants("Item").Single(i => (string)i.Attribute("File") == "plan.docx").Add(new XElement("F", new XAttribute("N", "Title"), "Tom & Jerry <b>"));
+                content.Element("Site").Element("Web").SetAttributeValue("AnonymousAccess", "true");
+                content.Save(farm.ContentPath);
+                page = farm.SignIn("alice").Get("/default.aspx");
+                Assert.Equal("1. spec.docx Alice | Files 2. Tom &amp; Jerry &lt;b&gt; Alice | Documents", shown("MostRecentArtifacts"));
+                page = farm.SignIn(null).Get("/default.aspx");
+                Assert.All(views, view => Assert.Equal("No items to display", Text(page, view)));
+            }
+        }
+
+        [Fact]
+        public void RollupReadsTheDatesOfItemsOnADayFirstServer()
+        {
+            using (Farm farm = NewFarm(Part("Artifacts", "Rollup", "ReportView=MostRecentArtifacts")))
+            {
+                farm.Root = NewWebRoot(config => config.Replace("<system.web>", "<system.web><globalization culture=\"en-GB\" />"));
+                XElement content = farm.Content;
+                content.Descendants("Item").Single(i => (string)i.Attribute("File") == "plan.docx").Elements("F").Single(f => (string)f.Attribute("N") == "Created").Value = "2020-11-20T10:00:00";
+                content.Save(farm.ContentPath);
+
+                Assert.EndsWith("2. plan.docx 20/11/2020 10:00:00 | Alice | Documents", Text(farm.SignIn("alice").Get("/default.aspx"), "Artifacts"));
             }
         }
 
@@ -204,7 +239,7 @@ namespace Parts.Tests
             using (Farm farm = NewFarm(parts, boardView: string.Empty))
             {
                 string page = farm.SignIn("alice").Get("/default.aspx");
-                Assert.Equal(string.Empty, Text(page, "Ticker"));
+                Assert.Equal("An unexpected error occured - please contact your system administrator", Text(page, "Ticker"));
                 Assert.Equal("Error", Text(page, "Posts"));
             }
         }

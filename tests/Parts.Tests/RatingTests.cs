@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using SharePointHost;
 using Xunit;
 
@@ -78,6 +79,9 @@ namespace Parts.Tests
         {
             using (Farm farm = NewFarm())
             {
+                XElement content = farm.Content;
+                content.Descendants("Web").Single(w => (string)w.Attribute("Url") == "/sub").SetAttributeValue("Title", "Tom & Jerry <b>");
+                content.Save(farm.ContentPath);
                 Rate(farm, "alice", "/rater.aspx", 2);
                 Rate(farm, "bob", "/rater.aspx", 3);
                 Rate(farm, "alice", "/sub/rater.aspx", 5);
@@ -85,7 +89,7 @@ namespace Parts.Tests
                 string page = farm.SignIn("bob").Get("/default.aspx");
                 int sub = page.IndexOf(">1.</td>"), home = page.IndexOf(">2.</td>");
                 Assert.True(sub > 0 && home > sub);
-                Assert.Contains("/sub\">Sub </a>", page.Substring(sub, home - sub));
+                Assert.Contains("/sub\">Tom &amp; Jerry &lt;b&gt; </a>", page.Substring(sub, home - sub));
                 Assert.Contains(">Home </a>", page.Substring(home));
             }
         }
