@@ -24,13 +24,14 @@ namespace Briravex.BlogMover
             System.Windows.Forms.Panel mainPanel = mainForm.mainPanel;
 
             // Only the first control is treated as the current screen; Clear removes it from the
-            // panel but does not dispose it, so a cached engine configuration form can be shown
-            // again.
+            // panel, and it is disposed unless it is an engine's configuration form, which its
+            // engine keeps to show again.
             if (mainPanel.Controls.Count > 0)
             {
                 oldScreen = mainPanel.Controls[0] as BaseScreen;
                 mainPanel.Controls.Clear();
-          
+                if (oldScreen != null && !(oldScreen is BlogEngineConfigForm))
+                    oldScreen.Dispose();
             }
             mainPanel.Controls.Add(newScreen);
         }
@@ -130,8 +131,8 @@ namespace Briravex.BlogMover
         public static void ConfigureSourceEngine()
         {
             // The engine is created once and reused, so going back and forward keeps its
-            // configuration; changing the source type later does not replace an existing instance.
-            if (mainForm.sourceEngine == null)
+            // configuration; choosing another source type replaces it with an engine of that type.
+            if (mainForm.sourceEngine == null || mainForm.sourceEngine.GetType() != mainForm.sourceEngineType.EngineClassType)
             {
                 // Creates the plug-in by full type name from its own assembly; if the result is
                 // not a BlogMoverEngine the next line throws.
@@ -158,7 +159,7 @@ namespace Briravex.BlogMover
         /// </summary>
         public static void ConfigureDestinationEngine()
         {
-            if (mainForm.destinationEngine == null)
+            if (mainForm.destinationEngine == null || mainForm.destinationEngine.GetType() != mainForm.destinationEngineType.EngineClassType)
             {
                 mainForm.destinationEngine = mainForm.destinationEngineType.EngineClassType.Assembly.CreateInstance(mainForm.destinationEngineType.EngineClassType.ToString()) as BlogMoverEngine;
                 // Every engine counts as a source unless told otherwise, so only the destination

@@ -1,8 +1,15 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Xml.Linq;
 using System.Xml.XPath;
+using BlogML.Xml;
 using Briravex.BlogMover;
+using Briravex.BlogMover.BO;
+using Briravex.BlogMover.Common;
+using Briravex.BlogMover.ConfigScreens;
 using Briravex.BlogMover.ConfigScreens.MoveContentHelpers;
 using QUALARO.EBE.BlogMover.Engine;
 using Xunit;
@@ -82,5 +89,62 @@ namespace Parts.Tests
             Assert.Contains("Ended moving content", log);
             Assert.Empty(content.XPathSelectElements("Site[@Url='/sites/blog2']//List[@Title='Posts']/Item"));
         }
+
+        /// <summary>
+        /// Presses the wizard's button (the form is not shown, so PerformClick would do nothing).
+        /// </summary>
+        private static void Press(MainForm form, string button)
+        {
+            typeof(MainForm).GetMethod(button + "Button_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Picks the engine in the shown selector and presses Next.
+        /// </summary>
+        private static void Choose(MainForm form, int engine)
+        {
+            ((EngineSelector)form.mainPanel.Controls[0]).enginesDropDown.SelectedIndex = engine;
+            Press(form, "next");
+        }
+
+        [Fact]
+        public void AnotherEngineChosenAfterGoingBackIsTheOneConfiguredAndUsed()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.allEnginesTypes = new List<EngineType> { new EngineType(typeof(EBE), "EBE"), new EngineType(typeof(OtherEngine), "Other") };
+                HelperFunctions.StartWizard(form);
+                Choose(form, 1);
+                Press(form, "previous");
+                Choose(form, 0);
+                Assert.IsType<EBE>(form.sourceEngine);
+                Assert.Same(form.sourceEngine.ConfigurationForm, form.mainPanel.Controls[0]);
+
+                ((EBE)form.sourceEngine).SetConfiguration(true);
+                Press(form, "next");
+                Choose(form, 1);
+                Press(form, "previous");
+                Choose(form, 0);
+                Assert.IsType<EBE>(form.destinationEngine);
+                Assert.False(form.destinationEngine.IsSource);
+                Assert.Same(form.destinationEngine.ConfigurationForm, form.mainPanel.Controls[0]);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A second engine type for the wizard's selectors; it is never configured.
+    /// </summary>
+    public class OtherEngine : BlogMoverEngine
+    {
+        private readonly BlogEngineConfigForm configForm = new BlogEngineConfigForm();
+
+        public override bool IsConfigured { get { return false; } }
+        public override BlogEngineConfigForm ConfigurationForm { get { return configForm; } }
+        public override BlogMLBlog ExtractBlogContent() { throw new NotSupportedException(); }
+        public override void InitializeBlog() { throw new NotSupportedException(); }
+        public override void AddPost(BlogMLPost newPost) { throw new NotSupportedException(); }
+        public override void AddCategory(BlogMLCategory newCategory) { throw new NotSupportedException(); }
+        public override void AddAuthor(BlogMLAuthor newAuthor) { throw new NotSupportedException(); }
     }
 }
