@@ -10,6 +10,8 @@ namespace Parts.Tests
     {
         private const string WikiWeb = "<Farm Url=\"http://127.0.0.1:8080\"><Site Url=\"/\"><Web Url=\"/\" Title=\"Home\"><Web Url=\"/wiki\" Title=\"Wiki\">"
             + "<List Title=\"Wiki Pages\" Url=\"Wiki Pages\" EnableVersioning=\"true\"><Field Name=\"WikiField\" Type=\"Note\" /></List></Web></Web></Site></Farm>";
+        private const string RootWiki = "<Farm Url=\"http://127.0.0.1:8080\"><Site Url=\"/\"><Web Url=\"/\" Title=\"Wiki\">"
+            + "<List Title=\"Wiki Pages\" Url=\"Wiki Pages\" EnableVersioning=\"true\"><Field Name=\"WikiField\" Type=\"Note\" /></List></Web></Site></Farm>";
 
         /// <summary>
         /// Serves the topics (path "Topic/version" to HTML, in the namespace Wiki; {url} is the
@@ -17,7 +19,15 @@ namespace Parts.Tests
         /// </summary>
         private static string Import(int versions, out XElement content, params string[] topics)
         {
-            using (Farm farm = new Farm(WikiWeb))
+            return Import(WikiWeb, "http://127.0.0.1:8080/wiki", versions, out content, topics);
+        }
+
+        /// <summary>
+        /// The same on the given farm, into the wiki site at the given URL.
+        /// </summary>
+        private static string Import(string wikiFarm, string wikiUrl, int versions, out XElement content, params string[] topics)
+        {
+            using (Farm farm = new Farm(wikiFarm))
             {
                 // The farm's free port serves the FlexWiki stand-in; the SharePoint host is not started.
                 string url = "http://127.0.0.1:" + farm.Port;
@@ -30,7 +40,7 @@ namespace Parts.Tests
                 }
                 string output;
                 using (new FlexWiki.Server(farm.Port, folder))
-                    output = Programs.Run("FlexWikiImporter.exe", url + " Wiki http://127.0.0.1:8080/wiki " + versions, Programs.Folder, farm.ContentPath);
+                    output = Programs.Run("FlexWikiImporter.exe", url + " Wiki " + wikiUrl + " " + versions, Programs.Folder, farm.ContentPath);
                 content = farm.Content;
                 return output;
             }
@@ -79,6 +89,17 @@ namespace Parts.Tests
                 string.Format(link, "PageD", "D"), string.Format(link, "PageE", "E"), string.Format(link, "Home", "Home page"),
                 string.Format(link, "PageG", "PageG"), string.Format(link, "PageH", "PageH"), "<a href=\"/default.aspx/Other/PageX.html\">X</a>"),
                 Page(content, "Home.aspx").XPathSelectElement("F[@N='WikiField']").Value);
+        }
+
+        [Theory]
+        [InlineData("https://127.0.0.1:8080/wiki", "/wiki")]
+        [InlineData("http://127.0.0.1:8080", "")]
+        public void LinksPointAtTheLibraryOfAnHttpsOrRootWikiSite(string wikiUrl, string web)
+        {
+            XElement content;
+            Import(web.Length == 0 ? RootWiki : WikiWeb, wikiUrl, 1, out content, "HomePage/1", "<p>See <a href=\"/default.aspx/Wiki/TopicOne.html\">one</a></p>");
+
+            Assert.Equal("<p>See <a class=ms-wikilink href=\"" + web + "/Wiki Pages/TopicOne.aspx\">one</a></p>", Page(content, "Home.aspx").XPathSelectElement("F[@N='WikiField']").Value);
         }
 
         [Fact]

@@ -102,12 +102,12 @@ namespace FlexWikiImporter
 			
 			
 			// Get the site collection and all the paths from the input
-			Regex regex = new Regex(@"http://(?<siteCollectionUrl>[^/]*)/(?<subwebUrl>.*)");
+			Regex regex = new Regex(@"(?<scheme>https?)://(?<siteCollectionUrl>[^/]*)/?(?<subwebUrl>.*)");
 			foreach(Match m in regex.Matches(wssWikiUrl))
 			{
-				wssSiteCollectionUrl = "http://" + m.Groups["siteCollectionUrl"].Value;
+				wssSiteCollectionUrl = m.Groups["scheme"].Value + "://" + m.Groups["siteCollectionUrl"].Value;
 				wssWikiSubwebUrl = m.Groups["subwebUrl"].Value;
-				wssFolderUrl = "/" + m.Groups["subwebUrl"].Value + "/Wiki Pages/";
+				wssFolderUrl = ("/" + m.Groups["subwebUrl"].Value).TrimEnd('/') + "/Wiki Pages/";
 			}
 		}
 
@@ -192,10 +192,11 @@ namespace FlexWikiImporter
 		static private void MigrateTopics(AbsoluteTopicName[] topics, EditService flexWikiEditService)
 		{
 			SPWeb wssWeb = null;
+			SPSite siteCollection = null;
 			
 			try
 			{
-				SPSite siteCollection = new SPSite(wssWikiUrl);
+				siteCollection = new SPSite(wssWikiUrl);
 				wssWeb = siteCollection.OpenWeb();
 			}
 			catch(Exception e)
@@ -339,6 +340,9 @@ namespace FlexWikiImporter
 				}//end for each version
 				
 			}//end for each topic
+
+			wssWeb.Dispose();
+			siteCollection.Dispose();
 		}
 
 
