@@ -311,9 +311,11 @@ namespace QUALARO.Obdetec.GroupEmail
             newMessage.Body = emailMessage;
             newMessage.IsBodyHtml = true;
 
-            SmtpClient mySmtpClient = new SmtpClient(smtpServerName);
-            // The message is sent even if some addresses were rejected.
-            mySmtpClient.Send(newMessage);
+            // The message is sent even if some addresses were rejected. The message and the client
+            // are disposed whether or not the send succeeds.
+            using (newMessage)
+            using (SmtpClient mySmtpClient = new SmtpClient(smtpServerName))
+                mySmtpClient.Send(newMessage);
             // Returns the rejected entries joined by commas, with the trailing comma removed.
             return invEmails.TrimEnd(',');
         }
@@ -344,6 +346,9 @@ namespace QUALARO.Obdetec.GroupEmail
                 }
             }
 
+            // The manager opens a web of its own; both are released here.
+            spWPManger.Web.Dispose();
+            spWPManger.Dispose();
             return strBody;
         }
 

@@ -378,6 +378,10 @@ namespace QUALARO.Obdetec.GroupEmail
 						ddlEmailTemplate.Items.Add(new ListItem(wp.Title, wp.ID));
 				}
 			}
+
+			// The manager opens a web of its own; both are released here.
+			spWPM.Web.Dispose();
+			spWPM.Dispose();
 		}
 
 		/// <summary>
@@ -1009,11 +1013,11 @@ namespace QUALARO.Obdetec.GroupEmail
 			groupEmail.ContentEditorWebPart = ddlEmailTemplate.SelectedItem.Text;
 			groupEmail.ContentEditorWebPartID = ddlEmailTemplate.SelectedItem.Value;
 
-			// Email message and subject
+			// Email message and subject: an empty one takes its default
 			if ((txtEmailSubject.Text.Equals(string.Empty) == true) || (txtMessageText.Text.Equals(string.Empty) == true))
 			{
-				groupEmail.EmailSubject = "SharePoint site notification message";
-				groupEmail.Message = "Contoso Group Email";
+				groupEmail.EmailSubject = txtEmailSubject.Text.Length == 0 ? "SharePoint site notification message" : txtEmailSubject.Text;
+				groupEmail.Message = txtMessageText.Text.Length == 0 ? "Contoso Group Email" : txtMessageText.Text;
 			}
 			else
 			{

@@ -100,13 +100,15 @@ namespace BRILARIA.Core
             }
 
             // The whole rendered document, title included, becomes the HTML body.
-            MailMessage message = new MailMessage(
-                emailFrom, emailTo, subject, htmlString.ToString());
-            message.IsBodyHtml = true;
+            using (MailMessage message = new MailMessage(
+                emailFrom, emailTo, subject, htmlString.ToString()))
+            {
+                message.IsBodyHtml = true;
 
-            // Host, port and credentials come from the application's mail settings configuration.
-            SmtpClient smtpClient = new SmtpClient();
-            smtpClient.Send(message);
+                // Host, port and credentials come from the application's mail settings configuration.
+                using (SmtpClient smtpClient = new SmtpClient())
+                    smtpClient.Send(message);
+            }
         }
     }
 }

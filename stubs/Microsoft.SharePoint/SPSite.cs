@@ -549,7 +549,7 @@ namespace Microsoft.SharePoint
             XElement page = Microsoft.SharePoint.WebPartPages.SPLimitedWebPartManager.PageAt(path);
             if (page == null)
                 throw new FileNotFoundException("The file " + pageUrl + " does not exist.");
-            return new Microsoft.SharePoint.WebPartPages.SPLimitedWebPartManager(page);
+            return new Microsoft.SharePoint.WebPartPages.SPLimitedWebPartManager(page, site);
         }
 
         public void Update()

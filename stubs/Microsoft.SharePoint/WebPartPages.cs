@@ -442,18 +442,32 @@ namespace Microsoft.SharePoint.WebPartPages
     /// The web parts of one &lt;Page&gt; of the content file, made from its &lt;WebPart&gt;
     /// elements as the page makes them.
     /// </summary>
-    public class SPLimitedWebPartManager
+    public class SPLimitedWebPartManager : IDisposable
     {
         private readonly SPLimitedWebPartCollection webParts;
+        private readonly SPWeb web;
 
-        internal SPLimitedWebPartManager(XElement page)
+        internal SPLimitedWebPartManager(XElement page, SPSite site)
         {
             webParts = new SPLimitedWebPartCollection(page.Elements("WebPart").Select(Create).ToArray());
+            web = new SPWeb(site, page.Parent);
         }
 
         public SPLimitedWebPartCollection WebParts
         {
             get { return webParts; }
+        }
+
+        /// <summary>
+        /// The page's web, opened for the manager.
+        /// </summary>
+        public SPWeb Web
+        {
+            get { return web; }
+        }
+
+        public void Dispose()
+        {
         }
 
         /// <summary>
