@@ -40,11 +40,15 @@ function OnBuildingListChanged(mapID) {
     Search_ShowOnMap(mapID, Search_Selected("lstBuildings"));
 }
 
-// The answer is the list's new options.
+// The answer is the list's new options; the list, disabled while the callback was pending, is
+// enabled again.
 function Search_ReceiveListData(result, listID) {
     var list = document.getElementById(listID);
     if (list && result) {
         list.innerHTML = result;
+    }
+    if (list) {
+        list.disabled = false;
     }
 }
 

@@ -138,6 +138,10 @@ namespace Microsoft.InformationServices.CampusMaps
             //Remove unused types
             usedTypes.RemoveAll(delegate(int val) { return !validTypeIDs.Contains(val); });
 
+            // No permitted type means no pushpins; the query below would read an empty list as all.
+            if (usedTypes.Count == 0)
+                return new List<PushPin>();
+
             //Get the PushPins of the permitted types
             return ((IPushPinDataSource)this).GetPushPins(usedTypes.ToArray());
         }
@@ -240,13 +244,16 @@ namespace Microsoft.InformationServices.CampusMaps
             }
 
             
-            // This uses the same in-memory filter as the overload without bounds. The filtered
-            // list is passed to the bounded query, where an empty list selects the background
-            // pushpins inside the rectangle rather than returning nothing.
+            // This uses the same in-memory filter as the overload without bounds. When no type
+            // is left, nothing is returned: the bounded query would read an empty list as the
+            // background pushpins inside the rectangle.
             List<int> validTypeIDs = ((IPushPinDataSource)this).GetPushPinTypesForZoomLevel(zoomLevel);
             
             //Remove unused types
             usedTypes.RemoveAll(delegate(int val) { return !validTypeIDs.Contains(val); });
+
+            if (usedTypes.Count == 0)
+                return new List<PushPin>();
 
             //Get the PushPins of the permitted types
             return ((IPushPinDataSource)this).GetPushPins(HiLat, HiLon, LowLat, LowLon, usedTypes.ToArray());

@@ -36,6 +36,7 @@ namespace SharePointConsoleApplication1
 
 
             string res = proxy.GetData("Some Text");
+            proxy.Close();
             Console.WriteLine(res);
             Console.ReadLine();
         }
@@ -49,6 +50,7 @@ namespace SharePointConsoleApplication1
             proxy.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
             
             string res = proxy.GetData("Some more Text");
+            proxy.Close();
             Console.WriteLine(res);
             Console.ReadLine();
 
@@ -59,6 +61,7 @@ namespace SharePointConsoleApplication1
             proxy1.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
            
             string res1 = proxy1.GetData("Some qualaro Text");
+            proxy1.Close();
             Console.WriteLine(res1);
             // Each ReadLine pauses until Enter, so replies are read one at a time.
             Console.ReadLine();

@@ -125,7 +125,7 @@ namespace Microsoft.InformationServices.CampusMaps.WebParts
                 functionName,
                 string.Format(
                     @"function {0} (arg) {{
-    document.getElementById('{2}').style.enabled = false;
+    document.getElementById('{2}').disabled = true;
     {1}
 }}",
                     functionName,
