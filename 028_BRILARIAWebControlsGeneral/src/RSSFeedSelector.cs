@@ -103,9 +103,9 @@ namespace BRILARIA.WebControls.General
             [SharePointPermission(SecurityAction.LinkDemand, ObjectModel = true)]
             get
             {
-                // Always exactly one value: the selected URL, or an empty string before any link
-                // is clicked.
-                string[] values = new string[] { _sSelectedURL };
+                // The selected URL, or no value before any link is clicked, since an empty value
+                // is not allowed.
+                string[] values = string.IsNullOrEmpty(_sSelectedURL) ? new string[0] : new string[] { _sSelectedURL };
                 if (values != null)
                 {
                     return new ReadOnlyCollection<string>(values);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -114,16 +115,21 @@ namespace Parts.Tests
             Assert.Equal("Tom & Jerry <b><br />C:\\maps", text("pinpopups"));
         }
 
+        /// <summary>
+        /// A page without a server-side head that sets the box's size in its markup, before the
+        /// box is on the page.
+        /// </summary>
         [Fact]
         public void TheDescriptionBoxTakesItsValuesBeforeItIsOnAPage()
         {
-            RichTextBox box = new RichTextBox();
-            box.Text = "Tom & Jerry <b>";
-            box.Columns = 40;
-            box.Rows = 8;
-            Assert.Equal("Tom & Jerry <b>", box.Text);
-            Assert.Equal(40, box.Columns);
-            Assert.Equal(8, box.Rows);
+            using (Farm farm = NewFarm(string.Empty))
+            {
+                farm.Root = GeneralTests.NewWebRoot(config => config);
+                File.WriteAllText(Path.Combine(farm.Root, "box.aspx"), "<%@ Page Language=\"C#\" %><%@ Register TagPrefix=\"VE\" Namespace=\"Microsoft.InformationServices.VirtualEarth\" Assembly=\"Microsoft.InformationServices.VirtualEarth\" %>"
+                    + "<html><body><form runat=\"server\"><VE:RichTextBox ID=\"box\" Rows=\"8\" runat=\"server\" /></form></body></html>");
+
+                Assert.Contains("cols=\"20\" rows=\"8\"", farm.SignIn(null).Get("/box.aspx"));
+            }
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace Parts.Tests
         /// A web root with the host's bin folder, the tests' own parts and the host's web.config
         /// as the given function changes it.
         /// </summary>
-        private static string NewWebRoot(Func<string, string> config)
+        internal static string NewWebRoot(Func<string, string> config)
         {
             string root = Programs.NewFolder();
             Directory.CreateDirectory(Path.Combine(root, "bin"));
