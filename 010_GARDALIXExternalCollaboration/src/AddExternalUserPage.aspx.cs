@@ -341,7 +341,7 @@ namespace GARDALIX.ExternalCollaboration
                                 {
                                     foreach (SPRoleDefinition WebRoleDefinition in eweb.RoleDefinitions)
                                     {
-                                        if (cblRoles.Items.FindByValue(WebRoleDefinition.Name) != null && cblRoles.Items.FindByValue(WebRoleDefinition.Name).Selected)
+                                        if (cblRoles.Items.FindByValue(WebRoleDefinition.Name) is ListItem RoleItem && RoleItem.Selected)
                                         {
                                             SPRoleAssignment NewRoleAssignment = new SPRoleAssignment(NewUser);
                                             NewRoleAssignment.RoleDefinitionBindings.Add(WebRoleDefinition);

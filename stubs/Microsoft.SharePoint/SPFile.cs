@@ -84,11 +84,10 @@ namespace Microsoft.SharePoint
         {
             get
             {
-                string name = Name(urlOfFile);
-                XElement item = list.Element.Elements("Item").FirstOrDefault(i => string.Equals(SPContent.Attr(i, "File"), name, StringComparison.OrdinalIgnoreCase));
-                if (item == null)
+                SPFile file = folder.File(Name(urlOfFile));
+                if (!file.Exists)
                     throw new ArgumentException(string.Format("The file {0} does not exist.", urlOfFile));
-                return new SPFile(new SPListItem(list, item));
+                return file;
             }
         }
 
