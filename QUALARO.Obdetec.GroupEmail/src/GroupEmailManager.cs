@@ -75,7 +75,7 @@ namespace QUALARO.Obdetec.GroupEmail
             foreach (SPView view in views)
             {
                 //do not show views that have no name
-                if (!view.Title.Equals(string.Empty) && !view.Hidden && !isShowView(view))
+                if (!view.Title.Equals(string.Empty) && !view.Hidden && !isHiddenView(view))
                 {
                     currentListItem = new ListItem(view.Title, view.ID.ToString());
                     ddlControl.Items.Add(currentListItem);
@@ -105,7 +105,7 @@ namespace QUALARO.Obdetec.GroupEmail
         /// fields, the calendar-style Events view, threaded discussion views, and library views 3,
         /// 7 and 8.
         /// </summary>
-        private bool isShowView(SPView view)
+        private bool isHiddenView(SPView view)
         {
             if (view.ViewFields.Count != 0)
             {
