@@ -135,7 +135,7 @@ namespace QUALARO.Obdetec.GroupEmail
         string IGroupEmailWebPartManager.GetEmailAddresses(SPWeb web)
         {
             SPUserCollection userColl;
-            SPUser checkIfAdmin = web.CurrentUser;
+            SPUser currentUser = web.CurrentUser;
             string strEmail = string.Empty;
             SPUser user;
 
@@ -152,7 +152,7 @@ namespace QUALARO.Obdetec.GroupEmail
 
                     if (Helpers.IsEmail(user.Email.Trim()))
                     {
-                        if (!user.Email.Equals(checkIfAdmin.Email))
+                        if (!user.Email.Equals(currentUser.Email))
                         {
                             strEmail += user.Email.ToString() + ";";
                         }
@@ -169,7 +169,7 @@ namespace QUALARO.Obdetec.GroupEmail
 
                     if (Helpers.IsEmail(user.Email.Trim()))
                     {
-                        if (!user.Email.Equals(checkIfAdmin.Email))
+                        if (!user.Email.Equals(currentUser.Email))
                         {
                             strEmail += user.Email.ToString() + ";";
                         }
@@ -179,13 +179,13 @@ namespace QUALARO.Obdetec.GroupEmail
             return strEmail;
         }
 
-        string IGroupEmailWebPartManager.GetEmailAddresses(string listGuid, string viewGuid, string fieldGuid)
+        string IGroupEmailWebPartManager.GetEmailAddresses(string listGuid, string viewGuid, string fieldName)
         {
             SPWeb web = SPContext.Current.Web;
 
             // An empty list or field id returns an empty string. viewGuid is not checked here, so
             // it must parse as a GUID.
-            if (listGuid.Length == 0 || fieldGuid.Length == 0)
+            if (listGuid.Length == 0 || fieldName.Length == 0)
             {
                 return string.Empty;
             }
@@ -217,9 +217,9 @@ namespace QUALARO.Obdetec.GroupEmail
                     {
                         foreach (DataRow dr in itemColl.GetDataTable().Rows)
                         {
-                            if (Helpers.IsEmail(dr[fieldGuid].ToString()))
+                            if (Helpers.IsEmail(dr[fieldName].ToString()))
                             {
-                                strEmail += Convert.ToString(dr[fieldGuid]) + ";";
+                                strEmail += Convert.ToString(dr[fieldName]) + ";";
                             }
                         }
                         strEmail = Helpers.StripHTML(strEmail).Replace("\r\r", ";");
@@ -232,11 +232,11 @@ namespace QUALARO.Obdetec.GroupEmail
                             DataRow dr = dt.Rows[irow];
                             if (irow == 0)
                             {
-                                strDataRow = ";" + dr[fieldGuid].ToString().Trim();
+                                strDataRow = ";" + dr[fieldName].ToString().Trim();
                             }
                             else
                             {
-                                strDataRow = dr[fieldGuid].ToString().Trim();
+                                strDataRow = dr[fieldName].ToString().Trim();
                             }
 
                             // The leading ";" is trimmed only for validation. Blank and invalid

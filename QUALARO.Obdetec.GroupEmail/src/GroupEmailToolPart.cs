@@ -309,7 +309,7 @@ namespace QUALARO.Obdetec.GroupEmail
 
 		#region Private methods
 
-		private void GetColumns(string emailColumnGuids)
+		private void GetColumns(string emailColumnName)
 		{
 		    ddlSourceList.Enabled = true; 
             ddlEmailColumn.Enabled  = true;
@@ -324,9 +324,9 @@ namespace QUALARO.Obdetec.GroupEmail
 
 			// A column ID that GetViewFields did not add makes this assignment throw. The
 			// exception reaches the caller's catch block.
-			if (emailColumnGuids.Equals(string.Empty) == false)
+			if (emailColumnName.Equals(string.Empty) == false)
 			{
-				ddlEmailColumn.SelectedValue = emailColumnGuids;
+				ddlEmailColumn.SelectedValue = emailColumnName;
 			}
 		}
 

@@ -10,7 +10,7 @@ namespace QUALARO.Obdetec.GroupEmail
     {
         string GetEmailAddresses(SPWeb web);
 
-        string GetEmailAddresses(string listGuid, string viewGuid, string fieldGuid);
+        string GetEmailAddresses(string listGuid, string viewGuid, string fieldName);
 
         string SendMail(string emailFrom, string emailTo, string emailCc, string emailSubject, string emailMessage, string smtpServerName, ref bool flag);
 
