@@ -258,7 +258,7 @@ namespace QUALARO.Obdetec.GroupEmail
             }
         }
 
-        string IGroupEmailWebPartManager.SendMail(string emailFrom, string emailTo, string emailCc, string emailSubject, string emailMessage, string smtpServerName, ref bool flag)
+        string IGroupEmailWebPartManager.SendMail(string emailFrom, string emailTo, string emailCc, string emailSubject, string emailMessage, string smtpServerName, ref bool hasRecipient)
         {
             MailMessage newMessage = new MailMessage();
             string invEmails = "";
@@ -276,9 +276,9 @@ namespace QUALARO.Obdetec.GroupEmail
                 if (Helpers.IsEmail(tempStr))
                 {
                     newMessage.To.Add(tempStr);
-                    // flag is only ever set to true here, never reset. It tells the caller that at
-                    // least one valid recipient was added.
-                    flag = true;
+                    // hasRecipient is only ever set to true here, never reset. It tells the caller that
+                    // at least one valid recipient was added.
+                    hasRecipient = true;
                 }
                 else
                     invEmails += tempStr + ",";
@@ -298,7 +298,7 @@ namespace QUALARO.Obdetec.GroupEmail
                     if (Helpers.IsEmail(tempStr))
                     {
                         newMessage.CC.Add(tempStr);
-                        flag = true;
+                        hasRecipient = true;
                     }
                     else
                         invEmails += tempStr + ",";
@@ -362,7 +362,7 @@ namespace QUALARO.Obdetec.GroupEmail
 
         bool IGroupEmailWebPartManager.IsCurrentUserInSiteGroup(string groupID)
         {
-            bool flag = false;
+            bool isMember = false;
             // The user is captured before elevation so that the check is about the signed-in user
             // and not the elevated account.
             SPUser loggedinUser = SPContext.Current.Web.CurrentUser;
@@ -374,12 +374,12 @@ namespace QUALARO.Obdetec.GroupEmail
                     // The group id is compared as its decimal string form.
                     if (group.ID.ToString().Equals(groupID))
                     {
-                        flag = true;
+                        isMember = true;
                         break;
                     }
                 }
             });
-            return flag;
+            return isMember;
         }
 
         #endregion

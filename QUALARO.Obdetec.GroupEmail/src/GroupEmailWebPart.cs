@@ -252,9 +252,9 @@ namespace QUALARO.Obdetec.GroupEmail
 			try
 			{
 				IGroupEmailWebPartManager manager = new GroupEmailManager();
-				bool flag = false;
+				bool hasRecipient = false;
 				string invalid = manager.SendMail(this.NotificationEmailFrom, this.GetEmailAddresses(manager), manager.GetCurrentUserEmail(),
-					this.EmailSubject, this.GetEmailTemplateText(manager), this.SmtpServerName, ref flag);
+					this.EmailSubject, this.GetEmailTemplateText(manager), this.SmtpServerName, ref hasRecipient);
 				if (invalid.Length != 0)
 					this.DisplayErrors("Not sent to: " + invalid);
 			}

@@ -12,7 +12,7 @@ namespace QUALARO.Obdetec.GroupEmail
 
         string GetEmailAddresses(string listGuid, string viewGuid, string fieldName);
 
-        string SendMail(string emailFrom, string emailTo, string emailCc, string emailSubject, string emailMessage, string smtpServerName, ref bool flag);
+        string SendMail(string emailFrom, string emailTo, string emailCc, string emailSubject, string emailMessage, string smtpServerName, ref bool hasRecipient);
 
         string GetEmailTemplateText(string webPartName, string guid, string url);
 
