@@ -120,7 +120,7 @@ namespace QUALARO.Obdetec.GroupEmail
                     return true;
                 }
                 if ((view.ParentList.BaseTemplate.ToString() == "DocumentLibrary" || view.ParentList.BaseTemplate.ToString() == "PictureLibrary")
-                  && ((view.BaseViewID.ToString() == "3" || view.BaseViewID.ToString() == "7") || view.BaseViewID.ToString() == "8"))
+                  && ((view.BaseViewID == "3" || view.BaseViewID == "7") || view.BaseViewID == "8"))
                 {
                     return true;
                 }
@@ -154,7 +154,7 @@ namespace QUALARO.Obdetec.GroupEmail
                     {
                         if (!user.Email.Equals(currentUser.Email))
                         {
-                            strEmail += user.Email.ToString() + ";";
+                            strEmail += user.Email + ";";
                         }
                     }
                 }
@@ -171,7 +171,7 @@ namespace QUALARO.Obdetec.GroupEmail
                     {
                         if (!user.Email.Equals(currentUser.Email))
                         {
-                            strEmail += user.Email.ToString() + ";";
+                            strEmail += user.Email + ";";
                         }
                     }
                 }
@@ -289,7 +289,7 @@ namespace QUALARO.Obdetec.GroupEmail
                 emailCcDelim = ',';
 
             // An empty Cc is skipped entirely, so it adds nothing to the invalid list.
-            if (!emailCc.ToString().Equals(""))
+            if (!emailCc.Equals(""))
             {
                 foreach (string addresses in emailCc.Split(emailCcDelim))
                 {
