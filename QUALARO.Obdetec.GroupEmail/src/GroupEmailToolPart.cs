@@ -945,12 +945,12 @@ namespace QUALARO.Obdetec.GroupEmail
 		#region DataSource Save-Restore (ScopeEmail)
 		private void SaveDataSourceControls()
 		{
-			bool b = chkEmailAddressFromList.Checked;
-			groupEmail.SelectEmail = b;
+			bool selectEmail = chkEmailAddressFromList.Checked;
+			groupEmail.SelectEmail = selectEmail;
 
 			// List, view and column are stored only when the box is ticked, a column is chosen and
 			// a list is chosen. Otherwise the previously stored values stay as they were.
-			if ((b == true) && (!ddlEmailColumn.SelectedItem.Value.Equals(string.Empty)))
+			if ((selectEmail == true) && (!ddlEmailColumn.SelectedItem.Value.Equals(string.Empty)))
 			{
 				if (ddlSourceList.SelectedValue.Equals(string.Empty) == false)
 				{
