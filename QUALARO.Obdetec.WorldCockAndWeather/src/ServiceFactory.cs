@@ -34,8 +34,7 @@ namespace QUALARO.Obdetec.WorldCockAndWeather
                 Assembly assembly = Assembly.LoadFile(webAppPath + GetAssemblyFile(), Assembly.GetExecutingAssembly().Evidence);
                 Type type = assembly.GetType(GetTypeName());
                 object instanceOfProvider = Activator.CreateInstance(type);
-                IWeatherService weatherService = (IWeatherService)instanceOfProvider;
-                return weatherService;
+                return (IWeatherService)instanceOfProvider;
             }
         }
 
@@ -48,8 +47,7 @@ namespace QUALARO.Obdetec.WorldCockAndWeather
                 // configured assembly file varies for clocks.
                 Type type = assembly.GetType("QUALARO.Obdetec.WorldCockAndWeather.MsnWeatherProvider.MsnClockService");
                 object instanceOfProvider = Activator.CreateInstance(type);
-                IClockService clockService = (IClockService)instanceOfProvider;
-                return clockService;
+                return (IClockService)instanceOfProvider;
             }
         }
 
