@@ -5,17 +5,17 @@ namespace QUALARO.TagCloud
         public static int GetTagWeight(int Count, int MaxCount)
         {
             // The percentage is taken in double, so Count 91 of MaxCount 100 gives 91, weight 1.
-            double No = (Count * 100.0) / MaxCount;
+            double percent = (Count * 100.0) / MaxCount;
 
-            if (No > 90)
+            if (percent > 90)
                 return 1;
-            if (No > 70)
+            if (percent > 70)
                 return 2;
-            if (No > 50)
+            if (percent > 50)
                 return 3;
-            if (No > 30)
+            if (percent > 30)
                 return 4;
-            if (No > 10)
+            if (percent > 10)
                 return 5;
 
             return 6;
