@@ -73,9 +73,7 @@ namespace QUALARO.EBE.Linkbacks
             sb.Append("&blog_name=").Append(HttpUtility.UrlEncode(_BlogName));
 
             // Every value is already percent-escaped, so these bytes are ASCII.
-            byte[] post = new UTF8Encoding().GetBytes(sb.ToString());
-
-            return post;
+            return new UTF8Encoding().GetBytes(sb.ToString());
         }
 
         public override string ToString()
