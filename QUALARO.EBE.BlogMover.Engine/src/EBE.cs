@@ -159,8 +159,7 @@ namespace QUALARO.EBE.BlogMover.Engine
             SPFieldLookupValueCollection categories = new SPFieldLookupValueCollection();
             foreach (BlogMLCategoryReference category in newPost.Categories)
             {
-                SPFieldLookupValue field = addedCategories[category.Ref];
-                categories.Add(field);
+                categories.Add(addedCategories[category.Ref]);
             }
 
             // The collection is assigned even when empty, which leaves the new post with no
