@@ -610,9 +610,9 @@ namespace GARDALIX.UserManager
                 else
                 {
 
-                    MembershipUser user2 = Membership.GetUser(user);
+                    MembershipUser membershipUser = Membership.GetUser(user);
 
-                    UM.SetProfileInformation(user2, company, givenName, sn, telephoneNumber);
+                    UM.SetProfileInformation(membershipUser, company, givenName, sn, telephoneNumber);
                     bResult = true;
                 }
             }
