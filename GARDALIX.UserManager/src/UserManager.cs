@@ -382,13 +382,13 @@ namespace GARDALIX.UserManager
 
                 // Positional reads; they rely on the column order set by INDEX and
                 // ConstructUserTable.
-                sUser = MyDataRow[0].ToString().Trim();
-                sFirstName = MyDataRow[1].ToString().Trim();
-                sLastName = MyDataRow[2].ToString().Trim();
-                sCompany = MyDataRow[3].ToString().Trim();
-                sPhone = MyDataRow[4].ToString().Trim();
-                sRequester = MyDataRow[5].ToString().Trim();
-                sEnabled = MyDataRow[6].ToString().Trim();
+                sUser = MyDataRow[(int)INDEX.ID].ToString().Trim();
+                sFirstName = MyDataRow[(int)INDEX.FIRSTNAME].ToString().Trim();
+                sLastName = MyDataRow[(int)INDEX.LASTNAME].ToString().Trim();
+                sCompany = MyDataRow[(int)INDEX.COMPANY].ToString().Trim();
+                sPhone = MyDataRow[(int)INDEX.PHONE].ToString().Trim();
+                sRequester = MyDataRow[(int)INDEX.REQUESTER].ToString().Trim();
+                sEnabled = MyDataRow[(int)INDEX.ENABLED].ToString().Trim();
                 // One membership lookup per listed user, used only for the Expire column.
                 MembershipUser user = Membership.GetUser(sUser);
                 bExpire = UM.PasswordExpired(user);
