@@ -234,7 +234,6 @@ namespace GARDALIX.ExternalCollaboration
                 ImpersonationSucceeded = true;
                 WindowsIdentity.GetCurrent().Impersonate();   // This is to support the specific location of the GARDALIXMembership Provider's membership assembly when the application is under SSL
                 {
-                    SPWeb CurrentWeb = SPContext.Current.Web;
                     // Add the mail recipients
                     if (!bWorkFlowEnabled)
                     {
