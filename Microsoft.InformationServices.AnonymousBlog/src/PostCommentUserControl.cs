@@ -112,8 +112,7 @@ namespace Microsoft.InformationServices.AnonymousBlog
         private static void ErrorHandlingBlogID()
         {
             PortalLog.LogString("Blog ID is missing");
-            SPException e = new SPException("Blog ID is missing");
-            throw e;
+            throw new SPException("Blog ID is missing");
         }
 
         private void DisposeOpenedObjects()
