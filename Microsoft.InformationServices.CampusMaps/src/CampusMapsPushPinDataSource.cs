@@ -517,8 +517,8 @@ namespace Microsoft.InformationServices.CampusMaps
                         command.Parameters["@PushPinID"].Direction = ParameterDirection.Output;
                         
                         command.Parameters["@Name"].Value = pushPin.Name;
-                        command.Parameters["@Latitude"].Value = Convert.ToDecimal(pushPin.Latitude);
-                        command.Parameters["@Longitude"].Value = Convert.ToDecimal(pushPin.Longitude);
+                        command.Parameters["@Latitude"].Value = pushPin.Latitude;
+                        command.Parameters["@Longitude"].Value = pushPin.Longitude;
                         if (pushPin.ZoomLevel.HasValue)
                             command.Parameters["@ZoomLevel"].Value = pushPin.ZoomLevel.Value;
                         command.Parameters["@Label"].Value = pushPin.Label;
@@ -530,8 +530,7 @@ namespace Microsoft.InformationServices.CampusMaps
 
                         // GetPushPinByID opens its own connection while this one is still open,
                         // and it throws if the new row cannot be read back.
-                        PushPin newPushPin = ((IPushPinDataSource)this).GetPushPinByID(Convert.ToInt32(command.Parameters["@PushPinID"].Value));
-                        return newPushPin;
+                        return ((IPushPinDataSource)this).GetPushPinByID(Convert.ToInt32(command.Parameters["@PushPinID"].Value));
                     }
                     finally
                     {
@@ -619,8 +618,8 @@ namespace Microsoft.InformationServices.CampusMaps
 
                         command.Parameters["@PushPinID"].Value = pushPin.PushPinID;
                         command.Parameters["@Name"].Value = pushPin.Name;
-                        command.Parameters["@Latitude"].Value = Convert.ToDecimal(pushPin.Latitude);
-                        command.Parameters["@Longitude"].Value = Convert.ToDecimal(pushPin.Longitude);
+                        command.Parameters["@Latitude"].Value = pushPin.Latitude;
+                        command.Parameters["@Longitude"].Value = pushPin.Longitude;
                         if (pushPin.ZoomLevel.HasValue)
                             command.Parameters["@ZoomLevel"].Value = pushPin.ZoomLevel.Value;
                         command.Parameters["@Label"].Value = pushPin.Label;
