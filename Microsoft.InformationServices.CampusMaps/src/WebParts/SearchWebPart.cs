@@ -246,11 +246,11 @@ namespace Microsoft.InformationServices.CampusMaps.WebParts
 
         private Dictionary<string, string> GetConfigurationData()
         {
-            ConfigurationManager bmgr = new CachedConfigurationManager();
+            ConfigurationManager config = new CachedConfigurationManager();
             // Reads the MapsDataSource entry of the CampusMapsData configuration for the current
             // site. It must supply ServerName and DatabaseName, or the lookup in GetConnection
             // throws.
-            return bmgr.GetConfiguration(SPControl.GetContextSite(System.Web.HttpContext.Current), "CampusMapsData", "MapsDataSource");
+            return config.GetConfiguration(SPControl.GetContextSite(System.Web.HttpContext.Current), "CampusMapsData", "MapsDataSource");
 
         }
 
@@ -282,7 +282,7 @@ namespace Microsoft.InformationServices.CampusMaps.WebParts
             if (!string.IsNullOrEmpty(eventArgument))
             {
                 DropDownList list = null;
-                using (WindowsImpersonationContext con = WindowsIdentity.Impersonate(IntPtr.Zero))
+                using (WindowsImpersonationContext impersonation = WindowsIdentity.Impersonate(IntPtr.Zero))
                 {
                     using (SqlConnection sqlcon = GetConnection(GetConfigurationData()))
                     {
