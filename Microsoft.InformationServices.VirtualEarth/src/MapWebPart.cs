@@ -170,8 +170,8 @@ namespace Microsoft.InformationServices.VirtualEarth
                 try
                 {
                     //Reflection to create push pin data source.
-                    Assembly a = Assembly.Load(assemblyStr);
-                    Type dataSourceType = a.GetType(classStr, false, true);
+                    Assembly assembly = Assembly.Load(assemblyStr);
+                    Type dataSourceType = assembly.GetType(classStr, false, true);
                     if (dataSourceType != null && typeof(IPushPinDataSource).IsAssignableFrom(dataSourceType))
                     {
                         _dataSource = Activator.CreateInstance(dataSourceType) as IPushPinDataSource;
