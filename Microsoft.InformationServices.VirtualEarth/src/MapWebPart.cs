@@ -225,13 +225,13 @@ namespace Microsoft.InformationServices.VirtualEarth
                 StringBuilder sb = new StringBuilder();
                 if ((Page.Request != null) && (Page.Request.QueryString["S"] != null))
                 {
-                    string l1 = Page.Request.QueryString["L1"];
-                    string l2 = Page.Request.QueryString["L2"];
-                    string z = Page.Request.QueryString["Z"];
-                    string s = Page.Request.QueryString["S"];
+                    string latitude = Page.Request.QueryString["L1"];
+                    string longitude = Page.Request.QueryString["L2"];
+                    string zoom = Page.Request.QueryString["Z"];
+                    string style = Page.Request.QueryString["S"];
 
-                    sb.AppendFormat("SetMapStyle('{0}', '{1}'); ", this.ClientID, HttpUtility.JavaScriptStringEncode(s));
-                    sb.AppendFormat("SetMapCenterAndZoom('{0}', {1}, {2}, {3}); ", this.ClientID, ToScriptNumber(l1), ToScriptNumber(l2), ToScriptNumber(z));
+                    sb.AppendFormat("SetMapStyle('{0}', '{1}'); ", this.ClientID, HttpUtility.JavaScriptStringEncode(style));
+                    sb.AppendFormat("SetMapCenterAndZoom('{0}', {1}, {2}, {3}); ", this.ClientID, ToScriptNumber(latitude), ToScriptNumber(longitude), ToScriptNumber(zoom));
 
                 }
                 else if ((Page.Request != null) && (Page.Request.Cookies["{97BE22FC-BC57-4ee3-9503-12B32071F0D6}"] != null) && UseCookies)
