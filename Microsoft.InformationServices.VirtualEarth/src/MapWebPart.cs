@@ -293,35 +293,35 @@ namespace Microsoft.InformationServices.VirtualEarth
             row = new TableRow();
             cell = new TableCell();
 
-            HtmlAnchor lnk = new HtmlAnchor();
-            lnk.ID = "MailLink";
-            lnk.HRef = "temp";
-            lnk.Attributes.Add("onclick", string.Format("BuildMailLink('{0}');",this.ClientID));
-            lnk.InnerText = "E-mail";
+            HtmlAnchor mailLink = new HtmlAnchor();
+            mailLink.ID = "MailLink";
+            mailLink.HRef = "temp";
+            mailLink.Attributes.Add("onclick", string.Format("BuildMailLink('{0}');",this.ClientID));
+            mailLink.InnerText = "E-mail";
 
-            Image img = new Image();
-            img.ImageUrl = "/Style Library/en-us/Images/mapemail.gif";
+            Image mailImage = new Image();
+            mailImage.ImageUrl = "/Style Library/en-us/Images/mapemail.gif";
 
-            HtmlAnchor lnk2 = new HtmlAnchor();
-            lnk2.HRef = string.Format("javascript:PrintMap('{0}');", this.ClientID);
-            lnk2.InnerText = "Print";
+            HtmlAnchor printLink = new HtmlAnchor();
+            printLink.HRef = string.Format("javascript:PrintMap('{0}');", this.ClientID);
+            printLink.InnerText = "Print";
 
-            Image img2 = new Image();
-            img2.ImageUrl = "/Style Library/en-us/Images/mapprint.gif";
+            Image printImage = new Image();
+            printImage.ImageUrl = "/Style Library/en-us/Images/mapprint.gif";
 
             mapTable.Rows.Add(row);
             row.Cells.Add(new TableCell());
             row.Cells.Add(cell);
             cell.Attributes.Add("class", "PrintTagStyle");
-            cell.Controls.Add(img2);
-            cell.Controls.Add(lnk2);
+            cell.Controls.Add(printImage);
+            cell.Controls.Add(printLink);
 
             Literal spacer = new Literal();
             spacer.Text = "&nbsp;&nbsp;";
             cell.Controls.Add(spacer);
 
-            cell.Controls.Add(img);
-            cell.Controls.Add(lnk);
+            cell.Controls.Add(mailImage);
+            cell.Controls.Add(mailLink);
 
             
             HtmlGenericControl mapDiv = new HtmlGenericControl("div");
