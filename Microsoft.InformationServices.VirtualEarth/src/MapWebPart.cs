@@ -170,8 +170,8 @@ namespace Microsoft.InformationServices.VirtualEarth
                 try
                 {
                     //Reflection to create push pin data source.
-                    Assembly a = Assembly.Load(assemblyStr);
-                    Type dataSourceType = a.GetType(classStr, false, true);
+                    Assembly assembly = Assembly.Load(assemblyStr);
+                    Type dataSourceType = assembly.GetType(classStr, false, true);
                     if (dataSourceType != null && typeof(IPushPinDataSource).IsAssignableFrom(dataSourceType))
                     {
                         _dataSource = Activator.CreateInstance(dataSourceType) as IPushPinDataSource;
@@ -225,13 +225,13 @@ namespace Microsoft.InformationServices.VirtualEarth
                 StringBuilder sb = new StringBuilder();
                 if ((Page.Request != null) && (Page.Request.QueryString["S"] != null))
                 {
-                    string l1 = Page.Request.QueryString["L1"];
-                    string l2 = Page.Request.QueryString["L2"];
-                    string z = Page.Request.QueryString["Z"];
-                    string s = Page.Request.QueryString["S"];
+                    string latitude = Page.Request.QueryString["L1"];
+                    string longitude = Page.Request.QueryString["L2"];
+                    string zoom = Page.Request.QueryString["Z"];
+                    string style = Page.Request.QueryString["S"];
 
-                    sb.AppendFormat("SetMapStyle('{0}', '{1}'); ", this.ClientID, HttpUtility.JavaScriptStringEncode(s));
-                    sb.AppendFormat("SetMapCenterAndZoom('{0}', {1}, {2}, {3}); ", this.ClientID, ToScriptNumber(l1), ToScriptNumber(l2), ToScriptNumber(z));
+                    sb.AppendFormat("SetMapStyle('{0}', '{1}'); ", this.ClientID, HttpUtility.JavaScriptStringEncode(style));
+                    sb.AppendFormat("SetMapCenterAndZoom('{0}', {1}, {2}, {3}); ", this.ClientID, ToScriptNumber(latitude), ToScriptNumber(longitude), ToScriptNumber(zoom));
 
                 }
                 else if ((Page.Request != null) && (Page.Request.Cookies["{97BE22FC-BC57-4ee3-9503-12B32071F0D6}"] != null) && UseCookies)
@@ -293,35 +293,35 @@ namespace Microsoft.InformationServices.VirtualEarth
             row = new TableRow();
             cell = new TableCell();
 
-            HtmlAnchor lnk = new HtmlAnchor();
-            lnk.ID = "MailLink";
-            lnk.HRef = "temp";
-            lnk.Attributes.Add("onclick", string.Format("BuildMailLink('{0}');",this.ClientID));
-            lnk.InnerText = "E-mail";
+            HtmlAnchor mailLink = new HtmlAnchor();
+            mailLink.ID = "MailLink";
+            mailLink.HRef = "temp";
+            mailLink.Attributes.Add("onclick", string.Format("BuildMailLink('{0}');",this.ClientID));
+            mailLink.InnerText = "E-mail";
 
-            Image img = new Image();
-            img.ImageUrl = "/Style Library/en-us/Images/mapemail.gif";
+            Image mailImage = new Image();
+            mailImage.ImageUrl = "/Style Library/en-us/Images/mapemail.gif";
 
-            HtmlAnchor lnk2 = new HtmlAnchor();
-            lnk2.HRef = string.Format("javascript:PrintMap('{0}');", this.ClientID);
-            lnk2.InnerText = "Print";
+            HtmlAnchor printLink = new HtmlAnchor();
+            printLink.HRef = string.Format("javascript:PrintMap('{0}');", this.ClientID);
+            printLink.InnerText = "Print";
 
-            Image img2 = new Image();
-            img2.ImageUrl = "/Style Library/en-us/Images/mapprint.gif";
+            Image printImage = new Image();
+            printImage.ImageUrl = "/Style Library/en-us/Images/mapprint.gif";
 
             mapTable.Rows.Add(row);
             row.Cells.Add(new TableCell());
             row.Cells.Add(cell);
             cell.Attributes.Add("class", "PrintTagStyle");
-            cell.Controls.Add(img2);
-            cell.Controls.Add(lnk2);
+            cell.Controls.Add(printImage);
+            cell.Controls.Add(printLink);
 
             Literal spacer = new Literal();
             spacer.Text = "&nbsp;&nbsp;";
             cell.Controls.Add(spacer);
 
-            cell.Controls.Add(img);
-            cell.Controls.Add(lnk);
+            cell.Controls.Add(mailImage);
+            cell.Controls.Add(mailLink);
 
             
             HtmlGenericControl mapDiv = new HtmlGenericControl("div");
