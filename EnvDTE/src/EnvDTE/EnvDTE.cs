@@ -148,10 +148,10 @@ namespace EnvDTE
         /// <summary>Inserts the supplied text at the current cursor position according to the provided insert flags.</summary>
         /// <param name="Text">Required. Type: <see cref="T:System.String"></see>
         ///The text to insert.</param>
-        /// <param name="vsInsertFlagsCollapseToEndValue">Optional.Type: <see cref="T:System.Int32"></see>
+        /// <param name="Flags">Optional.Type: <see cref="T:System.Int32"></see>
         ///Bitmask of insert flags that determines how the inserted text is selected.</param>
         [DispId(35)]
-        void Insert([In][MarshalAs(UnmanagedType.BStr)] string Text, [In] int vsInsertFlagsCollapseToEndValue = 1);
+        void Insert([In][MarshalAs(UnmanagedType.BStr)] string Text, [In] int Flags = 1);
 
 
         /// <summary>Selects all of the text in the active window.</summary>
