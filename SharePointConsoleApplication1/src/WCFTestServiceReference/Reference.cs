@@ -15,7 +15,7 @@ namespace SharePointConsoleApplication1.WCFTestServiceReference {
         }
 
        public WCFTestServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) :
-                base((System.ServiceModel.Channels.Binding)binding, remoteAddress) {
+                base(binding, remoteAddress) {
         }
 
         public string GetData(string message) {
