@@ -11,10 +11,10 @@ namespace SharePointConsoleApplication1
     {
         static void Main(string[] args)
         {
-            new Program().Go1();
+            new Program().CallConfiguredServices();
         }
 
-        public void Go()
+        public void CallWithNtlmBinding()
         {
             BasicHttpBinding binding = new BasicHttpBinding();
             BasicHttpSecurityMode bhsMode = BasicHttpSecurityMode.TransportCredentialOnly;
@@ -41,7 +41,7 @@ namespace SharePointConsoleApplication1
             Console.ReadLine();
         }
 
-        public void Go1()
+        public void CallConfiguredServices()
         {
             // normal WCFService
             WCFTestServiceClient proxy = new WCFTestServiceClient();
