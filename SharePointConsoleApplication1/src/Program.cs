@@ -57,12 +57,12 @@ namespace SharePointConsoleApplication1
 
 
             // CKSWCFService
-            CKSWCFServiceClient proxy1 = new CKSWCFServiceClient();
-            proxy1.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
+            CKSWCFServiceClient cksProxy = new CKSWCFServiceClient();
+            cksProxy.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
            
-            string res1 = proxy1.GetData("Some qualaro Text");
-            proxy1.Close();
-            Console.WriteLine(res1);
+            string cksRes = cksProxy.GetData("Some qualaro Text");
+            cksProxy.Close();
+            Console.WriteLine(cksRes);
             // Each ReadLine pauses until Enter, so replies are read one at a time.
             Console.ReadLine();
 
