@@ -17,9 +17,8 @@ namespace SharePointConsoleApplication1
         public void CallWithNtlmBinding()
         {
             BasicHttpBinding binding = new BasicHttpBinding();
-            BasicHttpSecurityMode bhsMode = BasicHttpSecurityMode.TransportCredentialOnly;
             
-            binding.Security.Mode = bhsMode;
+            binding.Security.Mode = BasicHttpSecurityMode.TransportCredentialOnly;
 
             // NTLM credentials travel over plain http here because TransportCredentialOnly
             // authenticates the caller without encrypting the message, so the reply and request
