@@ -2,8 +2,6 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Activation;
-using System.ServiceModel.Web;
-using System.ServiceModel;
 using System.Web;
 using Microsoft.SharePoint.Client.Services;
 
