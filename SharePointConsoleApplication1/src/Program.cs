@@ -11,15 +11,14 @@ namespace SharePointConsoleApplication1
     {
         static void Main(string[] args)
         {
-            new Program().Go1();
+            new Program().CallConfiguredServices();
         }
 
-        public void Go()
+        public void CallWithNtlmBinding()
         {
             BasicHttpBinding binding = new BasicHttpBinding();
-            BasicHttpSecurityMode bhsMode = BasicHttpSecurityMode.TransportCredentialOnly;
             
-            binding.Security.Mode = bhsMode;
+            binding.Security.Mode = BasicHttpSecurityMode.TransportCredentialOnly;
 
             // NTLM credentials travel over plain http here because TransportCredentialOnly
             // authenticates the caller without encrypting the message, so the reply and request
@@ -41,7 +40,7 @@ namespace SharePointConsoleApplication1
             Console.ReadLine();
         }
 
-        public void Go1()
+        public void CallConfiguredServices()
         {
             // normal WCFService
             WCFTestServiceClient proxy = new WCFTestServiceClient();
@@ -57,12 +56,12 @@ namespace SharePointConsoleApplication1
 
 
             // CKSWCFService
-            CKSWCFServiceClient proxy1 = new CKSWCFServiceClient();
-            proxy1.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
+            CKSWCFServiceClient cksProxy = new CKSWCFServiceClient();
+            cksProxy.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
            
-            string res1 = proxy1.GetData("Some qualaro Text");
-            proxy1.Close();
-            Console.WriteLine(res1);
+            string cksRes = cksProxy.GetData("Some qualaro Text");
+            cksProxy.Close();
+            Console.WriteLine(cksRes);
             // Each ReadLine pauses until Enter, so replies are read one at a time.
             Console.ReadLine();
 
