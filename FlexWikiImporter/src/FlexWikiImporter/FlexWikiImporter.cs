@@ -400,7 +400,6 @@ namespace FlexWikiImporter
 		{
 			string oldCreateLink = "";
 			string newCreateLink = "";
-			string temp = "";
 
 			
 			// Handle the first type of create link
@@ -415,8 +414,7 @@ namespace FlexWikiImporter
 				// .aspx file in the wiki folder.
 				newCreateLink = "<a class=ms-wikilink href=\"" +	wssFolderUrl + newWikiPage + ".aspx" +  "\">" + newWikiPage + "</a>";				
 					
-				temp = strHTML.Replace(oldCreateLink, newCreateLink);
-				strHTML = temp;
+				strHTML = strHTML.Replace(oldCreateLink, newCreateLink);
 			}
 			
 			
@@ -430,8 +428,7 @@ namespace FlexWikiImporter
 				
 				newCreateLink = "<a class=ms-wikilink href=\"" +	wssFolderUrl + newWikiPage + ".aspx" +  "\">" + newWikiPage + "</a>";				
 					
-				temp = strHTML.Replace(oldCreateLink, newCreateLink);
-				strHTML = temp;
+				strHTML = strHTML.Replace(oldCreateLink, newCreateLink);
 			}			
 			
 			
