@@ -55,8 +55,7 @@ namespace Taxonomy
                     }
                 }
             }
-            TaxonomyData taxonomyData = new TaxonomyData(columnData);
-            return taxonomyData;
+            return new TaxonomyData(columnData);
         }
     }
 }
