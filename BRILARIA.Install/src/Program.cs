@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Xml;
 
@@ -35,7 +34,6 @@ namespace BRILARIA.Install
         {
             try
             {
-                Process process = new Process();
                 _arguments = new Arguments(args, _possibleParameters);
 
 
