@@ -40,7 +40,7 @@ namespace BRILARIA.Core
                                      string xsltTemplateFile, 
                                      IDictionary xslValues)
         {
-            XslCompiledTransform XslCompiledTransform = new XslCompiledTransform();
+            XslCompiledTransform xslTransform = new XslCompiledTransform();
             XmlDocument xmLParentDoc;
             XPathNavigator xPathNav;
             XsltArgumentList xslArgList;
@@ -52,7 +52,7 @@ namespace BRILARIA.Core
             string subject = string.Empty;
 
             //Load XSL File
-            XslCompiledTransform.Load(xsltTemplateFile);
+            xslTransform.Load(xsltTemplateFile);
 
             //Create a Parent Document
             xmLParentDoc = new XmlDocument();
@@ -77,7 +77,7 @@ namespace BRILARIA.Core
             htmlString = new StringBuilder();
             swWriter = new StringWriter(htmlString);
             xmltWriter = new XmlTextWriter(swWriter);
-            XslCompiledTransform.Transform(xPathNav, xslArgList, xmltWriter);
+            xslTransform.Transform(xPathNav, xslArgList, xmltWriter);
 
             xmldoc = new XmlDocument();
             // The rendered output must be well-formed XML, or this load throws before any mail is
