@@ -500,8 +500,8 @@ namespace BRILARIA.WebControls.General
 					{
 						lastElement = item["UserInfo"].ToString();
 						tableNew.ImportRow(item);
-						DataRow spItem = tableNew.Rows[tableNew.Rows.Count - 1];
-						spItem["EntityCount"] = 1;
+						DataRow authorRow = tableNew.Rows[tableNew.Rows.Count - 1];
+						authorRow["EntityCount"] = 1;
 					}
 					else
 					{
@@ -830,9 +830,9 @@ namespace BRILARIA.WebControls.General
 			RollupItem addItem = new RollupItem();
 
 			int userId = MasterListItem.FormatUserID(listItem[SPBuiltInFieldId.Author].ToString());
-			SPUser spauser = listItem.Web.SiteUsers.GetByID(userId);
+			SPUser author = listItem.Web.SiteUsers.GetByID(userId);
             
-            addItem.User = spauser;
+            addItem.User = author;
 			addItem.ParentEntityDisplayName = listItem.ParentList.Title;
 			addItem.ParentEntityURL = SPUtility.GetFullUrl(listItem.ParentList.ParentWeb.Site, listItem.ParentList.DefaultViewUrl);
 			addItem.Created = Convert.ToDateTime(listItem[SPBuiltInFieldId.Created], CultureInfo.InvariantCulture);
@@ -848,8 +848,8 @@ namespace BRILARIA.WebControls.General
 					// This drops the last path segment, so the link points at the containing
 					// folder. For example, "Lists/Board/Thread/1_.000" becomes
 					// "Lists/Board/Thread".
-					int spone = addUrl.LastIndexOf("/");
-					addUrl = addUrl.Substring(0, spone);
+					int lastSlash = addUrl.LastIndexOf("/");
+					addUrl = addUrl.Substring(0, lastSlash);
 					addItem.EntityURL = listItem.Web.Url + "/" + addUrl;
 					addItem.Modified = Convert.ToDateTime(listItem[SPBuiltInFieldId.Modified], CultureInfo.InvariantCulture);
 				}
@@ -908,8 +908,8 @@ namespace BRILARIA.WebControls.General
 		/// <param name="dataRow">Specified datarow to generate outputs from.</param>
 		private void GenerateOutput(DataRow[] dataRow)
 		{
-			SPUser spData;
-			string tmpFirstName = string.Empty;
+			SPUser user;
+			string userName = string.Empty;
 			string displayName = string.Empty;
 			int counter = 0;
 
@@ -933,9 +933,9 @@ namespace BRILARIA.WebControls.General
 
 				// The cast needs a non-null user. The author view has already dropped rows that
 				// have no user.
-				spData = (SPUser)item["UserInfo"];
+				user = (SPUser)item["UserInfo"];
 				// The user name is HTML-encoded because it is written into the cell as raw Text.
-				tmpFirstName = SPEncode.HtmlEncode(spData.Name);
+				userName = SPEncode.HtmlEncode(user.Name);
 
 				TableRow tr = new TableRow();
 
@@ -951,7 +951,7 @@ namespace BRILARIA.WebControls.General
 				tr.Cells.Add(cell0);
 
 				StringBuilder addText = new StringBuilder();
-				addText.Append(tmpFirstName);
+				addText.Append(userName);
 				addText.Append(" (");
 				// In this view EntityCount is the number of items by that author, so a row reads
 				// like "Name (12)".
@@ -992,13 +992,13 @@ namespace BRILARIA.WebControls.General
 		/// <param name="dataRow">Specified datarow to generate outputs from.</param>
 		private void GenerateOutput(DataRow[] dataRow, bool ShowItemCount)
 		{
-			string firstName = string.Empty;
+			string entityName = string.Empty;
 			string url = string.Empty;
 			string created = string.Empty;
 			string modified = string.Empty;
 			string parentName = string.Empty;
-			SPUser spData;
-			string tmpFirstName = string.Empty;
+			SPUser user;
+			string userName = string.Empty;
 			string formattedDate = string.Empty;
 			int counter = 0;
 			
@@ -1018,12 +1018,12 @@ namespace BRILARIA.WebControls.General
 					break;
 				}
 
-				firstName = item["EntityDisplayName"].ToString();
+				entityName = item["EntityDisplayName"].ToString();
 				url = item["EntityURL"].ToString();
 				created = item["Created"].ToString();
 				parentName = item["ParentEntityDisplayName"].ToString();
-				spData = (SPUser)item["UserInfo"];
-				tmpFirstName = spData.Name;
+				user = (SPUser)item["UserInfo"];
+				userName = user.Name;
 
 				// The URL is encoded as a URL, and the other fields are HTML-encoded because they
 				// are written into raw cell Text.
@@ -1031,7 +1031,7 @@ namespace BRILARIA.WebControls.General
 				created = SPEncode.HtmlEncode(created);
 				parentName = SPEncode.HtmlEncode(parentName);
 				formattedDate = SPEncode.HtmlEncode(formattedDate);
-				tmpFirstName = SPEncode.HtmlEncode(tmpFirstName);
+				userName = SPEncode.HtmlEncode(userName);
 
 				TableRow tr = new TableRow();
 
@@ -1050,23 +1050,23 @@ namespace BRILARIA.WebControls.General
 				if (ShowItemCount)
 				{
 					StringBuilder addText = new StringBuilder();
-					addText.Append(firstName);
+					addText.Append(entityName);
 					addText.Append(" (");
 					addText.Append(item["EntityCount"].ToString());
 					addText.Append(")");
-					firstName = addText.ToString();
+					entityName = addText.ToString();
 				}
 
 				TableCell cell1 = new TableCell();
 				// When there is no URL, the name is shown as plain encoded text instead of a link.
 				if (url != null && url.Length > 0)
 				{
-					HyperLink link = MasterListItem.FormatHyperlink(url, SPEncode.HtmlEncode(firstName));
+					HyperLink link = MasterListItem.FormatHyperlink(url, SPEncode.HtmlEncode(entityName));
 					cell1.Controls.Add(link);
 				}
 				else
 				{
-					cell1.Text = SPEncode.HtmlEncode(firstName);
+					cell1.Text = SPEncode.HtmlEncode(entityName);
 				}
 
 				cell1.BorderWidth = Unit.Pixel(0);
@@ -1093,7 +1093,7 @@ namespace BRILARIA.WebControls.General
 				StringBuilder subLine = new StringBuilder();
 				subLine.Append(created);
 				subLine.Append("  |  ");
-				subLine.Append(tmpFirstName);
+				subLine.Append(userName);
 				subLine.Append("  |  ");
 				subLine.Append(parentName);
 				
