@@ -63,8 +63,8 @@ namespace BRILARIA.WebControls.General
         [ResourcesAttribute("ScrollDirection_FriendlyName", "ScrollDirection_Category", "ScrollDirection_Description")]
         public TickerDirection ScrollDirection
         {
-            set { _sScrollDirection = value ; }
-            get { return _sScrollDirection ; }
+            set { _scrollDirection = value ; }
+            get { return _scrollDirection ; }
         }
 
         private string _sListUrlsToGet = string.Empty;
@@ -139,7 +139,7 @@ namespace BRILARIA.WebControls.General
         private int _iNumberOfListsRootFolders;
         private int _iScrollDelay;
         private int _iScrollAmount;
-        private TickerDirection _sScrollDirection;
+        private TickerDirection _scrollDirection;
         #endregion
       
         #region Constructors
