@@ -147,7 +147,7 @@ namespace BRILARIA.WebControls.Rating
 		/// <param name="Depth">The current level of recursion below the starting site.</param>
 		private void GetSubWebIDs(SPWeb Web, int Depth)
 		{
-			string linkID = string.Empty;
+			string webID = string.Empty;
 			// The starting site is always added, so _FilterWebs is never empty when BuildQuery
 			// runs.
 			this._FilterWebs.Add(Web.ID.ToString());
@@ -157,9 +157,9 @@ namespace BRILARIA.WebControls.Rating
 				this._SubWebCount = spwebCollection.Count;
 				foreach (SPWeb web in spwebCollection)
 				{
-					linkID = web.ID.ToString();
+					webID = web.ID.ToString();
 					//Filter collection to only include certain sites
-					this._FilterWebs.Add(linkID);
+					this._FilterWebs.Add(webID);
 					//Recurse to next level
 					this.GetSubWebIDs(web, (Depth + 1));
 					if (web != null)
@@ -325,7 +325,7 @@ namespace BRILARIA.WebControls.Rating
 					dataView.Sort = "EntityAvg DESC";
 					for (int r = 0; r < dataView.Count; r++)
 					{
-						string urlAndDisplayName = string.Empty;
+						string linkText = string.Empty;
 						displayCount++;
 
 						// Rows past the limit are still iterated but produce no output.
@@ -334,7 +334,7 @@ namespace BRILARIA.WebControls.Rating
 							TableRow tr, tr2;
 							TableCell tc0, tc1, tc2, tc3;
 							decimal weightedAvg = new decimal(0);
-							HyperLink displayName; 
+							HyperLink siteLink; 
 					
 							tr = new TableRow();
 							tc0 = new TableCell();
@@ -358,9 +358,9 @@ namespace BRILARIA.WebControls.Rating
 							// Scales the average by _MaxRating into a star count. An average of
 							// 0.7 with MaxRating 5 gives 3.5.
 							weightedAvg = Convert.ToDecimal(dataView[r]["EntityAvg"], CultureInfo.InvariantCulture) * Convert.ToDecimal(this._MaxRating, CultureInfo.InvariantCulture);
-							urlAndDisplayName = dataView[r]["DisplayName"].ToString() + " ";
-							displayName = FormatHyperLink(dataView[r]["EntityURL"].ToString(), urlAndDisplayName);
-							tc1.Controls.Add(displayName);
+							linkText = dataView[r]["DisplayName"].ToString() + " ";
+							siteLink = FormatHyperLink(dataView[r]["EntityURL"].ToString(), linkText);
+							tc1.Controls.Add(siteLink);
 
 
 							tr2 = new TableRow();
@@ -376,27 +376,27 @@ namespace BRILARIA.WebControls.Rating
 							// remainder, not just .5, produces a half star.
 							for (int stars = 0; stars < this._MaxRating; stars++)
 							{
-								HtmlImage fullStars = new HtmlImage();
-								fullStars.Align = "bottom";
+								HtmlImage starImage = new HtmlImage();
+								starImage.Align = "bottom";
 								if (stars <= weightedAvg - 1)
 								{
-									fullStars.Src = RatedUnitImgUrl;
+									starImage.Src = RatedUnitImgUrl;
 								}
 								else
 								{
 									decimal test = Convert.ToDecimal(stars + 1, CultureInfo.InvariantCulture) - weightedAvg;
 									if (test > 0 && test < 1)
 									{
-										fullStars.Src = RatedHalfUnitImgUrl;
+										starImage.Src = RatedHalfUnitImgUrl;
 									}
 									else
 									{
-										fullStars.Src = EmptyUnitImgUrl;
+										starImage.Src = EmptyUnitImgUrl;
 									}
 
 								}
 
-								tc3.Controls.Add(fullStars);
+								tc3.Controls.Add(starImage);
 							}
 							// Each site takes two table rows: the number and link first, then a
 							// blank cell and the stars.
