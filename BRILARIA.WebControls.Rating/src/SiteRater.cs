@@ -435,8 +435,7 @@ namespace BRILARIA.WebControls.Rating
 
         private static RatingStats GetRatingStats(SPWeb Web, int CurrentMaxRating)
         {
-            RatingStats stats = new RatingStats(Web.Site.ID, Web.ID, Web.CurrentUser, CurrentMaxRating);
-            return stats;
+            return new RatingStats(Web.Site.ID, Web.ID, Web.CurrentUser, CurrentMaxRating);
         }
 
         private RatingSettings GetRatingsSettings()
@@ -571,13 +570,11 @@ namespace BRILARIA.WebControls.Rating
         /// </summary>
         public string CreateClientScript()
         {
-            string strScript = string.Empty;
-            strScript = String.Format(CultureInfo.InvariantCulture,
+            return String.Format(CultureInfo.InvariantCulture,
                                                                               "var {0} = new Rater(\"{0}\", {1}, {2});",
                                                                               _RaterID,
                                                                               _RatingStats.ToJSON(),
                                                                               _RatingSettings.ToJSON());
-            return strScript;
         }
 
         /// <summary>
