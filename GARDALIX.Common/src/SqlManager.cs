@@ -77,25 +77,25 @@ namespace GARDALIX.Common
         /// <summary>
         /// Write a new value into a DB
         /// </summary>
-        /// <param name="DbName">DB Name</param>
+        /// <param name="TableName">Table name</param>
         /// <param name="Column">Column where the value is written</param>
         /// <param name="SetValue">Value to be written as string</param>
-        public void SetEntry(String DbName, String Column, String SetValue)
+        public void SetEntry(String TableName, String Column, String SetValue)
         {
             // Passing null for Name and Value selects the branch with no WHERE clause, so every
             // row of the table is updated.
-            SetEntry(DbName, Column, SetValue, null, null);
+            SetEntry(TableName, Column, SetValue, null, null);
         }
 
         /// <summary>
         /// Write a new value into a DB
         /// </summary>
-        /// <param name="DbName">DB Name</param>
+        /// <param name="TableName">Table name</param>
         /// <param name="Column">Column where the value is written</param>
         /// <param name="SetValue">Value to be written as string</param>
         /// <param name="Name">Entry to search for</param>
         /// <param name="Value">Exact value of the entry</param>
-        public void SetEntry(String DbName, String Column, String SetValue, String Name, String Value)
+        public void SetEntry(String TableName, String Column, String SetValue, String Name, String Value)
         {
             SqlConnection conn = OpenConnection();
             SqlCommand cmd;
@@ -105,7 +105,7 @@ namespace GARDALIX.Common
             {
                 // Table and column names are concatenated into the SQL text and cannot be
                 // parameters; only the written value is bound.
-                cmd = new SqlCommand("UPDATE " + DbName + " SET " + Column + " = @Value", conn);
+                cmd = new SqlCommand("UPDATE " + TableName + " SET " + Column + " = @Value", conn);
                 // NChar is fixed width, so stored values come back padded with spaces, which is
                 // why the readers trim.
                 cmd.Parameters.Add("@Value", SqlDbType.NChar);
@@ -113,7 +113,7 @@ namespace GARDALIX.Common
             }
             else
             {
-                cmd = new SqlCommand("UPDATE " + DbName + " SET " + Column + " = @SetValue WHERE " + Name + " = @value", conn);
+                cmd = new SqlCommand("UPDATE " + TableName + " SET " + Column + " = @SetValue WHERE " + Name + " = @value", conn);
                 cmd.Parameters.Add("@SetValue", SqlDbType.NChar);
                 cmd.Parameters["@SetValue"].Value = SetValue;
                 cmd.Parameters.Add("@value", SqlDbType.NChar);
@@ -133,23 +133,23 @@ namespace GARDALIX.Common
         /// <summary>
         /// Read the value of a DB entry
         /// </summary>
-        /// <param name="DbName">DB Name</param>
+        /// <param name="TableName">Table name</param>
         /// <param name="Column">Column to be read</param>
         /// <returns>Trimmed content of the entry</returns>
-        public String GetEntry(String DbName, String Column)
+        public String GetEntry(String TableName, String Column)
         {
-            return GetEntry(DbName, null, null, Column);
+            return GetEntry(TableName, null, null, Column);
         }
 
         /// <summary>
         /// Read a DB entry
         /// </summary>
-        /// <param name="DbName">DB Name</param>
+        /// <param name="TableName">Table name</param>
         /// <param name="Column">Column to be read</param>
         /// <param name="Name">Search in this column</param>
         /// <param name="Value">Exact match of entry data</param>
         /// <returns>Trimmed content of the entry</returns>
-        public String GetEntry(String DbName, String Name, String Value, String Column)
+        public String GetEntry(String TableName, String Name, String Value, String Column)
         {
             String ReturnString = null;
             WindowsIdentity original = null;
@@ -174,11 +174,11 @@ namespace GARDALIX.Common
                 // below.
                 if ((Name == null) || (Value == null))
                 {
-                    cmd = new SqlCommand("select * from " + DbName, conn);
+                    cmd = new SqlCommand("select * from " + TableName, conn);
                 }
                 else
                 {
-                    cmd = new SqlCommand("select * from " + DbName + " where " + Name + " = @value", conn);
+                    cmd = new SqlCommand("select * from " + TableName + " where " + Name + " = @value", conn);
                     cmd.Parameters.Add("@value", SqlDbType.NChar);
                     cmd.Parameters["@value"].Value = Value;
                 }
@@ -212,11 +212,11 @@ namespace GARDALIX.Common
         /// <summary>
         /// Read a table an return it as a data table
         /// </summary>
-        /// <param name="DbName">DB Name</param>
+        /// <param name="TableName">Table name</param>
         /// <param name="Name">Search in this column</param>
         /// <param name="Value">Exact match of entry data</param>
         /// <returns>DataTable with data (no header)</returns>
-        public DataTable GetRows(String DbName, String Name, String Value)
+        public DataTable GetRows(String TableName, String Name, String Value)
         {
             SqlConnection conn = null;
             SqlCommand cmd = null;
@@ -231,11 +231,11 @@ namespace GARDALIX.Common
                 conn = OpenConnection();
                 if ((Name == null) || (Value == null))
                 {
-                    cmd = new SqlCommand("select * from " + DbName, conn);
+                    cmd = new SqlCommand("select * from " + TableName, conn);
                 }
                 else
                 {
-                    cmd = new SqlCommand("select * from " + DbName + " where " + Name + " = @value", conn);
+                    cmd = new SqlCommand("select * from " + TableName + " where " + Name + " = @value", conn);
                     cmd.Parameters.Add("@value", SqlDbType.NChar);
                     cmd.Parameters["@value"].Value = Value;
                 }
@@ -279,11 +279,11 @@ namespace GARDALIX.Common
         /// <summary>
         /// Return the reader to the Datbase
         /// </summary>
-        /// <param name="DbName">DB Name</param>
+        /// <param name="TableName">Table name</param>
         /// <param name="Name">Search in this column</param>
         /// <param name="Value">Exact match of entry data</param>
         /// <returns>Closing the reader after the loop through it closes its connection</returns>
-        public SqlDataReader GetReader(String DbName, String Name, String Value)
+        public SqlDataReader GetReader(String TableName, String Name, String Value)
         {
             // The connection is not closed on success because the reader still needs it; closing
             // the reader closes it.
@@ -295,11 +295,11 @@ namespace GARDALIX.Common
                 conn = OpenConnection();
                 if ((Name == null) || (Value == null))
                 {
-                    cmd = new SqlCommand("select * from " + DbName, conn);
+                    cmd = new SqlCommand("select * from " + TableName, conn);
                 }
                 else
                 {
-                    cmd = new SqlCommand("select * from " + DbName + " where " + Name + "= @value", conn);
+                    cmd = new SqlCommand("select * from " + TableName + " where " + Name + "= @value", conn);
                     cmd.Parameters.Add("@value", SqlDbType.NChar);
                     cmd.Parameters["@value"].Value = Value;
                 }
