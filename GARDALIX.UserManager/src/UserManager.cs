@@ -122,7 +122,7 @@ namespace GARDALIX.UserManager
             string ActionTag = null;
             string ActionCommand = null;
             bool DeleteResult;
-            string UserToDelete = null;
+            string UserName = null;
             string UserToReset = null;
             SelectedUserID = null;
 
@@ -182,16 +182,16 @@ namespace GARDALIX.UserManager
                                 case "deleteuser":
                                     if (aszEventArgs.Length == 3)
                                     {
-                                        UserToDelete = aszEventArgs[2];
+                                        UserName = aszEventArgs[2];
                                         // Setting SelectedUserID makes Render show only this
                                         // user's row, with the result message underneath.
-                                        SelectedUserID = UserToDelete;
+                                        SelectedUserID = UserName;
 
-                                        if (UM.IsValidUsername(UserToDelete))
+                                        if (UM.IsValidUsername(UserName))
                                         {
-                                            DeleteResult = DeleteUser(UserToDelete);
-                                            if (DeleteResult) { DebugLabel.Text = DebugLabel.Text + string.Format(Resources.UserDeletedResult,HttpUtility.HtmlEncode(UserToDelete)); }
-                                            else { DebugLabel.Text = DebugLabel.Text + string.Format(Resources.ErrorDeletingUserResult,HttpUtility.HtmlEncode(UserToDelete)); }
+                                            DeleteResult = DeleteUser(UserName);
+                                            if (DeleteResult) { DebugLabel.Text = DebugLabel.Text + string.Format(Resources.UserDeletedResult,HttpUtility.HtmlEncode(UserName)); }
+                                            else { DebugLabel.Text = DebugLabel.Text + string.Format(Resources.ErrorDeletingUserResult,HttpUtility.HtmlEncode(UserName)); }
 
                                             DebugLabel.Text = DebugLabel.Text + " | ";
                                             // The link posts an empty argument with no tag, so the
@@ -208,13 +208,13 @@ namespace GARDALIX.UserManager
                                 case "enableuser":
                                     if (aszEventArgs.Length == 3)
                                     {
-                                        UserToDelete = aszEventArgs[2];
-                                        SelectedUserID = UserToDelete;
+                                        UserName = aszEventArgs[2];
+                                        SelectedUserID = UserName;
 
-                                        if (UM.IsValidUsername(UserToDelete))
+                                        if (UM.IsValidUsername(UserName))
                                         {
-                                            UM.ToggleUserDisabledState(UserToDelete);
-                                            DebugLabel.Text = DebugLabel.Text + string.Format(Resources.ChangedEnableStateResult, HttpUtility.HtmlEncode(UserToDelete));
+                                            UM.ToggleUserDisabledState(UserName);
+                                            DebugLabel.Text = DebugLabel.Text + string.Format(Resources.ChangedEnableStateResult, HttpUtility.HtmlEncode(UserName));
  
                                             DebugLabel.Text = DebugLabel.Text + " | ";
                                             DebugLabel.Text = DebugLabel.Text + "<a href=\"javascript:__doPostBack('__Page','";
@@ -260,18 +260,18 @@ namespace GARDALIX.UserManager
                                 case "submitmods":
                                     if (aszEventArgs.Length == 3)
                                     {
-                                        UserToDelete = aszEventArgs[2];
-                                        SelectedUserID = UserToDelete;
+                                        UserName = aszEventArgs[2];
+                                        SelectedUserID = UserName;
 
-                                        if (UM.IsValidUsername(UserToDelete))
+                                        if (UM.IsValidUsername(UserName))
                                         {
 
                                             // Values are stored as typed; for example, "A&B" is
                                             // saved as "A&B". Render encodes them when it shows
                                             // them.
-                                            if (UpdateUser(UserToDelete, tbFirstName.Text, tbLastName.Text, tbCompany.Text, tbPhone.Text)) 
+                                            if (UpdateUser(UserName, tbFirstName.Text, tbLastName.Text, tbCompany.Text, tbPhone.Text)) 
                                             {   
-                                                DebugLabel.Text = DebugLabel.Text + string.Format(Resources.UpdatedUser,HttpUtility.HtmlEncode(UserToDelete));
+                                                DebugLabel.Text = DebugLabel.Text + string.Format(Resources.UpdatedUser,HttpUtility.HtmlEncode(UserName));
 
                                                 DebugLabel.Text = DebugLabel.Text + " | ";
                                                 DebugLabel.Text = DebugLabel.Text + "<a href=\"javascript:__doPostBack('__Page','";
